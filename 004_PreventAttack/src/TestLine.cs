@@ -24,6 +24,11 @@ namespace PreventAttack
         private int timeOut = 300;
 
         /// <summary>
+        /// Set once the socket connected, so a refused connection counts as failed.
+        /// </summary>
+        private bool connected;
+
+        /// <summary>
         /// 取得連線是否成功
         /// </summary>
         public bool IsConnection(int port, string ip)
@@ -41,6 +46,7 @@ namespace PreventAttack
             try
             {
                 bConnect = true;
+                connected = false;
                 timer  = new Thread(TimerOut);
                 thread = new Thread(TextConnServer);
 
@@ -64,7 +70,7 @@ namespace PreventAttack
                 bConnect = false;
             }
 
-            return bConnect;
+            return bConnect && connected;
 
         }
 
@@ -78,6 +84,7 @@ namespace PreventAttack
                 // The socket is closed right after connecting, because only reachability is
                 // tested.
                 socket.Connect(hostEP);
+                connected = true;
                 socket.Close();
             }
             catch (Exception)

@@ -1,7 +1,4 @@
 using System;
-using PMESMessage.messagev2_6;
-using PMESMessage.settlementreportv2_6;
-using PMESMessage.businessv2_6;
 
 namespace ToolsLibrary
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Resources;
-using PMESMessage.businessv2_6;
-using PMESMessage.servicev2_6;
 
 namespace ToolsLibrary
 {

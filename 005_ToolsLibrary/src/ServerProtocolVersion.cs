@@ -1,5 +1,4 @@
 using System;
-using PMESMessage.businessv2_6;
 
 namespace ToolsLibrary
 {
