@@ -67,14 +67,12 @@ namespace TradeControlLib
                         }
 
                         commodtyList.Add(commodity);
-
-                        // The same list object is stored once, so commodities added after this
-                        // still appear under the name. A category with no children gets no entry,
-                        // and for a repeated name only the first list is kept.
-                        if (!this.htCommodity.Contains(commodityClassInfo.Name))
-                        {
-                            this.htCommodity.Add(commodityClassInfo.Name, commodtyList);
-                        }
+                    }
+                    // Every category gets an entry, an empty one included, so the search can go on
+                    // past it. For a repeated name only the first list is kept.
+                    if (!this.htCommodity.Contains(commodityClassInfo.Name))
+                    {
+                        this.htCommodity.Add(commodityClassInfo.Name, commodtyList);
                     }
                     this.commodityClassList.Add(commodityClassInfo);
                 }
