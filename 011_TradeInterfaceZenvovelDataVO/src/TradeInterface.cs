@@ -33,6 +33,19 @@ namespace TradeInterface.Zenvovel.DataVO
         QZDisconnect = 1,//強制斷開
         Disconnect = 2,//連接失敗
         TimeOut = 3,//超時
+        // Aliases: the client code spells the same states these ways (TMainForm.2 SetStatus logs
+        // CS_QZCONNECT as QZDisconnect and CS_OFFLINE as TimeOut; StaticClass treats "not OK" as a
+        // network fault).
+        OK = Connect,
+        CS_CONNECT = Connect,
+        CS_DISCONNECT = Disconnect,
+        CS_QZCONNECT = QZDisconnect,
+        CS_TIMEOUT = TimeOut,
+        CS_OFFLINE = TimeOut,
+        // States TMainForm sets that none of the above covers: forced off by a broker logon, and
+        // "not yet worked out".
+        QZDisconnectBroker = 4,
+        UNDEFINE = -1,
     }
 
     /// <summary>
@@ -60,6 +73,8 @@ namespace TradeInterface.Zenvovel.DataVO
         /// </summary>
         C = 0,//增加交易賬戶
         B = 1,//二級代理
+        // TMainForm sets this when the account has no member type.
+        NoMemberType = -1,
     }
 
     /// <summary>
@@ -86,7 +101,24 @@ namespace TradeInterface.Zenvovel.DataVO
         /// <summary>
         /// 無訊息
         /// </summary>
-        None
+        None,
+
+        // Aliases: the client code spells the same kinds these ways (INFORMATION/PROMPT for
+        // "操作成功", ALERT/Text for "刷新频率过高", HINTERROR/EXCEPTION/error/Common under
+        // "错误" titles, Correct for an order confirmation).
+        INFORMATION = Message,
+        Information = Message,
+        ORDINARY = Message,
+        PROMPT = Message,
+        ACTIVE = Message,
+        WARNING = Warning,
+        ALERT = Warning,
+        Text = Warning,
+        HINTERROR = Error,
+        EXCEPTION = Error,
+        error = Error,
+        Common = Error,
+        Correct = Success
     }
 
     /// <summary>
@@ -103,6 +135,10 @@ namespace TradeInterface.Zenvovel.DataVO
         /// 賣
         /// </summary>
         Sell = 2,
+
+        // Aliases used by PWarehouseForm.
+        BUY = Buy,
+        SALE = Sell,
     }
 
     /// <summary>
@@ -119,6 +155,11 @@ namespace TradeInterface.Zenvovel.DataVO
         /// 限價
         /// </summary>
         XianJiaDan = 2,
+
+        // Aliases used by PWarehouseForm: HQ closes at the quote (market), PF sets the stop
+        // prices (limit).
+        HQ = ShiJiaDan,
+        PF = XianJiaDan,
     }
 
     /// <summary>
@@ -176,6 +217,10 @@ namespace TradeInterface.Zenvovel.DataVO
         /// 指定平倉
         /// </summary>
         Specific = 2,
+
+        // Aliases used by PWarehouseForm: SPECIFIC closes the given holding, TOTAL the position.
+        SPECIFIC = Specific,
+        TOTAL = UnSpecific,
     }
 
 
@@ -291,7 +336,22 @@ namespace TradeInterface.Zenvovel.DataVO
         /// <summary>
         /// 系統初始化
         /// </summary>
-        SystemInit = 1000
+        SystemInit = 1000,
+
+        // Aliases used by TMainForm for the same states (Init -> Trade is the start of trading,
+        // BreakMarket is the market break).
+        Init = TradeInit,
+        Trade = Trading,
+        BreakMarket = Rest,
+        // States TMainForm reads that none of the above covers.
+        Null = -1,
+        PreClose = 8,
+        Fail = 9,
+        CanLock = 10,
+        CloseCall = 11,
+        Offline = 12,
+        Opening = 13,
+        StopService = 14
     }
 
     /// <summary>
@@ -307,7 +367,14 @@ namespace TradeInterface.Zenvovel.DataVO
         /// <summary>
         /// 平倉價
         /// </summary>
-        Close = 2
+        Close = 2,
+
+        // Aliases used by PWarehouseForm.
+        OPEN = Open,
+        CLOSE = Close,
+        // Trade-list modes TMainForm.7 selects by key; no member above means these.
+        None = 0,
+        Detail = 3
     }
 
     /// <summary>
