@@ -786,10 +786,6 @@ namespace BankInterFacePlugin
         /// </summary>
         public void Dispose()
         {
-            if (tradeLibrary != null)
-            {
-                tradeLibrary.Dispose();
-            }
             if (myPreLoginForm != null && !myPreLoginForm.IsDisposed)
             {
                 myPreLoginForm.Close();
@@ -798,16 +794,19 @@ namespace BankInterFacePlugin
             {
                 myLoginedForm.Close();
             }
-            if (!isLogin)
+            if (isLogin)
             {
-                return;
+                string info = string.Empty;
+                bool r = Logoff(ref info);
+                // A failed logoff is only written to the log.
+                if (!r)
+                    WriteLog.WriteMsg(myText + "注销用户时发生错误，错误信息：" + info);
             }
-
-            string info = string.Empty;
-            bool r = Logoff(ref info);
-            // A failed logoff is only written to the log.
-            if (!r)
-                WriteLog.WriteMsg(myText + "注销用户时发生错误，错误信息：" + info);
+            // Disposed after the logoff, which still needs the library's session.
+            if (tradeLibrary != null)
+            {
+                tradeLibrary.Dispose();
+            }
         }
 
         #endregion IPlugin 成员

@@ -193,7 +193,7 @@ namespace WebPlugin
                 curEnvironmentKey = "DefaultEnvironment";
             }
             // The settings live under Root/<environmentKey>/ConfigInfo. If that node is missing,
-            // IsEnable and Text keep their previous values (true and empty on first run).
+            // IsEnable, Text and the home page keep their previous values (true and empty on first run).
             XmlElement xeConfigInfo =   (XmlElement)xeRoot.SelectSingleNode(string.Format("{0}/ConfigInfo", curEnvironmentKey));
             if (xeConfigInfo != null)
             {
@@ -206,9 +206,13 @@ namespace WebPlugin
                 {
                     text = xeConfigInfo.SelectSingleNode("Text").InnerText.Trim();
                 }
+                if (xeConfigInfo.SelectSingleNode("CommunicationUrl") != null)
+                {
+                    myCommunicationUrl = xeConfigInfo.SelectSingleNode("CommunicationUrl").InnerText.Trim();
+                }
                 // A missing Enable node passes an empty string here, so the result depends on how
                 // StrToBool treats empty input.
-                myIsEnable = ToolsLibrary.Tools.StrToBool(enable);
+                myIsEnable = ToolsLibrary.util.Tools.StrToBool(enable);
                 myText = text; 
             } 
         }
