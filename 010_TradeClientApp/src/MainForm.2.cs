@@ -6,14 +6,13 @@ using System.Windows.Forms;
 using System.Threading;
 
 using System.Resources;
-using Zenvovel.MEBS.VersionInfo;
 
 using TradeClientApp.Library;
 using TradeClientApp.MyControl;
 using TradeInterface.Zenvovel.DataVO;
 using ToolsLibrary.util;
 
-using SoftKey;
+using SoftKeyboard;
 
 namespace TradeClientApp
 {

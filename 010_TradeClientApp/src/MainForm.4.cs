@@ -11,11 +11,8 @@ using System.Drawing.Drawing2D;
 using HttpTrade;
 
 using TradeClientApp.Library;
-using TradeClientApp.Library.Iniwz;
 using TradeClientApp.Library.InterFace;
-using TradeClientApp.Library.Receive;
 using ToolsLibrary.util;
-using DataGridViewGTP;
 
 namespace TradeClientApp
 {

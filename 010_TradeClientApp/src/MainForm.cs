@@ -5,17 +5,11 @@ using System.Drawing;
 using System.Data;
 using System.Threading;
 
-using Zenvovel.HTBankPwd;
-using Zenvovel.Keyboard;
 
 using TradeInterface;
-using TradeInterface.AllStruct;
 using System.IO;
-using DIYGP;
-using ToolsLibrary.console;
 using TradeClientApp.Library;
 using TradeClientApp.TradeClientAppBLL;
-using TradeClientApp.TradeClientDAL;
 using TradeClientApp.MyControl;
 
 namespace TradeClientApp

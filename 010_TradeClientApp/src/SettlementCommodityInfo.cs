@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using TradeControlLib;
 using ToolsLibrary;
 using TradeInterface ;
 using System.Security.Cryptography;

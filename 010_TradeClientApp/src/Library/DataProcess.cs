@@ -4,10 +4,8 @@ using System.Data;
 using System.Collections;
 using System.Collections.Generic;
 using TradeInterface.Zenvovel.DataVO;
-using TradeInterface.Zenvovel.BankLibrary;
 using TradeVersionInfo;
 using ToolsLibrary.util;
-using Helper;
 using ToolsLibrary.IO;
 
 namespace TradeClientApp.Library

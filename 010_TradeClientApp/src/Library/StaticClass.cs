@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using TradeClientApp.Controls;
-using TradeClientApp.Tools;
 using ToolsLibrary;
 
 namespace TradeClientApp.Library

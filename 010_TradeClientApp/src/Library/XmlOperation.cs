@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 using System;
 using ToolsLibrary.util;
-using ToolsLibrary.secretForm;
 
 namespace TradeClientApp.Library
 {

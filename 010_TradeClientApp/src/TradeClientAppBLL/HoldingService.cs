@@ -3,9 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using TradeClientApp.Library;
 using TradeInterface.Zenvovel.DataVO;
-using TradeInterface.Zenvovel.VOTools;
 using System.Data;
-using TradeClientApp.Library.BLL;
 using System.Drawing;
 using System.Threading;
 
@@ -373,9 +371,7 @@ namespace TradeClientApp.TradeClientAppBLL
             {
                 for (int i = 0; i < dataView.Count; i++)
                 {
-                    // This scan compares against the literal 合计. The last-row check above and the
-                    // row written below use the Total resource string.
-                    if (dataView[i].Row["CommodityID"].ToString() == "合计")
+                    if (dataView[i].Row["CommodityID"].ToString() == Total)
                     {
                         dataView.AllowDelete = true;
                         dataView.Delete(i);

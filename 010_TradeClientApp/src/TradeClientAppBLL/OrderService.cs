@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using TradeInterface.Zenvovel.DataVO;
-using ToolsLibrary.IO;
 using TradeClientApp.Library;
 using System.Threading;
 

@@ -150,9 +150,8 @@ namespace TradeClientApp.TradeClientAppBLL
 
             TradeInterface.Zenvovel.DataVO.OrderQueryRequestVO orderQueryRequestVO = new TradeInterface.Zenvovel.DataVO.OrderQueryRequestVO();
             orderQueryRequestVO.UserID = TradeClientApp.Library.Global.UserID;
-            // The branch here is the reverse of QueryOrderInfoLoad, and both calls run
-            // synchronously on the calling thread.
-            if (OrderService.IsOrderNew)
+            // Both calls run synchronously on the calling thread.
+            if (!OrderService.IsOrderNew)
             {
                 QueryAllOrderInfo(orderQueryRequestVO);
             }

@@ -1,0 +1,56 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace TradeClientApp.Library
+{
+    /// <summary>
+    /// 主窗体控件的基准尺寸与位置（窗体改变大小时按此重新布局），表格外观，以及当前皮肤图片
+    /// </summary>
+    public class ControlLayout
+    {
+        /// <summary>
+        /// 皮肤背景图片，各窗体共用
+        /// </summary>
+        public static Image SkinImage;
+
+        public DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
+        public DataGridViewCellStyle columnHeadersDefaultCellStyle = new DataGridViewCellStyle();
+
+        //下单区
+        public int groupBoxOrder_Width;
+        public int comboMarKet_Width;
+        public int comboTranc_Width;
+        public int comboCommodity_Width;
+        //委托方向
+        public int groupBoxB_S_Width;
+        public int radioS_Left;
+        //委托类型
+        public int groupBoxO_L_Width;
+        public int radioL_Left;
+        //价格、数量、特殊价格
+        public int numericPrice_Width;
+        public int numericQty_Width;
+        public int numericLPrice_Width;
+        //委托下单按钮
+        public int buttonAddPre_Left;
+        //平仓方式
+        public int groupBoxCloseMode_Width;
+        public int radioCloseH_Left;
+        //行情区
+        public int groupBoxGNCommodit_Left;
+        public int groupBoxGNCommodit_Width;
+        public int labelAvg_Left;
+        public int labelAvgV_Left;
+        public int labelLiquidToday_Left;
+        public int labelLiquidTodayV_Left;
+        public int labelChange_Left;
+        public int labelChangeV_Left;
+        public int labelLow_Left;
+        public int labelLowV_Left;
+        public int labelBidVol_Left;
+        public int labelBidVolV_Left;
+        public int labelOfferVol_Left;
+        public int labelOfferVolV_Left;
+        public int butMinLine_Left;
+    }
+}
