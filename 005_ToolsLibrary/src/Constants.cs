@@ -79,6 +79,11 @@ namespace ToolsLibrary
         Exception = 5,
 
         PushMsg = 6,
+
+        // Names the report form uses: a reply is checked against ResponseMessageID (the success
+        // type) and a push against PushMessageID (it subscribes "id|6").
+        ResponseMessageID = Success,
+        PushMessageID = PushMsg,
     }
 
     /// <summary>
@@ -375,5 +380,10 @@ namespace ToolsLibrary
         Protocol_2_7_5 = 8,  //2.7.5 (增加交易开平状态查询接口IUseropenclosequery接口，隐藏了积分相关接口，账户流水查询增加福费廷利息字段，代理商增加邮费差，改造了IMerchandise接口iscurrent字段)
 
         Protocol_2_7_8 = 9,  //2.7.8 (增加了手机绑定接口   IBindPhone、IUnBindPhone、 IUserSignAgreement)
+
+        // Names the report form compares with: v2_0 is Protocol_2_0; v3_0 is newer than every
+        // version GetVersion maps, so no server reaches it here.
+        v2_0 = Protocol_2_0,
+        v3_0 = 10,
     }
 }

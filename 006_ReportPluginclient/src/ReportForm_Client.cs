@@ -11,6 +11,8 @@ namespace ReportPlugin.client
     using PMESMessage;
     using Microsoft.Reporting.WinForms;
     using ToolsLibrary;
+    // The form compares the server version with the names of a newer ToolsLibrary (v2_0, v3_0).
+    using ProtocolVersion = ToolsLibrary.emServerProtocolVersion;
 
     /// <summary>
     /// 报表客户端

@@ -92,6 +92,9 @@ namespace PluginHostExample
         {
             Application.EnableVisualStyles();
             PluginHost host = new PluginHost();
+            // The business service at the far end of the message bus: its stand-in (stubs/BizService).
+            BizService.Service bizService = new BizService.Service(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BizData.xml"));
+            bizService.Start();
             List<IPlugin> plugins = new List<IPlugin>();
             int iOpen = 0;
             foreach (DictionaryEntry entry in host.ConfigurationInfo.getSection("Plugins"))
@@ -128,6 +131,7 @@ namespace PluginHostExample
             {
                 plugin.Dispose();
             }
+            bizService.Stop();
         }
     }
 }
