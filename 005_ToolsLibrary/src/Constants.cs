@@ -84,6 +84,46 @@ namespace ToolsLibrary
         // type) and a push against PushMessageID (it subscribes "id|6").
         ResponseMessageID = Success,
         PushMessageID = PushMsg,
+        // Names the spot listing forms use: a successful reply is Receive, Response, SUCCESS or
+        // SubmitSuccess (each tested where a reply carries a result); TimeOut is OverTime.
+        Receive = Success,
+        Response = Success,
+        SUCCESS = Success,
+        SubmitSuccess = Success,
+        TimeOut = OverTime,
+    }
+
+    /// <summary>
+    /// 客户端请求的消息号（应答以同一消息号返回）
+    /// </summary>
+    public enum enClientMessageID
+    {
+        InstitutionSet = MessageID.ID_Institution_Set,
+    }
+
+    /// <summary>
+    /// 业务请求消息号：交收申请（应答以同一消息号返回）
+    /// </summary>
+    public enum enBizRequestMessageID_c
+    {
+        BIZ_REQUEST_SETTLE_c = MessageID.ID_Settlement_Commodity_Operate,
+        BIZ_RESPONSE_SETTLE_c = BIZ_REQUEST_SETTLE_c,
+    }
+
+    /// <summary>
+    /// 服务端推送的通用同步消息号（客户端收到后不处理；代码未给出号码，取不与其他消息号重复的值）
+    /// </summary>
+    public enum enCommMessageID_s
+    {
+        COMM_SYNC_S2C = -2,
+    }
+
+    /// <summary>
+    /// 服务端推送的批次同步消息号（客户端收到后不处理；代码未给出号码，取不与其他消息号重复的值）
+    /// </summary>
+    public enum enBSSessionMessageID_s
+    {
+        BATCH_SYNC_S2C = -3,
     }
 
     /// <summary>
@@ -126,7 +166,19 @@ namespace ToolsLibrary
     public enum Identity
     {
         Client,
-        Member
+        Member,
+        // The spot listing window (TMainForm) parses the host's identity name into this enum and
+        // spells the two above in capitals; its comment "0--客户;2--商户" gives the agent 2. The
+        // other roles it tests carry no number in the code.
+        CLIENT = Client,
+        MEMBER = Member,
+        AGENT = 2,
+        MANAGER = 3,
+        TRADER = 4,
+        ZR = 5,
+        XY_ZR = 6,
+        sys = 7,
+        Unkown = -1,
     }
     /// <summary>
     /// 手指方向。箭头颜色就是价格增减的颜色设置。买入是上涨用红色标识，卖出是绿色：涨跌状态；
@@ -188,7 +240,21 @@ namespace ToolsLibrary
         /// <summary>
         /// 成功
         /// </summary>
-        Success
+        Success,
+
+        // Spellings the spot listing window (TMainForm) and its forms log with: trace and normal
+        // messages are information, ERROR/Error_Message errors, WARNING/Warn warnings.
+        Debug = Information,
+        Info = Information,
+        Monitor = Information,
+        Normal = Information,
+        NORMAL = Information,
+        normal = Information,
+        防守 = Information,
+        ERROR = Error,
+        Error_Message = Error,
+        WARNING = Warning,
+        Warn = Warning,
     }
 
     /// <summary>
@@ -385,5 +451,16 @@ namespace ToolsLibrary
         // version GetVersion maps, so no server reaches it here.
         v2_0 = Protocol_2_0,
         v3_0 = 10,
+        // The spot listing window (TMainForm) numbers the versions: Version6 is value 6.
+        Version6 = Protocol_2_7_1,
+    }
+
+    /// <summary>
+    /// 服务器版本的年份名。TMainForm 发出的其他请求在任何协议下都带代理号与电话密码，
+    /// 所以 2008 年的服务器取 GetVersion 所识别的全部协议（自 Protocol_2_0 起）
+    /// </summary>
+    public static class ServerVersion
+    {
+        public const emServerProtocolVersion V2008 = emServerProtocolVersion.Protocol_2_0;
     }
 }

@@ -6,7 +6,7 @@ using System.Resources;
 
 namespace ToolsLibrary
 {
-    public class GlobalInfo
+    public partial class GlobalInfo
     {
         public GlobalInfo()
         {

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
+using static Win32.User32;
 
 namespace TradeClientApp
 {
@@ -14,9 +15,6 @@ namespace TradeClientApp
     /// </summary>
     public class InstitutionToKnow : Form
     {
-        [DllImport("User32.dll", EntryPoint = "SendMessage")]
-        private static extern int SendMessage(IntPtr hWnd, int msg, uint wParam, uint lParam);
-
         /// <summary>
         /// Set in Load from the form name and window handle, and used as the sender identity on
         /// outgoing messages.

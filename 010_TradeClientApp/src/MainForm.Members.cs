@@ -484,7 +484,8 @@ namespace TradeClientApp
             OrderService.TradeCurrentPagNum = 1;
             SelectOrder.AllOrderCurrentPagNum = 1;
 
-            //初始化字符串内容
+            //初始化字符串内容（条件单按钮随配置 IsEnableCon 显示）
+            this.isShowCondition = Tools.StrToBool((string)Global.HTConfig["IsEnableCon"], false);
             this.SetControlText();
 
             this.InitControlLayout();
@@ -782,6 +783,14 @@ namespace TradeClientApp
         #endregion
 
         #region 定时刷新
+        /// <summary>
+        /// 请求在下一次计时时刷新委托、成交、持仓与资金（同本窗口下单成功后）
+        /// </summary>
+        internal void RefreshData()
+        {
+            refreshFlag = true;
+        }
+
         /// <summary>
         /// 自动刷新时重新查询
         /// </summary>

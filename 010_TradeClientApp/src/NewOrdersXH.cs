@@ -700,6 +700,14 @@ namespace TradeClientApp
             }
         }
 
+        /// <summary>
+        /// 交收申请已提交、等待应答（提交遮罩显示中）
+        /// </summary>
+        public bool IsWaitCommit
+        {
+            get { return loadingCircle1.Active; }
+        }
+
         private bool CheckData()
         {
             try

@@ -963,7 +963,7 @@ namespace TradeClientApp
                 orderRequestVO.UserID = Global.UserID;
                 orderRequestVO.MarketID = string.Empty;
                 orderRequestVO.ListingID = this.CardId;
-                orderRequestVO.BuySell = buyOrSell.ToString();
+                orderRequestVO.BuySell = buyOrSell;
                 orderRequestVO.OtherID = otherId;
                 orderRequestVO.CommodityID = commodityId;
                 orderRequestVO.Price = currentPrice;

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using TradeClientApp.Library;
 using TradeInterface;
+using TradeInterface.Zenvovel.DataVO;
 using PMESMessage;
 using ToolsLibrary;
 using System.Collections.Generic;

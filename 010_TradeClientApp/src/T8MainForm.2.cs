@@ -5,25 +5,15 @@ using System.Drawing;
 using System.Resources;
 using System.Text;
 using System.Windows.Forms;
-using TradeDBFunction;
 using TradeClientApp.MyControl;
 using TradeVersionInfo;
-using DataSelector;
-using TradeClientApp.ControlHelper;
-using TradeInterface.AllEnum;
-using TradeInterface.Zenvovel.API;
 using TradeInterface.Zenvovel.DataVO;
-using TradeClientApp.TradeClientAppDAO;
 using ToolsLibrary.util;
 using System.IO;
 using TradeClientApp.Library;
 using System.Collections;
-using TradeClientApp.Check;
 using TradeClientApp.TradeClientAppBLL;
-using TradeClientApp.Timer;
-using TradeClientApp.Library.Upgrade;
-using TradeClientApp.NEW_Library;
-using TradeAPI.API;
+using TradeClientApp.Notification;
 
 namespace TradeClientApp
 {
@@ -344,9 +334,9 @@ namespace TradeClientApp
             //加载交易窗口广播
             this.broadcast = new Broadcast();
 
-            this.toolStripButtonAbout.Visible = Library.InterFace.TopLevel;
-            this.butMinLine.Visible = !Library.InterFace.TopLevel;
-            this.butKLine.Visible = !Library.InterFace.TopLevel;
+            this.toolStripButtonAbout.Visible = this.TopLevel;
+            this.butMinLine.Visible = !this.TopLevel;
+            this.butKLine.Visible = !this.TopLevel;
             // Subscribers to init are notified only after the form and its data are fully set up.
             if (init != null)
             {

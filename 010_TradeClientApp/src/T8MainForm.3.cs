@@ -6,18 +6,14 @@ using System.Drawing;
 using System.Threading;
 using TradeClientApp.Library;
 using System.Drawing.Imaging;
-using TradeClientApp.Struct;
 using TradeClientApp.TradeClientAppBLL;
 using ToolsLibrary.util;
-using ToolsLibrary.messages;
 using TradeClientApp.MyControl;
 using System.Resources;
 using SoftKeyboard;
 
 using TradeInterface.Zenvovel.DataVO;
-using TradeInterface.Zenvovel.WebServiceHelper;
 using TradeClientApp.Library.InterFace;
-using ToolsLibrary.messages.Zenvovel.WCFDuplexImpl;
 using HttpTrade;
 #endregion
 

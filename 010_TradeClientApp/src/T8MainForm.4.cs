@@ -4,27 +4,15 @@ using System.Drawing;
 using System.Text;
 using System.Collections;
 using System.Windows.Forms;
-using ExceptionForm;
 using TradeClientApp.Library;
-using TradeClientApp.Library.Common;
-using TradeClientApp.Library.Forms;
 using TradeClientApp.Library.InterFace;
-using Zenvovel.Entity.MoneyControl;
-using Common.Business;
-using Common.CommonValue;
 using System.Threading;
 using ToolsLibrary.util;
-using SOAOrderForm;
-using TradeClientApp.MyContains;
 using TradeClientApp.MyControl;
 using TradeInterface.Zenvovel.DataVO;
-using TradeController;
-using WebServiceTrade;
 using HttpTrade;
-using Resources;
 using Microsoft.CSharp;
 using System.CodeDom.Compiler;
-using GeneralOrder;
 
 namespace TradeClientApp
 {
@@ -307,7 +295,7 @@ namespace TradeClientApp
                 // broadcastFlag is set.
                 if (broadcastCount % 2 == 0)
                 {
-                    if (!Tools.StrToBool(Global.HTConfig["DisplayBroadcast"], false))
+                    if (!Tools.StrToBool((string)Global.HTConfig["DisplayBroadcast"], false))
                     {
                         toolStripButtonMsg.Image = ((Image)(Global.M_ResourceManager.GetObject("TradeImg_UBCGlobal")));
                     }
@@ -347,7 +335,7 @@ namespace TradeClientApp
             // A null EventArgs forces a refresh. A click refreshes only once IdleRefreshButton,
             // which tradeTime_Tick raises each second, exceeds MaxIdleRefreshButton (default 5);
             // the counter is then reset to zero.
-            if (IdleRefreshButton > Tools.StrToInt(Global.HTConfig["MaxIdleRefreshButton"], 5) || e == null)
+            if (IdleRefreshButton > Tools.StrToInt((string)Global.HTConfig["MaxIdleRefreshButton"], 5) || e == null)
             {
                 int i = this.tabMain.SelectedIndex;
                 switch (i)

@@ -7,10 +7,8 @@ using System.Threading;
 using System.Windows.Forms;
 using PluginInterface;
 using ToolsLibrary;
-using ToolsLibrary.net;
 using ToolsLibrary.util;
 using TradeClientApp.Library;
-using TradeClientApp.Library.HQ;
 using TradeInterface.Zenvovel.DataVO;
 
 namespace TradeClientApp

@@ -10,18 +10,11 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Net.Sockets;
 
-using MiddleTask;
 
 using ToolsLibrary;
-using ToolsLibrary.data;
-using ToolsLibrary.Switch;
-using ToolsLibrary.market;
-using ToolsLibrary.manager;
-using ToolsLibrary.message;
 using ToolsLibrary.util;
 
 using SoftKeyboard;
-using TradeWeb.JYPT_WebService;
 using System.IO.Compression;
 
 using TradeClientApp.Library;
@@ -563,6 +556,14 @@ namespace TradeClientApp
         /// 用户悬浮窗事件
         /// </summary>
         public event EventHandler FloatFormEvent;
+        /// <summary>
+        /// 窗体加载完毕（Load 结束时激发）
+        /// </summary>
+        public event EventHandler init;
+        /// <summary>
+        /// 锁定客户端（锁定按钮点击时先激发）
+        /// </summary>
+        public event EventHandler SwitchContext;
         #endregion
         #region 锁定
 

@@ -16,14 +16,9 @@ using SoftKeyboard;
 using ToolsLibrary;
 using TradeClientApp.Library;
 using static TradeClientApp.Library.Global;
-using TradeInterface.PeltaNex;
 using TradeInterface.Zenvovel;
 using TradeInterface.Zenvovel.DataVO;
-using TradeInterface.Zenvovel.HttpRequest.DataVO;
 using TradeInterface.Zenvovel.Interface;
-using TradeInterface.CyriRaTalbeTor;
-using TradeInterface.Solsanor;
-using TradeInterface.NorsaLor;
 using TradeVersionInfo;
 #endregion using
 

@@ -6,7 +6,6 @@ using System.Threading;
 using System.Windows.Forms;
 using TradeInterface.Zenvovel.DataVO;
 using TradeClientApp.Library.InterFace;
-using Core.plugin;
 
 namespace TradeClientApp
 {
@@ -142,7 +141,6 @@ namespace TradeClientApp
         }
 
         #region 私有字段
-        private SoftKeyboard.SoftKey softKeyBoard = null; //软键盘
         private Broadcast broadcast = null;
 
         private bool refresh_Flag = false;
@@ -195,28 +193,9 @@ namespace TradeClientApp
         #endregion
 
         #region 代理变量及方法
-        private delegate void PreOrder_CommdityInfoCallback(
-            System.Object sender,
-            System.EventArgs e); //一键交易
-
-        private delegate void Order_CommdityInfoCallback(
-            System.Object sender,
-            System.EventArgs e);  //快速委托
-
-        private delegate void CommdityInfoCallback(
-            System.Object sender,
-            CommodityInfoEventArgs e);
-
-        private delegate void NumericQtyInfoCallback(
-            System.Object sender,
-            NumericQtyEventArgs e);
-
-        private delegate void RFGetCommoityCallback(String MessageInfo);
-
         PreOrder_CommdityInfoCallback preorder_commodityInfo;
         Order_CommdityInfoCallback butOrderComm;
         CommdityInfoCallback commdityInfo;
-        NumericQtyInfoCallback numericQtyInfo;
         RFGetCommoityCallback rfgetcommodity;
         #endregion
 
@@ -229,17 +208,6 @@ namespace TradeClientApp
         private DataSet ds_Transactions = null;
                         
         #region 函数委托
-
-        /// <summary>
-        /// 显示广播信息（代理）
-        /// </summary>
-        /// <param name="obj">其它附带信息</param>
-        /// <returns>无</returns>
-        private delegate void StringObjCallback(object obj);
-
-        private delegate void DateSetCallback(DataSet ds);
-
-        private delegate void DateSetArrCallback(DataSet[] ds);
 
         DateSetArrCallback dgOrderFill;
 
@@ -325,133 +293,6 @@ namespace TradeClientApp
         // 是否在	QueryDateTime时，重置Price
         private bool IsChangePrice;
 
-        #region 窗体控件
-        private System.ComponentModel.IContainer components = null;
-        private System.Windows.Forms.Timer tradeTime;
-        private ComboBox comboBox7;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumn46;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumn47;
-        private DataGridViewTextBoxColumn Column9;
-        private DataGridViewTextBoxColumn Column10;
-        private GroupBox groupBoxOrder;
-        private ComboBox comboCommodity;
-        private NumericUpDown numericQty;
-        private Label labQty;
-        private Label labPrice;
-        private Label labComCode;
-        private ComboBox comboTranc;
-        private Label labTrancCode;
-        private GroupBox groupBoxB_S;
-        private GroupBox groupBoxO_L;
-        private Button buttonAddPre;
-        private StatusStrip statusInfo;
-        private ToolStripStatusLabel info;
-        private ToolStripStatusLabel user;
-        private ToolStripStatusLabel status;
-        private ToolStripStatusLabel time;
-        private TabPage TabPageF8;
-        private TabPage TabPageF6;
-        private TabPage TabPageF5;
-        private TabPage TabPageF4;
-        private TabPage TabPageF3;
-        private TabPage TabPageF2;
-        private TabControl tabMain;
-        private System.Windows.Forms.Timer timerLock;
-        private Panel panelLock;
-        private Button buttonUnLock;
-        private Label labelPwd;
-        private TextBox textBoxPwd;
-        private Label labelPwdInfo;
-        private GroupBox groupBoxGNCommodit;
-        private Label labelGNInfo;
-        private Label labelBidV;
-        private Label labelVolTodayV;
-        private Label labelOfferVolV;
-        private Label labelChangeV;
-        private Label labelOfferVol;
-        private Label labelChange;
-        private Label labelOfferV;
-        private Label labelPrevClearV;
-        private Label labelOffer;
-        private Label labelPrevClear;
-        private Label labelLowV;
-        private Label labelAvgV;
-        private Label labelLow;
-        private Label labelAvg;
-        private Label labelHighV;
-        private Label labelLastV;
-        private Label labelHigh;
-        private Label labelBidVolV;
-        private Label labelLast;
-        private Label labelBidVol;
-        private Label labelLiquidTodayV;
-        private Label labelBid;
-        private Label labelLiquidToday;
-        private Label labelVolToday;
-        private ComboBox comboMarKet;
-        private Label labelMarKet;
-        private ToolStripButton toolStripButtonLock;
-        private ToolStripButton toolStripButtonHelp;
-        private ToolStripButton toolStripButtonAbout;
-        private ToolStripButton toolStripButtonExit;
-        private ToolTip toolTip;
-        private Label MessageInfo;
-        private Label labelLargestTN;
-        private NumericUpDown numericLPrice;
-        private Label labelLPrice;
-        private ToolStripButton toolStripButtonMsg;
-        private Label labelSpread;
-        private Button butMinLine;
-        private Button butKLine;
-        public ToolStrip toolStrip;
-        private SplitContainer m_splitContainer;
-        private ToolStripButton toolStripButtonSet;
-        private TextBox tbTranc;
-        private TabPage TabPageF7;
-        private GroupBox gbCloseMode;
-        private RadioButton rbCloseH;
-        private RadioButton rbCloseT;
-        public Button buttonOrder;
-        private PictureBox picSoftKey;
-        private HelpProvider helpProvider;
-        private ToolStripStatusLabel toolStripStatusLabel1;
-        private Panel panelTop;
-        private Label labelAnswer;
-        private Panel panel1;
-        private TextBox textBoxInfo;
-        private ComboBox comboBoxTransfer;
-        private ComboBox comboBoxBuyOrSall;
-        private Button buttonSubmit;
-        private Label label_Qty;
-        private Label label_Price;
-        private Label labelPingZhong;
-        private Label label_OG;
-        private Label label_BS;
-        private NumericUpDown numericUpDownNum;
-        private NumericUpDown numericUpDownPrice;
-        private Label labelCanTransfer;
-        private TextBox textBoxCanNum;
-        private TextBox txtConPrice;
-        private Label labPriceValue;
-        private Label labelProject;
-        private Label labelSign;
-        private ComboBox comboOperator;
-        private ComboBox comboConTypeOrder;
-        private Panel panelPicBt;
-        private PictureBox pictureBox4;
-        private PictureBox pictureBox3;
-        private PictureBox pictureBox2;
-        private PictureBox pictureBox1;
-        private Panel panelTiaoJian;
-        private Label label6;
-        private DateTimePicker dateTimePicker;
-        private Label labDate;
-        private ComboBox comboConCommodity;
-        private Label labComCode1;
-        private TabPage TabPageF9;
-        private System.Windows.Forms.Timer timerSelectF5;
-        private System.Windows.Forms.Timer timerCommodity;
-        #endregion
 
         /// <summary>
         /// 查询服务器时间
@@ -781,7 +622,7 @@ namespace TradeClientApp
         private void displayBroadcast(object obj)
         {
             // A cast failure throws here, so callers must pass a List<Broadcast> or null.
-            System.Collections.Generic.List<Broadcast> bcList = (System.Collections.Generic.List<Broadcast>)obj;
+            System.Collections.Generic.List<TradeInterface.Zenvovel.DataVO.Broadcast> bcList = (System.Collections.Generic.List<TradeInterface.Zenvovel.DataVO.Broadcast>)obj;
             if (bcList != null && bcList.Count > 0)
             {
                 broadcast.broadCastBuffer(bcList);

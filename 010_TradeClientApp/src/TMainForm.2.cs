@@ -11,9 +11,9 @@ using TradeInterface.Zenvovel.DataVO;
 using TradeInterface.Zenvovel.Interface;
 using TradeClientApp.Library;
 using ToolsLibrary;
+using Identity = ToolsLibrary.Identity;
 using TradeControlLib;
 using PMESMessage;
-using BizComm;
 using HttpTrade;
 
 namespace TradeClientApp
@@ -180,9 +180,8 @@ namespace TradeClientApp
                     Logger.wirte(MsgType.NORMAL, "数据初始化完成");
                 }
                 m_szUpdateFullInfo_txt = "updatecontent.txt";
-                // Resolves against the process working directory at this moment, joined with a
-                // backslash.
-                m_szLocalUpdateFullInfo_path = string.Format("{0}\\{1}", System.Environment.CurrentDirectory, m_szUpdateFullInfo_txt);
+                // Resolves against the process working directory at this moment.
+                m_szLocalUpdateFullInfo_path = System.IO.Path.Combine(System.Environment.CurrentDirectory, m_szUpdateFullInfo_txt);
                 m_iRetUpdateCount = 5;
                 // Cleared before the tab changes so that EnableControls and HandleCreated resume
                 // normal behaviour. The catch clears it too, so a failed login cannot leave them
@@ -260,6 +259,8 @@ namespace TradeClientApp
                 // one.
                 m_MyTradeCtrl.Add(CommodityID,ctrlTmp);
                 m_MyTradeCtrl[CommodityID].InitTradeCtrl();
+                ctrlTmp.Location = new Point(x, y);
+                splitContainerAll.Panel2.Controls.Add(ctrlTmp);
                 m_MyTradeCtrl[CommodityID].SetTradeNameLable(strName);
                 m_MyTradeCtrl[CommodityID].CommodityID = CommodityID;
                 m_MyTradeCtrl[CommodityID]._ShowMenu += new TradeCtrl.ShowMenu(SetMenuDisenable);
@@ -356,20 +357,28 @@ namespace TradeClientApp
             // The first click starts the calculator and a later click kills it. If Kill throws,
             // for example because the process has already exited, a new calculator is started.
             // m_pCalc keeps pointing to the last process started.
-            if (m_pCalc == null)
+            try
             {
-                m_pCalc = Process.Start("Calc.exe");
-            }
-            else
-            {
-                try
-                {
-                    m_pCalc.Kill();
-                }
-                catch (Exception)
+                if (m_pCalc == null)
                 {
                     m_pCalc = Process.Start("Calc.exe");
                 }
+                else
+                {
+                    try
+                    {
+                        m_pCalc.Kill();
+                    }
+                    catch (Exception)
+                    {
+                        m_pCalc = Process.Start("Calc.exe");
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // No calculator on this machine (Calc.exe is Windows only).
+                Logger.wirte(ex);
             }
         }
 
@@ -471,6 +480,8 @@ namespace TradeClientApp
                     return;
                 }
 
+                splitContainerAll.Panel2.Controls.Clear();
+                m_MyTradeCtrl.Clear();
                 Dictionary<string, CommodityInfo>.Enumerator it = dTemp.GetEnumerator();
                 while (it.MoveNext())
                 {
@@ -485,6 +496,14 @@ namespace TradeClientApp
                         rect.X,
                         rect.Y,
                         it.Current.Value.CommodityID);
+                    // Tiles go left to right and start a new row where the next one would pass
+                    // the panel's right edge.
+                    iWidthIndex++;
+                    if ((iWidthIndex + 1) * (TradeCtrl.m_iWidth + m_iTradeCtrl * 2) > splitContainerAll.Panel2.ClientSize.Width)
+                    {
+                        iWidthIndex = 0;
+                        iHeightIndex++;
+                    }
                 }
             }
             catch (Exception e)
@@ -538,6 +557,14 @@ namespace TradeClientApp
                                           rect.X,
                                           rect.Y,
                                           dTemp[key].CommodityID);
+                        // Tiles go left to right and start a new row where the next one would pass
+                        // the panel's right edge.
+                        iWidthIndex++;
+                        if ((iWidthIndex + 1) * (TradeCtrl.m_iWidth + m_iTradeCtrl * 2) > splitContainerAll.Panel2.ClientSize.Width)
+                        {
+                            iWidthIndex = 0;
+                            iHeightIndex++;
+                        }
                     }
                 }
             }

@@ -9,7 +9,10 @@ using System.Threading;
 using System.Windows.Forms;
 
 using TradeClientApp.Library;
+using TradeClientApp.Notification;
 using ToolsLibrary;
+using ToolsLibrary.util;
+using Identity = ToolsLibrary.Identity;
 using PluginInterface;
 using TradeInterface;
 using TradeInterface.Zenvovel;
@@ -22,8 +25,6 @@ using System.Media;
 using TradeControlLib;
 using PMESMessage;
 
-using BizComm;
-using TradeClientApp.Interface;
 namespace TradeClientApp
 {
     public partial class TMainForm : Form

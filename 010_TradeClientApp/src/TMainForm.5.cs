@@ -8,6 +8,7 @@ using System.Diagnostics;
 
 using TradeControlLib;
 using ToolsLibrary;
+using Identity = ToolsLibrary.Identity;
 using HttpTrade.Zenvovel.MEBS.Lib;
 using TradeInterface.Zenvovel.DataVO;
 using TradeClientApp.Library;
@@ -30,17 +31,10 @@ namespace TradeClientApp
         
         #region 当前登录用户的界面
 
-        Dictionary<String, TradeCtrl> m_MyTradeCtrl = new Dictionary<string, TradeCtrl>(); // 成交回报 { bid , TradeCtrl }
 
         #endregion
 
-        /// <summary>
-        /// 多服务器列表
-        /// </summary>
-        public Dictionary<int, MultiServer> multiServerSource;
-        private bool F7Flag = false;
 
-        private AboutForm m_fAbout;
 
         /// <summary>
         /// 保存在主程序目录下，升级完成后需要显示的升级信息文件名
@@ -55,18 +49,8 @@ namespace TradeClientApp
         /// </summary>
         private int m_iRetUpdateCount = 3;
 
-        /// <summary>
-        /// 数据类，负责与交易客户端的通讯
-        /// </summary>
-        internal Library.DataProcess dataProcess;
-        /// <summary>
-        /// 是否首次登陆时设定的服务器，用于判断是采用当前客户端配置文件中服务器顺序还是采用上次保存的服务器顺序
-        /// </summary>
-        private bool bInitLink = true;
-        object LockconnectStatus = new object();
         #region 界面方法
 
-        int serverIndex = -1;
         #region 最大化时重新布局
         //窗体布局随改变而平移
         private void TMainForm_Resize(object sender, EventArgs e)
@@ -710,14 +694,14 @@ namespace TradeClientApp
             {
                 // UpdateList.xml is read from the current working directory. A missing or
                 // malformed file throws, and the exception is only logged.
-                string szFilePath = System.Environment.CurrentDirectory + "\\UpdateList.xml";
+                string szFilePath = Path.Combine(System.Environment.CurrentDirectory, "UpdateList.xml");
                 XmlDocument doc = new XmlDocument();
                 doc.Load(szFilePath);
 
                 // The local path is built once and cached for later downloads.
                 if (string.IsNullOrEmpty(m_szLocalUpdateFullInfo_path))
                 {
-                    m_szLocalUpdateFullInfo_path = string.Format("{0}\\{1}", System.Environment.CurrentDirectory, m_szUpdateFullInfo_txt);
+                    m_szLocalUpdateFullInfo_path = Path.Combine(System.Environment.CurrentDirectory, m_szUpdateFullInfo_txt);
                 }
                 // The old notes file is removed first, so that a failed download is not shown as
                 // fresh notes. The attributes are reset because File.Delete fails on a read-only

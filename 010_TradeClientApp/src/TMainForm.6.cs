@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.Threading; 
 using System.Collections.Generic;
+using System.Linq;
 using System.Data;
 using System.Resources;
 using System.Windows.Forms;
@@ -12,8 +13,9 @@ using System.Diagnostics;
 using Controls = TradeControlLib;
 using TradeClientApp.Library;
 using TradeInterface.Zenvovel.DataVO;
-using TradeInterface.Zenvovel.IDataInterface;
 using ToolsLibrary;
+using ToolsLibrary.util;
+using Identity = ToolsLibrary.Identity;
 using System.Text;
 namespace TradeClientApp
 {
@@ -661,7 +663,7 @@ namespace TradeClientApp
 			try
 			{
 				this.cbOrderInfoType.Items.Clear();
-				foreach (int type in Enum.GetValues(typeof(TradeType)))
+				foreach (int type in Enum.GetValues(typeof(TradeType)).Cast<int>().Distinct())
 				{
 					// Trade type value 2 is offered only to the XY_ZR identity.
 					if (type == 2 && this.dataProcess.sIdentity != Identity.XY_ZR)
@@ -726,7 +728,7 @@ namespace TradeClientApp
 				this.cbBuySell.Items.Clear();
 				// Every BuySell value is listed, and each key is compared against the BuySellVal
 				// column.
-				foreach (int buySell in Enum.GetValues(typeof(BuySell)))
+				foreach (int buySell in Enum.GetValues(typeof(BuySell)).Cast<int>().Distinct())
 				{
 					string strValue = Global.GetEnumtoResourcesString("BUYSELL", buySell);
 					string strKey = string.Format("{0}", buySell);

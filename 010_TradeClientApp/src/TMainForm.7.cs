@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Threading;
@@ -9,11 +10,9 @@ using TradeControlLib;
 using TradeInterface;
 using TradeInterface.Zenvovel.Interface;
 using TradeInterface.Zenvovel.DataVO;
-using TradeInterface.Zenvovel.WebDataVO;
 using TradeClientApp.Library;
-using BizComm;
 using ToolsLibrary;
-using TradeClientApp.TIModule;
+using ToolsLibrary.util;
 
 
 namespace TradeClientApp
@@ -29,7 +28,7 @@ namespace TradeClientApp
             try
             {
                 cbSettleBasis.Items.Clear();
-                foreach (int i in Enum.GetValues(typeof(SettleBasis)))
+                foreach (int i in Enum.GetValues(typeof(SettleBasis)).Cast<int>().Distinct())
                 {
                     string name = Global.GetEnumtoResourcesString("SETTLEBASIS", i);
                     string value = string.Format("{0}", i);
@@ -481,7 +480,7 @@ namespace TradeClientApp
                 cbSettleBasisF4.Items.Clear();
                 // Each enum value becomes an item whose key is its integer text, and that key is
                 // what FillTradeInfoDataGridF4 compares against SettleBasisVal.
-                foreach (int i in Enum.GetValues(typeof(SettleBasis)))
+                foreach (int i in Enum.GetValues(typeof(SettleBasis)).Cast<int>().Distinct())
                 {
                     string name = Global.GetEnumtoResourcesString("SETTLEBASIS", i);
                     string value = string.Format("{0}", i); ;
@@ -510,7 +509,7 @@ namespace TradeClientApp
                 cbBuySellF4.Items.Clear();
                 // Keys are the BuySell integer values as text, and the filter matches them against
                 // the hidden BuySellVal column.
-                foreach (int i in Enum.GetValues(typeof(BuySell)))
+                foreach (int i in Enum.GetValues(typeof(BuySell)).Cast<int>().Distinct())
                 {
                     string name = Global.GetEnumtoResourcesString("BUYSELL", i);
                     string value = string.Format("{0}", i); ;

@@ -598,7 +598,7 @@ namespace TradeClientApp
             // A null resolver stops the loader from fetching DTDs or external entities named in
             // the alarm file.
             xmlDoc.XmlResolver = null;
-            string filePath = TradeClientApp.Library.Global.UserOutPath + "\\" + YJFileName;
+            string filePath = System.IO.Path.Combine(TradeClientApp.Library.Global.UserOutPath, YJFileName);
             // Load runs outside the try. A missing or malformed file throws to ImpDataYJ, which
             // logs it and shows the import failure.
             xmlDoc.Load(filePath);

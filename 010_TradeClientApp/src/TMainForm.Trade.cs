@@ -9,12 +9,10 @@ using System.Text;
 
 using TradeClientApp.Library;
 using ToolsLibrary;
-using TradeClientApp.MainForm;
+using Identity = ToolsLibrary.Identity;
 using TradeControlLib;
 using TradeInterface.Zenvovel.DataVO;
 using TradeInterface.Zenvovel.Interface;
-using TradeInterface.Zenvovel.Method;
-using TradeInterface.Zenvovel.Publish;
 using PMESMessage;
 
 

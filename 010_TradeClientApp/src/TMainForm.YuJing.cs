@@ -8,6 +8,8 @@ using System.Xml;
 using TradeClientApp.Library;
 using ToolsLibrary;
 using TradeInterface.Zenvovel.DataVO;
+using static Win32.User32;
+using static Win32.Winmm;
 
 
 namespace TradeClientApp
@@ -156,7 +158,7 @@ namespace TradeClientApp
                 if (OKorNO == DialogResult.OK)
                 {
                     sFileName = ofdlg.SelectedPath;
-                    string FromPath = OutputFileName + "\\" + strFileName;
+                    string FromPath = Path.Combine(OutputFileName, strFileName);
 
                     if (!Directory.Exists(sFileName))
                     {
@@ -171,12 +173,12 @@ namespace TradeClientApp
 
                     // The live alarm file is copied, overwriting any earlier export, and the
                     // acctype marker is added only to the copy.
-                    File.Copy(FromPath, sFileName + "\\" + strFileName, true);
+                    File.Copy(FromPath, Path.Combine(sFileName, strFileName), true);
 
                    
 
                     // If this fails, writeAlarmAcctType has already deleted the copy.
-                    if (!writeAlarmAcctType(sFileName + "\\" + strFileName))
+                    if (!writeAlarmAcctType(Path.Combine(sFileName, strFileName)))
                     {
                         MessageBox.Show("预警信息导出失败", "提示");
                         return;

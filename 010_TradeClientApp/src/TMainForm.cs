@@ -8,12 +8,14 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using ToolsLibrary;
+using ToolsLibrary.util;
+using Identity = ToolsLibrary.Identity;
 using TradeInterface.Zenvovel.Interface;
 using System.Threading;
 using TradeClientApp.Library;
+using TradeClientApp.Notification;
 using TradeControlLib;
 using PluginInterface;
-using TradeClientApp.ImportPluginManager;
 using HttpTrade.Zenvovel.MEBS.Lib;
 using TradeInterface.Zenvovel.DataVO;
 
@@ -693,7 +695,7 @@ namespace TradeClientApp
 
                     // On the first run for this user, the preferences file is created and then
                     // filled from the commodity data. On later runs it is loaded instead.
-                    if (!System.IO.File.Exists(Global.UserOutPath + "\\" + Global.UserID + m_szGXXml))
+                    if (!System.IO.File.Exists(System.IO.Path.Combine(Global.UserOutPath, Global.UserID + m_szGXXml)))
                     {
                         NewFile_PreferencesXml(Global.CommodityData);
                         InitFile_PreferencesXml(Global.CommodityData);
@@ -725,7 +727,7 @@ namespace TradeClientApp
             {
                 #region 特殊会员类型
                 Global.EspecialMemberList = dataProcess.GetEspecialMemberList();
-                // Fails when either list is null, although only EspecialMemberList is loaded here.
+                Global.AllEspecialMemberList = dataProcess.GetAllEspecialMemberList();
                 if (Global.EspecialMemberList == null || Global.AllEspecialMemberList == null)
                 {
                     return false;

@@ -343,9 +343,10 @@ namespace TradeInterface.Zenvovel.DataVO
         Init = TradeInit,
         Trade = Trading,
         BreakMarket = Rest,
+        // TMainForm stops quotes and resets the trade ids on PreClose: the close of trading.
+        PreClose = TradeClosed,
         // States TMainForm reads that none of the above covers.
         Null = -1,
-        PreClose = 8,
         Fail = 9,
         CanLock = 10,
         CloseCall = 11,
@@ -372,9 +373,10 @@ namespace TradeInterface.Zenvovel.DataVO
         // Aliases used by PWarehouseForm.
         OPEN = Open,
         CLOSE = Close,
-        // Trade-list modes TMainForm.7 selects by key; no member above means these.
-        None = 0,
-        Detail = 3
+        // Trade-list modes TMainForm.7 selects by key: None shows the opening trades (no hold
+        // price, no profit), Detail the closing ones (open and close time, hold price, profit).
+        None = Open,
+        Detail = Close
     }
 
     /// <summary>

@@ -35,6 +35,9 @@ namespace HttpTrade.Zenvovel.MEBS.Lib
         conditionorder_revoke,
         conditionorder_query,
         qryoppinfo,
+        especialmember_query,
+        card_query,
+        cardhq_query,
     }
 
     /// <summary>

@@ -15,7 +15,7 @@ namespace HttpTrade.Zenvovel.MEBS.Lib
     /// 请求数据类的字段与协议请求的同名属性对应，应答的同名属性与返回数据类的字段对应。
     /// 登录成功后记下会话号，之后的请求都带上它。
     /// </summary>
-    public class TradeLibrary : ITradeLibrary, IDisposable
+    public partial class TradeLibrary : ITradeLibrary, IDisposable
     {
         /// <summary>
         /// 通讯失败(连不上、超时、应答格式不对)时的返回码

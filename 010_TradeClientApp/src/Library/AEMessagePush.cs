@@ -2,7 +2,6 @@
 using System;
 using System.Xml.Serialization;
 using System.Windows.Forms;
-using BizComm;
 using HttpTrade;
 using ToolsLibrary;
 using TradeInterface;

@@ -13,7 +13,7 @@ namespace TradeClientApp.Library
     /// <summary>
     /// 数据处理
     /// </summary>
-    public class DataProcess
+    public partial class DataProcess
     {
         private static volatile DataProcess instance;
         //商品交易模式
@@ -45,6 +45,25 @@ namespace TradeClientApp.Library
 
         //条件下单浏览缓存记录
         private List<ConditionQueryOrderInfo> ConditionCurPageInfoListBuff = new List<ConditionQueryOrderInfo>();
+
+        //商品代码 → 十档行情及各档挂单（HQMore 显示）
+        internal Dictionary<string, TradeClientApp.DataVO.CommodityHQVO> commodityHQVODic = new Dictionary<string, TradeClientApp.DataVO.CommodityHQVO>();
+
+        private TradeInterface.Zenvovel.Interface.ITradeLibrary tradeLibrary;
+
+        /// <summary>
+        /// 交易通讯组件，未设置时为 Global.TradeLibrary
+        /// </summary>
+        public TradeInterface.Zenvovel.Interface.ITradeLibrary TradeLibrary
+        {
+            get { return tradeLibrary ?? Global.TradeLibrary; }
+            set { tradeLibrary = value; }
+        }
+
+        /// <summary>
+        /// 登录身份（客户或会员）
+        /// </summary>
+        public ToolsLibrary.Identity sIdentity;
 
 
         /// <summary>

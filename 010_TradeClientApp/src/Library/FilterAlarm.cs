@@ -17,7 +17,7 @@ namespace TradeClientApp.Library
             string s_fileName = "yj" + Global.UserID + ".xml";
             XmlDocument xmlDoc = new XmlDocument();  
             xmlDoc.XmlResolver = null;
-            string s_fileFullPath = Global.UserOutPath + "\\" + s_fileName;
+            string s_fileFullPath = System.IO.Path.Combine(Global.UserOutPath, s_fileName);
             try
             {
                 // A missing or unreadable file fails here, before the dictionary is cleared, so

@@ -13,7 +13,7 @@ namespace TradeClientApp.Library
     /// <summary>
     /// 全局变量：登录信息、配置、资源、代码对应的显示文字及公共方法
     /// </summary>
-    public static class Global
+    public static partial class Global
     {
         #region 登录与配置
 
@@ -21,6 +21,11 @@ namespace TradeClientApp.Library
         /// 语言资源（Zenvovel.ch/en.resources），由 Program.Main 创建
         /// </summary>
         public static ResourceManager M_ResourceManager;
+
+        /// <summary>
+        /// 消息与协议窗口的文字资源（键 PMESStr_*），由打开这些窗口的宿主设置
+        /// </summary>
+        public static ResourceManager m_PMESResourceManager;
 
         /// <summary>
         /// 配置节 "Trade" 的键值（字符串）
@@ -36,6 +41,7 @@ namespace TradeClientApp.Library
         public static string UserID = string.Empty;
         public static string Password = string.Empty;
         public static string RegisterWord = string.Empty;
+        public static string UserName = string.Empty;
 
         /// <summary>
         /// 交易商代码，交易员信息查询（DataProcess.GetFirmInfoList）时写入
@@ -74,6 +80,12 @@ namespace TradeClientApp.Library
         public static Dictionary<string, CommodityInfo> CommodityData = new Dictionary<string, CommodityInfo>();
 
         public static List<EspecialMemberQuery> EspecialMemberList = new List<EspecialMemberQuery>();
+
+        /// <summary>
+        /// 交易商资金信息；摘牌所得仓单（转让、仓单凭证窗口显示第一张）
+        /// </summary>
+        public static FirmInfoResponseVO FirmInfoData;
+        public static List<Warehouse> ht_Warehouse = new List<Warehouse>();
 
         /// <summary>
         /// 打开的子窗口，名称 → 窗口
@@ -141,6 +153,11 @@ namespace TradeClientApp.Library
         public static Color HighColor = Color.Red;
         public static Color LowColor = Color.Green;
         public static Color EqualsColor = Color.Black;
+
+        /// <summary>
+        /// 窗口标题栏图标（未设置时用默认图标）
+        /// </summary>
+        public static Icon SystamIcon;
 
         /// <summary>
         /// 主屏幕尺寸（用到时才取，没有显示器时不影响其它成员）
@@ -313,6 +330,22 @@ namespace TradeClientApp.Library
         public static short StrToShort(string[] arr, string text)
         {
             return (short)Array.IndexOf(arr, text);
+        }
+
+        /// <summary>
+        /// 隐去人名、代码的中间部分：只留首尾各一个字符，其余为 *
+        /// </summary>
+        public static string Hide(string text)
+        {
+            if (string.IsNullOrEmpty(text) || text.Length < 2)
+            {
+                return text;
+            }
+            if (text.Length == 2)
+            {
+                return text.Substring(0, 1) + "*";
+            }
+            return text.Substring(0, 1) + new string('*', text.Length - 2) + text.Substring(text.Length - 1);
         }
 
         public static bool decimalIsZero(decimal value)

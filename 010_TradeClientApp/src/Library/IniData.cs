@@ -25,6 +25,11 @@ namespace TradeClientApp.Library
         private bool m_bAutoRefresh;
         private bool m_bLockEnable;
         private int m_iLockTime;
+        private bool m_bAutoPrice;
+        private bool m_bKeyEnterOrder;
+        private bool m_bUpDownFocus;
+        private bool m_bLimitFocus;
+        private bool m_bHideHQ;
 
         private IniData(string iniPath)
         {
@@ -40,6 +45,11 @@ namespace TradeClientApp.Library
             m_bAutoRefresh = ReadBool("AutoRefresh", true);
             m_bLockEnable = ReadBool("LockEnable", false);
             m_iLockTime = ReadInt("LockTime", 10);
+            m_bAutoPrice = ReadBool("AutoPrice", true);
+            m_bKeyEnterOrder = ReadBool("KeyEnterOrder", false);
+            m_bUpDownFocus = ReadBool("UpDownFocus", true);
+            m_bLimitFocus = ReadBool("LimitFocus", false);
+            m_bHideHQ = ReadBool("HideHQ", false);
         }
 
         /// <summary>
@@ -55,6 +65,25 @@ namespace TradeClientApp.Library
                 }
                 return m_instance;
             }
+        }
+
+        /// <summary>
+        /// 释放实例，下次 GetInstance 时重新读取 Trade.ini
+        /// </summary>
+        public static void DisposeInstance()
+        {
+            lock (m_lock)
+            {
+                m_instance = null;
+            }
+        }
+
+        /// <summary>
+        /// 浮动提示窗口（公告、成交回报）停留的秒数
+        /// </summary>
+        public int FloatAlertWindowStayTime
+        {
+            get { return ReadInt("FloatAlertWindowStayTime", 5); }
         }
 
         /// <summary>
@@ -154,6 +183,46 @@ namespace TradeClientApp.Library
         {
             get { return m_iLockTime; }
             set { m_iLockTime = value; Write("LockTime", value.ToString()); }
+        }
+
+        /// <summary>
+        /// 选中商品时价格取自行情
+        /// </summary>
+        public bool AutoPrice
+        {
+            get { return m_bAutoPrice; }
+        }
+
+        /// <summary>
+        /// 回车直接下单（否则回车把焦点移到下单按钮）
+        /// </summary>
+        public bool KeyEnterOrder
+        {
+            get { return m_bKeyEnterOrder; }
+        }
+
+        /// <summary>
+        /// 上下键切换输入框（否则用左右键）
+        /// </summary>
+        public bool UpDownFocus
+        {
+            get { return m_bUpDownFocus; }
+        }
+
+        /// <summary>
+        /// 输入焦点只在买卖方向、数量、价格与下单按钮间循环，不回到商品框
+        /// </summary>
+        public bool LimitFocus
+        {
+            get { return m_bLimitFocus; }
+        }
+
+        /// <summary>
+        /// 收起右侧的行情区
+        /// </summary>
+        public bool HideHQ
+        {
+            get { return m_bHideHQ; }
         }
 
         private bool ReadBool(string key, bool defaultValue)

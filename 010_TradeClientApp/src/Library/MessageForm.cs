@@ -79,6 +79,15 @@ namespace TradeClientApp.Library
             }
         }
 
+        /// <summary>
+        /// 消息文字区的大小
+        /// </summary>
+        public Size textSize
+        {
+            get { return labelMessage.Size; }
+            set { labelMessage.Size = value; }
+        }
+
         private void buttonOK_Click(object sender, EventArgs e)
         {
             isOK = true;

@@ -20,6 +20,7 @@ namespace TradeClientApp.Notification
         private string m_szTitle = string.Empty;
         private string m_szContent = string.Empty;
         private Timer m_timer = new Timer();
+        private EventHandler m_evContentClick;
 
         public TaskbarNotifier()
         {
@@ -71,6 +72,14 @@ namespace TradeClientApp.Notification
             }
         }
 
+        /// <summary>
+        /// 单击内容区域时执行的事件
+        /// </summary>
+        public void SetContentClickEvent(EventHandler contentClick)
+        {
+            m_evContentClick = contentClick;
+        }
+
         private void m_timer_Tick(object sender, EventArgs e)
         {
             m_timer.Stop();
@@ -103,6 +112,10 @@ namespace TradeClientApp.Notification
             {
                 m_timer.Stop();
                 this.Hide();
+            }
+            else if (m_evContentClick != null && ContentRectangle.Contains(e.Location))
+            {
+                m_evContentClick(this, EventArgs.Empty);
             }
         }
     }

@@ -15,7 +15,7 @@ using System.Xml.Linq;
 
 namespace TradeServer
 {
-    public class TradeServer
+    public partial class TradeServer
     {
         private const long RetCode_SessionInvalid = -201;
 
@@ -241,7 +241,10 @@ namespace TradeServer
                     ConditionPaging(userId, req, rep);
                     break;
                 default:
-                    rep.Fail(-2, "不支持的协议：" + name);
+                    if (!DispatchCard(name, rep))
+                    {
+                        rep.Fail(-2, "不支持的协议：" + name);
+                    }
                     break;
             }
         }
@@ -510,8 +513,16 @@ namespace TradeServer
                     new XElement("BUY_HOLDING", buy.Sum(l => l.Qty)), new XElement("BUY_AVERAGE", Average(buy)),
                     new XElement("SELL_HOLDING", sell.Sum(l => l.Qty)), new XElement("SELL_AVERAGE", Average(sell)),
                     new XElement("BAIL", lots.Sum(l => Margin(l.CommodityId, l.BuySell, l.Price, l.Qty))),
-                    new XElement("FLOATING_LP", floating), new XElement("NEW_PRICE_LP", floating)));
+                    new XElement("FLOATING_LP", floating), new XElement("NEW_PRICE_LP", floating),
+                    new XElement("BUY_V_HOLDING", buy.Sum(l => l.Qty) - Closing(userId, lots.Key, 2)),
+                    new XElement("SELL_V_HOLDING", sell.Sum(l => l.Qty) - Closing(userId, lots.Key, 1))));
             }
+        }
+
+        // Lots that pending close orders on the given side (2 sells a buy holding) still hold.
+        private long Closing(string userId, string commodityId, short buySell)
+        {
+            return m_lstOrder.Where(o => o.UserId == userId && o.CommodityId == commodityId && o.BuySell == buySell && o.SettleBasis == 2 && o.State <= 2).Sum(o => o.Balance);
         }
 
         private void HoldingByPrice(string userId, Rep rep)

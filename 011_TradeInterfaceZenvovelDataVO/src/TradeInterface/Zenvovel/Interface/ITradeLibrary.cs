@@ -43,6 +43,13 @@ namespace TradeInterface.Zenvovel.Interface
         HoldingQueryResponseVO HoldingQuery(HoldingQueryRequestVO req);
         HoldingDetailResponseVO HoldPtByPrice(HoldingDetailRequestVO req);
 
+        /// <summary>
+        /// 现货挂牌：特别会员（挂牌方）、挂牌牌面与牌面行情
+        /// </summary>
+        EspecialMemberQueryResponseVO EspecialMemberQuery(string userId);
+        CardQueryResponseVO CardQuery(string userId);
+        CardHQQueryResponseVO CardHQQuery(string userId);
+
         ConditionOrderResponseVO ConditionOrder(ConditionOrderRequestVO req);
         ConditionRevokeResponseVO ConditionRevoke(ConditionRevokeRequestVO req);
         ConditionQueryResponseVO ConditionQuery(ConditionQueryRequestVO req);

@@ -1,0 +1,532 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using ToolsLibrary;
+using TradeInterface.Zenvovel.DataVO;
+using TradeInterface.Zenvovel.Interface;
+
+namespace TradeClientApp.Library
+{
+    /// <summary>
+    /// 现货挂牌交易主窗口（TMainForm）的数据处理：每个窗口一个实例，经它的交易接口（TradeLibrary）
+    /// 查询，结果整理成窗口表格读取的 DataSet
+    /// </summary>
+    public partial class DataProcess
+    {
+        /// <summary>
+        /// 电话交易（代理）
+        /// </summary>
+        public bool IsAgency;
+
+        /// <summary>
+        /// 交易接口没有的查询：记入日志并以错误返回
+        /// </summary>
+        private static void SetNoQuery(ResponseReturnValue retVal, string name)
+        {
+            string message = string.Format("交易接口没有{0}查询", name);
+            Logger.wirte(MsgType.Warning, message);
+            if (retVal != null)
+            {
+                retVal.SetResponseReturnValue(-1, message, name);
+                retVal.IsError = true;
+            }
+        }
+
+        /// <summary>
+        /// 应答填入返回值：RetCode 不为 0 时 IsError，没有数据时 IsNull
+        /// </summary>
+        private static void SetReturnValue(ResponseReturnValue retVal, ResponseVO res, string name)
+        {
+            if (res == null)
+            {
+                retVal.SetResponseReturnValue(-1, "无应答", name);
+                retVal.IsError = true;
+                return;
+            }
+            retVal.SetResponseReturnValue(res.RetCode, res.RetMessage, name);
+            retVal.IsError = res.RetCode != ErrorCode.SUCCESS;
+            retVal.IsNull = false;
+            if (retVal.IsError)
+            {
+                Logger.wirte(MsgType.Error, string.Format("{0}查询失败：{1}[{2}]", name, res.RetMessage, res.RetCode));
+            }
+        }
+
+        private static DataTable NewTable(string name, string[] columns, Type[] types)
+        {
+            DataTable table = new DataTable(name);
+            for (int i = 0; i < columns.Length; i++)
+            {
+                table.Columns.Add(columns[i], types[i]);
+            }
+            return table;
+        }
+
+        private static string CommodityName(string commodityId)
+        {
+            if (Global.CommodityData != null && Global.CommodityData.ContainsKey(commodityId))
+            {
+                return Global.CommodityData[commodityId].CommodityName;
+            }
+            return commodityId;
+        }
+
+        /// <summary>
+        /// 委托状态归类：已委托为委托，部分或全部成交为成交，撤单为撤单
+        /// </summary>
+        private static int OrderInfoStateOf(short state)
+        {
+            switch (state)
+            {
+                case 2:
+                case 3:
+                    return (int)OrderInfoState.HasBeenTransacted;
+                case 4:
+                case 5:
+                    return (int)OrderInfoState.HasCancellation;
+                default:
+                    return (int)OrderInfoState.HasCommissioned;
+            }
+        }
+
+        /// <summary>
+        /// 商品信息，键为商品代码；marketID 不空时只取该市场的商品。查询失败时为 null
+        /// </summary>
+        public Dictionary<string, CommodityInfo> QueryAllCommodityInfo(string marketID)
+        {
+            try
+            {
+                CommodityQueryRequestVO req = new CommodityQueryRequestVO();
+                req.UserID = Global.UserID;
+                req.MarketID = marketID;
+                CommodityQueryResponseVO res = TradeLibrary.CommodityQuery(req);
+                if (res == null || res.RetCode != ErrorCode.SUCCESS)
+                {
+                    Logger.wirte(MsgType.Error, "商品查询失败：" + (res == null ? string.Empty : res.RetMessage));
+                    return null;
+                }
+                Dictionary<string, CommodityInfo> commodities = new Dictionary<string, CommodityInfo>();
+                foreach (CommodityInfo info in res.CommodityInfoList)
+                {
+                    if (string.IsNullOrEmpty(marketID) || info.MarketID == marketID)
+                    {
+                        commodities[info.CommodityID.Trim()] = info;
+                    }
+                }
+                return commodities;
+            }
+            catch (Exception ex)
+            {
+                Logger.wirte(ex);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// 指价摘牌单（委托）：表 "Order"
+        /// </summary>
+        public DataSet QueryOrderInfo(OrderQueryRequestVO req, SystemStatus status, ref ResponseReturnValue retVal)
+        {
+            DataSet ds = new DataSet();
+            DataTable table = NewTable("Order",
+                new string[] { "OrderNo", "Seller", "CommodityID", "CommodityName", "SellBuy", "TradeQuantity", "OrderPrice",
+                    "StopLoss", "StopLossShow", "StopProfit", "StopProfitShow", "FrozenMargin", "FrozenFee", "OrderInfoState",
+                    "OrderType", "SettleBasis", "HoldingNo", "Time", "OrderTime", "AgentID",
+                    "OrderInfoStateVal", "OrderTypeVal", "BuySellVal", "SettleBasisVal" },
+                new Type[] { typeof(long), typeof(string), typeof(string), typeof(string), typeof(string), typeof(long), typeof(double),
+                    typeof(double), typeof(string), typeof(double), typeof(string), typeof(double), typeof(double), typeof(string),
+                    typeof(string), typeof(string), typeof(string), typeof(string), typeof(string), typeof(string),
+                    typeof(int), typeof(int), typeof(int), typeof(int) });
+            ds.Tables.Add(table);
+            try
+            {
+                OrderQueryResponseVO res = TradeLibrary.OrderQuery(req);
+                SetReturnValue(retVal, res, "委托");
+                if (retVal.IsError)
+                {
+                    return ds;
+                }
+                foreach (OrderInfo info in res.OrderInfoList)
+                {
+                    int state = OrderInfoStateOf(info.State);
+                    // A limit price marks a limit order; orders without one went at the quote.
+                    int type = info.LPrice > 0 ? (int)TradeType.XianJiaDan : (int)TradeType.ShiJiaDan;
+                    table.Rows.Add(info.OrderNO, info.FirmID, info.CommodityID, CommodityName(info.CommodityID),
+                        Global.GetEnumtoResourcesString("BUYSELL", info.BuySell), info.OrderQuantity, info.OrderPrice,
+                        0d, "--", 0d, "--", 0d, 0d, Global.GetEnumtoResourcesString("ORDERINFOSTATE", state),
+                        Global.GetEnumtoResourcesString("TRADETYPE", type), Global.GetEnumtoResourcesString("SETTLEBASIS", info.SettleBasis),
+                        string.Empty, info.Time, info.Time, info.TraderID,
+                        state, type, info.BuySell, info.SettleBasis);
+                }
+                retVal.IsNull = table.Rows.Count == 0;
+                retVal.TableSource = ds;
+            }
+            catch (Exception ex)
+            {
+                Logger.wirte(ex);
+                retVal.IsError = true;
+            }
+            return ds;
+        }
+
+        /// <summary>
+        /// 成交：表 "Trade"
+        /// </summary>
+        public DataSet QueryTradeInfo(TradeQueryRequestVO req, ref ResponseReturnValue retVal)
+        {
+            DataSet ds = new DataSet();
+            DataTable table = NewTable("Trade",
+                new string[] { "StradeNo", "CommodityID", "CommodityName", "BuySell", "Quantity", "OpenpRice", "HoldPrice", "ClosePrice",
+                    "TransferPL", "Comm", "OrderNo", "HoldingNo", "SettleBasis", "OtherID", "TradeType", "TradeOperateType",
+                    "OrderTime", "TradeTime", "BuySellVal", "SettleBasisVal", "TradeTypeVal" },
+                new Type[] { typeof(long), typeof(string), typeof(string), typeof(string), typeof(long), typeof(double), typeof(double), typeof(double),
+                    typeof(double), typeof(double), typeof(long), typeof(string), typeof(string), typeof(string), typeof(string), typeof(string),
+                    typeof(string), typeof(string), typeof(int), typeof(int), typeof(int) });
+            ds.Tables.Add(table);
+            try
+            {
+                TradeQueryResponseVO res = TradeLibrary.TradeQuery(req);
+                SetReturnValue(retVal, res, "成交");
+                if (retVal.IsError)
+                {
+                    return ds;
+                }
+                foreach (TradeInfo info in res.TradeInfoList)
+                {
+                    // A closing trade carries the price of the holding it closed and its profit.
+                    table.Rows.Add(info.TradeNO, info.CommodityID, CommodityName(info.CommodityID),
+                        Global.GetEnumtoResourcesString("BUYSELL", info.BuySell), info.TradeQuantity,
+                        info.TransferPrice, info.TransferPrice, info.TradePrice, info.TransferPL, info.Comm, info.OrderNO,
+                        string.Empty, Global.GetEnumtoResourcesString("SETTLEBASIS", info.SettleBasis), info.CustomerID,
+                        Global.GetEnumtoResourcesString("TRADEDEALTYPE", (int)TradeDealType.ShiJiaDeal1),
+                        Global.GetEnumtoResourcesString("TRADEOPERATETYPE", (int)TradeOperateType.UserOrder),
+                        info.TradeTime, info.TradeTime, info.BuySell, info.SettleBasis, (int)TradeDealType.ShiJiaDeal1);
+                }
+                retVal.IsNull = table.Rows.Count == 0;
+                retVal.TableSource = ds;
+            }
+            catch (Exception ex)
+            {
+                Logger.wirte(ex);
+                retVal.IsError = true;
+            }
+            return ds;
+        }
+
+        /// <summary>
+        /// 持牌汇总：表 "Holding"，每个商品一行；commodityId 不空时只取该商品
+        /// </summary>
+        public DataSet QueryHoldingInfo(HoldingQueryRequestVO req, SystemStatus status, ref ResponseReturnValue retVal, string commodityId)
+        {
+            DataSet ds = new DataSet();
+            DataTable table = NewTable("Holding",
+                new string[] { "CommodityID", "CommodityName", "BuyHolding", "BuyAverage", "SellHolding", "SellAverage", "GOQuantity", "Bail", "FloatingLP" },
+                new Type[] { typeof(string), typeof(string), typeof(long), typeof(double), typeof(long), typeof(double), typeof(long), typeof(double), typeof(double) });
+            ds.Tables.Add(table);
+            try
+            {
+                HoldingQueryResponseVO res = TradeLibrary.HoldingQuery(req);
+                SetReturnValue(retVal, res, "持牌汇总");
+                if (retVal.IsError)
+                {
+                    return ds;
+                }
+                foreach (HoldingInfo info in res.HoldingInfoList)
+                {
+                    if (string.IsNullOrEmpty(commodityId) || info.CommodityID == commodityId)
+                    {
+                        table.Rows.Add(info.CommodityID, CommodityName(info.CommodityID), info.BuyHolding, info.BuyAverage,
+                            info.SellHolding, info.SellAverage, info.GOQuantity, info.Bail, info.FloatingLP);
+                    }
+                }
+                retVal.IsNull = table.Rows.Count == 0;
+                retVal.TableSource = ds;
+            }
+            catch (Exception ex)
+            {
+                Logger.wirte(ex);
+                retVal.IsError = true;
+            }
+            return ds;
+        }
+
+        /// <summary>
+        /// 持牌明细：表 "HoldingDetail"，每笔持牌一行。现价、浮动盈亏由行情刷新时算出
+        /// </summary>
+        public DataSet QueryHoldingDetailInfo_2_6_6(HoldingDetailRequestVO req, SystemStatus status, ref ResponseReturnValue retVal)
+        {
+            DataSet ds = new DataSet();
+            DataTable table = NewTable("HoldingDetail",
+                new string[] { "HoldingID", "CardID", "Seller", "CommodityID", "CommodityName", "BuySell", "BuySellText", "OpenQuantity",
+                    "HoldingQuantity", "OpenPrice", "HoldPrice", "ClosePrice", "StopLoss", "StopLossShow", "StopProfit", "StopProfitShow",
+                    "FloatingPrice", "Agio", "CCBail", "CommPrice", "OrderTime", "Bail", "OtherID", "LastApplyDate", "AgentID",
+                    "TraderID", "UnitQty" },
+                new Type[] { typeof(long), typeof(string), typeof(string), typeof(string), typeof(string), typeof(short), typeof(string), typeof(long),
+                    typeof(long), typeof(double), typeof(double), typeof(string), typeof(double), typeof(string), typeof(double), typeof(string),
+                    typeof(string), typeof(double), typeof(double), typeof(double), typeof(string), typeof(double), typeof(string), typeof(string), typeof(string),
+                    typeof(string), typeof(double) });
+            ds.Tables.Add(table);
+            try
+            {
+                HoldingDetailResponseVO res = TradeLibrary.HoldPtByPrice(req);
+                SetReturnValue(retVal, res, "持牌明细");
+                if (retVal.IsError)
+                {
+                    return ds;
+                }
+                long holdingId = 0;
+                foreach (HoldingDetailInfo info in res.HoldingDetailInfoList)
+                {
+                    holdingId++;
+                    double unitQty = Global.CommodityData != null && Global.CommodityData.ContainsKey(info.CommodityID)
+                        ? Global.CommodityData[info.CommodityID].CtrtSize : 1;
+                    table.Rows.Add(holdingId, string.Empty, info.CustomerID, info.CommodityID, CommodityName(info.CommodityID), info.BuySell,
+                        Global.GetEnumtoResourcesString("BUYSELL", info.BuySell), info.AmountOnOrder,
+                        info.AmountOnOrder - info.GOQuantity, info.Price, info.Price, "--", 0d, "--", 0d, "--",
+                        "--", 0d, info.Bail, 0d, info.holddate, info.Bail, info.CustomerID, info.DeadLine, string.Empty,
+                        string.Empty, unitQty);
+                }
+                retVal.IsNull = table.Rows.Count == 0;
+                retVal.TableSource = ds;
+            }
+            catch (Exception ex)
+            {
+                Logger.wirte(ex);
+                retVal.IsError = true;
+            }
+            return ds;
+        }
+
+        /// <summary>
+        /// 产品详细信息：表 "CommodityInfo"，每项一行（项目、内容）
+        /// </summary>
+        public DataSet GetCommodityInfo(string commodityId)
+        {
+            DataSet ds = new DataSet();
+            DataTable table = NewTable("CommodityInfo", new string[] { "Item", "Value" }, new Type[] { typeof(string), typeof(string) });
+            ds.Tables.Add(table);
+            Dictionary<string, CommodityInfo> commodities = IsAgency ? Global.AgencyCommodityData : Global.CommodityData;
+            if (commodityId == null || commodities == null || !commodities.ContainsKey(commodityId))
+            {
+                return ds;
+            }
+            CommodityInfo info = commodities[commodityId];
+            table.Rows.Add("商品代码", info.CommodityID);
+            table.Rows.Add("商品名称", info.CommodityName);
+            table.Rows.Add("市场", info.MarketID);
+            table.Rows.Add("最小变动价位", info.Spread.ToString());
+            table.Rows.Add("涨幅上限", info.SpreadUp.ToString());
+            table.Rows.Add("跌幅下限", info.SpreadDown.ToString());
+            table.Rows.Add("交易单位", info.CtrtSize.ToString());
+            table.Rows.Add("最小交易量", info.MinQty.ToString());
+            table.Rows.Add("买保证金", info.BMargin.ToString());
+            table.Rows.Add("卖保证金", info.SMargin.ToString());
+            table.Rows.Add("手续费", info.BOpenComm.ToString());
+            table.Rows.Add("交收手续费", info.DeliveryBComm.ToString());
+            table.Rows.Add("交收日期", info.DeliveryDate);
+            table.Rows.Add("最长持有天数", info.MaxHoldDays);
+            return ds;
+        }
+
+        /// <summary>
+        /// 特别会员（挂牌方）列表；查询失败时为 null
+        /// </summary>
+        public List<EspecialMemberQuery> GetEspecialMemberList()
+        {
+            try
+            {
+                EspecialMemberQueryResponseVO res = TradeLibrary.EspecialMemberQuery(Global.UserID);
+                if (res == null || res.RetCode != ErrorCode.SUCCESS)
+                {
+                    Logger.wirte(MsgType.Error, "特别会员查询失败：" + (res == null ? string.Empty : res.RetMessage));
+                    return null;
+                }
+                return res.EspecialMemberQueryList;
+            }
+            catch (Exception ex)
+            {
+                Logger.wirte(ex);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// 全部特别会员，键为会员代码；查询失败时为 null
+        /// </summary>
+        public Hashtable GetAllEspecialMemberList()
+        {
+            List<EspecialMemberQuery> list = GetEspecialMemberList();
+            if (list == null)
+            {
+                return null;
+            }
+            Hashtable members = new Hashtable();
+            foreach (EspecialMemberQuery member in list)
+            {
+                members[member.EspecialMemberID] = member;
+            }
+            return members;
+        }
+
+        /// <summary>
+        /// 客户下单情况（代理商）
+        /// </summary>
+        public DataSet GetCustomerOrder(CustomerOrderQueryRequestVO req, ref ResponseReturnValue retVal)
+        {
+            SetNoQuery(retVal, "客户下单情况");
+            return null;
+        }
+
+        /// <summary>
+        /// 会员资金（代理商）
+        /// </summary>
+        public DataSet GetFirmHoldSumQuery(string userId, ref ResponseReturnValue retVal)
+        {
+            SetNoQuery(retVal, "会员资金");
+            return null;
+        }
+
+        /// <summary>
+        /// 设置持牌止损止盈
+        /// </summary>
+        public ResponseVO SetLossProfit(SetLossProfitRequestVO req)
+        {
+            ResponseVO res = new ResponseVO();
+            res.RetCode = -1;
+            res.RetMessage = "交易接口没有止损止盈设置";
+            Logger.wirte(MsgType.Warning, res.RetMessage);
+            return res;
+        }
+
+        /// <summary>
+        /// 可交收持牌（Global g_cHoldhedgingquerylist）
+        /// </summary>
+        public void GetLoadholdhedging()
+        {
+            SetNoQuery(null, "可交收持牌");
+        }
+
+        /// <summary>
+        /// 挂牌牌面存入 GlobalInfo.g_cCardInfoList（键为挂牌号）；查询失败时为 false
+        /// </summary>
+        public bool GetCardInfo()
+        {
+            try
+            {
+                CardQueryResponseVO res = TradeLibrary.CardQuery(Global.UserID);
+                if (res == null || res.RetCode != ErrorCode.SUCCESS)
+                {
+                    Logger.wirte(MsgType.Error, "挂牌牌面查询失败：" + (res == null ? string.Empty : res.RetMessage));
+                    return false;
+                }
+                GlobalInfo.g_cCardInfoList.ClearLock();
+                foreach (CardQuery query in res.CardQueryList)
+                {
+                    CardInfo card = new CardInfo();
+                    card.LISTING_ID = query.ListingID;
+                    card.COMMODITY_ID = query.CommodityID;
+                    card.FIRM_ID = query.FirmID;
+                    card.BuyOrSell = query.BuySell.ToString();
+                    GlobalInfo.g_cCardInfoList.AddLock(card.LISTING_ID, card);
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Logger.wirte(ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 本会员（firmId）自己的挂牌号，存入 GlobalInfo.g_MemberListingList
+        /// </summary>
+        public void SetMemberListingList(string firmId)
+        {
+            List<string> listingIds = new List<string>();
+            foreach (CardInfo card in GlobalInfo.g_cCardInfoList.CopyLock())
+            {
+                if (card.FIRM_ID == firmId)
+                {
+                    listingIds.Add(card.LISTING_ID);
+                }
+            }
+            lock (GlobalInfo.g_MemberListingList)
+            {
+                GlobalInfo.g_MemberListingList.Clear();
+                GlobalInfo.g_MemberListingList.AddRange(listingIds);
+            }
+        }
+
+        /// <summary>
+        /// 清理行情订阅：code 为 0 时清空牌面行情，下次取行情时重新取得
+        /// </summary>
+        public void SetHQCode(int code)
+        {
+            if (code == 0)
+            {
+                GlobalInfo.g_cCardHQInfoList.ClearLock();
+            }
+        }
+
+        /// <summary>
+        /// 登录时按新的牌面重新取行情
+        /// </summary>
+        public void InitTabCard()
+        {
+            SetHQCode(0);
+            GetCardHQ();
+        }
+
+        /// <summary>
+        /// 取行情：商品行情存入 Global.HQCommData（代理时 AgencyHQCommData），牌面行情存入 GlobalInfo.g_cCardHQInfoList
+        /// </summary>
+        public void GetCardHQ()
+        {
+            try
+            {
+                CardHQQueryResponseVO cardRes = TradeLibrary.CardHQQuery(Global.UserID);
+                if (cardRes != null && cardRes.RetCode == ErrorCode.SUCCESS)
+                {
+                    foreach (CardHQQuery query in cardRes.CardHQQueryList)
+                    {
+                        CardHQInfo quote = new CardHQInfo();
+                        quote.Listing_ID = query.ListingID;
+                        quote.BuyPrice = (decimal)query.BuyPrice;
+                        quote.SellPrice = (decimal)query.SellPrice;
+                        GlobalInfo.g_cCardHQInfoList.AddLock(quote.Listing_ID, quote);
+                    }
+                }
+                CommDataQueryRequestVO req = new CommDataQueryRequestVO();
+                req.UserID = Global.UserID;
+                CommDataQueryResponseVO res = TradeLibrary.CommDataQuery(req);
+                if (res == null || res.RetCode != ErrorCode.SUCCESS)
+                {
+                    Logger.wirte(MsgType.Warning, "行情查询失败：" + (res == null ? string.Empty : res.RetMessage));
+                    return;
+                }
+                Dictionary<string, CommData> quotes = new Dictionary<string, CommData>();
+                foreach (CommData data in res.CommDataList)
+                {
+                    quotes[data.CommodityID.Trim()] = data;
+                }
+                lock (Global.HQCommDataLock)
+                {
+                    if (IsAgency)
+                    {
+                        Global.AgencyHQCommData = quotes;
+                    }
+                    else
+                    {
+                        Global.HQCommData = quotes;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.wirte(ex);
+            }
+        }
+    }
+}
