@@ -43,6 +43,9 @@ namespace TradeClientApp
                 }
             }
 
+            // The spot listing screens read their PMESStr_* texts from the same language file (as the trade plugin sets them).
+            Global.m_PMESResourceManager = Global.M_ResourceManager;
+
             #endregion 语言资源文件
 
             Configuration cfg      = new Configuration();

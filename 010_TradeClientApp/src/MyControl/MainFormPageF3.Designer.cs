@@ -220,6 +220,7 @@ namespace TradeClientApp.MyControl
             this.tSBtnAllOrderGO.Name = "tSBtnAllOrderGO";
             this.tSBtnAllOrderGO.Size = new System.Drawing.Size(23, 16);
             this.tSBtnAllOrderGO.Text = "GO";
+            this.tSBtnAllOrderGO.Click += new System.EventHandler(this.tSBtnAllOrderGO_Click);
             // 
             // dgAllOrder
             // 

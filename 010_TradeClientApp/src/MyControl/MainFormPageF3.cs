@@ -497,9 +497,9 @@ namespace TradeClientApp.MyControl
             // Header double-clicks come with row index -1 and are ignored.
             if (e.RowIndex != -1)
             {
-                // The row whose second cell shows the Total text is skipped, so double-clicking it
-                // cancels nothing.
-                if (dgAllOrder.Rows[e.RowIndex].Cells[1].Value.ToString() == this.Total)
+                // The totals row (Total in its Time cell, after the check box and OrderNo) is
+                // skipped, so double-clicking it cancels nothing.
+                if (dgAllOrder.Rows[e.RowIndex].Cells[2].Value.ToString() == this.Total)
                 {
                     return;
                 }

@@ -268,6 +268,7 @@ namespace TradeClientApp.MyControl
             this.dgHoldingCollect.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgHoldingCollect_CellClick);
             this.dgHoldingCollect.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgHoldingCollect_CellFormatting);
             this.dgHoldingCollect.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgHoldingCollect_ColumnHeaderMouseClick);
+            this.dgHoldingCollect.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dgHoldingCollect_DataBindingComplete);
             // 
             // comboTrancF4
             // 

@@ -170,6 +170,7 @@ namespace TradeClientApp.MyControl
             this.dgPreDelegate.TabIndex = 9;
             this.dgPreDelegate.TabStop = false;
             this.dgPreDelegate.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dgPreDelegate_DataBindingComplete);
+            this.dgPreDelegate.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgPreDelegate_ColumnHeaderMouseClick);
             // 
             // SelectFlag
             // 

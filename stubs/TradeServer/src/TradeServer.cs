@@ -26,6 +26,8 @@ namespace TradeServer
         private readonly List<Trade> m_lstTrade = new List<Trade>();
         private readonly List<Lot> m_lstLot = new List<Lot>();
         private readonly List<CondOrder> m_lstCond = new List<CondOrder>();
+        // Users whose condition orders changed since their last sys_time_query (its REFRESH_MARK).
+        private readonly HashSet<string> m_setCondChanged = new HashSet<string>();
         private readonly Random m_oRandom = new Random();
         private long m_lLastNo;
         private HttpListener m_oListener;
@@ -235,6 +237,7 @@ namespace TradeServer
                     else
                     {
                         cond.State = 3;
+                        m_setCondChanged.Add(userId);
                     }
                     break;
                 case "conditionorder_query":
@@ -281,7 +284,7 @@ namespace TradeServer
             rep.Add("CUR_DATE", now.ToString("yyyy-MM-dd"));
             rep.Add("CUR_TIME", now.ToString("HH:mm:ss"));
             rep.Add("TRADE_DAY", now.ToString("yyyy-MM-dd"));
-            rep.Add("REFRESH_MARK", 0);
+            rep.Add("REFRESH_MARK", m_setCondChanged.Remove(userId) ? 1 : 0);
             rep.Add("NEW_TRADE", trades.Count > 0 ? 1 : 0);
             rep.Add("LAST_ID", broadcasts.Count == 0 ? -1 : broadcasts.Max(b => (long)b.Attribute("MESSAGE_ID")));
             rep.Add("LAST_TRADE_ID", m_lstTrade.Where(t => t.UserId == userId).Select(t => t.No).DefaultIfEmpty(0).Max());
@@ -564,6 +567,7 @@ namespace TradeServer
                 Expire = req["CON_EXPIRE"], Time = Now(), State = 1,
             };
             m_lstCond.Add(cond);
+            m_setCondChanged.Add(cond.UserId);
             rep.Add("ORDER_NO", cond.No);
             rep.Add("ORDER_TIME", cond.Time);
         }
