@@ -353,6 +353,7 @@ namespace TradeClientApp
             // 
             this.tbDeliveryXH.Name = "tbDeliveryXH";
             this.tbDeliveryXH.Text = "交收";
+            this.tbDeliveryXH.Click += new System.EventHandler(this.toolStripMenuItem5_Click);
             this.tbDeliveryXH.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             // 
             // tbCardUp
@@ -1562,18 +1563,21 @@ namespace TradeClientApp
             this.toolStripMenuItem5.Name = "toolStripMenuItem5";
             this.toolStripMenuItem5.Size = new System.Drawing.Size(136, 22);
             this.toolStripMenuItem5.Text = "交收";
+            this.toolStripMenuItem5.Click += new System.EventHandler(this.toolStripMenuItem5_Click);
             // 
             // toolStripMenuItemSP
             // 
             this.toolStripMenuItemSP.Name = "toolStripMenuItemSP";
             this.toolStripMenuItemSP.Size = new System.Drawing.Size(136, 22);
             this.toolStripMenuItemSP.Text = "市价回购";
+            this.toolStripMenuItemSP.Click += new System.EventHandler(this.toolStripMenuItemSP_Click);
             // 
             // toolStripMenuItemXP
             // 
             this.toolStripMenuItemXP.Name = "toolStripMenuItemXP";
             this.toolStripMenuItemXP.Size = new System.Drawing.Size(136, 22);
             this.toolStripMenuItemXP.Text = "指价回购";
+            this.toolStripMenuItemXP.Click += new System.EventHandler(this.toolStripMenuItemXP_Click);
             // 
             // toolStripMenuItemStopLoss
             // 

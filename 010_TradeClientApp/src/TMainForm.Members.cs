@@ -1450,5 +1450,52 @@ namespace TradeClientApp
         }
 
         #endregion
+
+        #region 持牌右键：回购
+
+        private void toolStripMenuItemSP_Click(object sender, EventArgs e)
+        {
+            OpenPWarehouse(TradeType.HQ);
+        }
+
+        private void toolStripMenuItemXP_Click(object sender, EventArgs e)
+        {
+            OpenPWarehouse(TradeType.PF);
+        }
+
+        /// <summary>
+        /// 以持牌明细的当前行打开回购单
+        /// </summary>
+        private void OpenPWarehouse(TradeType tradeType)
+        {
+            DataGridViewRow row = dgvHoldingDetailInfo.CurrentRow;
+            if (row == null || Global.IsOpenPWarehouse) return;
+            pWarehouseForm = new PWarehouseForm(this);
+            pWarehouseForm.CardId = Convert.ToString(row.Cells["CardID"].Value);
+            pWarehouseForm.HoldID = Convert.ToString(row.Cells["HoldingID"].Value);
+            pWarehouseForm.HoldCount = Convert.ToInt32(row.Cells["HoldingQuantity"].Value);
+            pWarehouseForm.StopLoss = Convert.ToString(row.Cells["StopLoss"].Value);
+            pWarehouseForm.StopProfit = Convert.ToString(row.Cells["StopProfit"].Value);
+            pWarehouseForm.CloseTradeType = tradeType;
+            Global.IsOpenPWarehouse = true;
+            pWarehouseForm.Show(this);
+        }
+
+        #endregion
+
+        #region 持牌右键、工具栏：交收
+
+        private void toolStripMenuItem5_Click(object sender, EventArgs e)
+        {
+            if (Global.IsOpenDelivery) return;
+            new SerialCommunication().GetSettlementInfo(Global.UserID, GlobalInfo.g_szSessionID);
+            dataProcess.GetLoadholdhedging();
+            deliveryForm = new NewOrdersXH(this);
+            Global.IsOpenDelivery = true;
+            deliveryForm.FormClosed += delegate { Global.IsOpenDelivery = false; };
+            deliveryForm.Show(this);
+        }
+
+        #endregion
     }
 }

@@ -296,5 +296,189 @@ namespace TradePlugin.Tests
             Assert.True(Pump(() => alarms.Rows.Count == 1));
             Assert.True(Pump(() => Application.OpenForms.Cast<Form>().Any(f => f is YuJingMessage)), Opened(new List<string>()));
         }
+
+        /// <summary>
+        /// Answers the folder and file dialogs with path and closes message boxes, keeping their texts
+        /// </summary>
+        private static Timer Choose(string path, List<string> boxes)
+        {
+            Timer timer = new Timer() { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                {
+                    if (dialog.GetType().Name == "DialogForm")
+                    {
+                        object owner = Field<object>(dialog, "owner");
+                        if (owner is FolderBrowserDialog)
+                        {
+                            ((FolderBrowserDialog)owner).SelectedPath = path;
+                            dialog.DialogResult = DialogResult.OK;
+                        }
+                        else
+                        {
+                            Func<string, object> part = name => typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+                            ((ComboBox)part("fileNameComboBox")).Text = path;
+                            ((Button)part("openSaveButton")).PerformClick();
+                        }
+                    }
+                    else if (dialog.GetType().Name == "MessageBoxForm")
+                    {
+                        boxes.Add(Field<string>(dialog, "msgbox_text"));
+                        dialog.DialogResult = DialogResult.OK;
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        [Fact]
+        public void Alarm_is_modified_switched_on_exported_deleted_and_imported()
+        {
+            File.WriteAllText(Path.Combine(Global.UserOutPath, "yjdemo001.xml"), "<Context>" + Alarm(1, "AG01", "1") + "</Context>");
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            List<string> messages = new List<string>();
+            TMainForm form = Show(messages);
+            DataGridView alarms = Field<DataGridView>(form, "dvgYJInfoF9");
+            Assert.True(Pump(() => alarms.Rows.Count == 1));
+            form.GetType().GetField("_YuJingNum", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 0);
+
+            Timer fill = new Timer() { Interval = 100 };
+            fill.Tick += delegate
+            {
+                TMainYJSZ dialog = Application.OpenForms.OfType<TMainYJSZ>().FirstOrDefault(f => f.Visible);
+                if (dialog != null)
+                {
+                    fill.Stop();
+                    Field<TextBox>(dialog, "tbYJFZ").Text = "2";
+                    Field<Button>(dialog, "btOK").PerformClick();
+                }
+            };
+            fill.Start();
+            Call(form, "MODToolStripMenuItemYJF9_Click");
+            fill.Dispose();
+            Assert.True(Pump(() => "收货价>2".Equals(Cell(alarms, 0, "YJTJ"))));
+            Call(form, "ONOFFToolStripMenuItemYJF9_Click");
+            Assert.True(Pump(() => "是".Equals(Cell(alarms, 0, "SFYX"))));
+
+            List<string> boxes = new List<string>();
+            using (Choose(folder, boxes))
+            {
+                Call(form, "EXPORTToolStripMenuItemYJF9_Click");
+            }
+            Assert.Contains("<acctype>0</acctype>", File.ReadAllText(Path.Combine(folder, "yjdemo001.xml")));
+            Call(form, "DELToolStripMenuItemYJF9_Click");
+            Assert.True(Pump(() => alarms.Rows.Count == 0));
+            using (Choose(Path.Combine(folder, "yjdemo001.xml"), boxes))
+            {
+                Call(form, "IMPORTToolStripMenuItemYJF9_Click");
+            }
+            Assert.Equal(new[] { "预警信息导出成功", "预警信息导入成功" }, boxes.ToArray());
+            Assert.True(Pump(() => alarms.Rows.Count == 1 && "收货价>2".Equals(Cell(alarms, 0, "YJTJ"))));
+        }
+
+        [Fact]
+        public void Price_alarms_fire_on_strict_compare_of_the_listing_side_when_on_and_in_their_hours()
+        {
+            // M001 lists AG01 at bid 4999 (收货价, buy listing) and offer 5001 (交货价, sell listing)
+            string[] alarms = { "0,4998,Y,23:59:59", "0,4999,Y,23:59:59", "1,4999,Y,23:59:59", "2,4999,Y,23:59:59", "4,5001,Y,23:59:59",
+                "5,5002,Y,23:59:59", "3,5000,N,23:59:59", "3,5000,Y,00:00:00" };
+            string xml = string.Empty;
+            for (int i = 0; i < alarms.Length; i++)
+            {
+                string[] a = alarms[i].Split(',');
+                xml += "<yj><ID>" + (i + 1) + "</ID><YJLX>0</YJLX><YJX>AG01</YJX><GPS>M001</GPS><YJTJ>" + a[0] + "</YJTJ><YJFZ>" + a[1] + "</YJFZ><YJFS>11</YJFS>"
+                    + "<SYDZ /><ZJCFSJ /><YJYXSD>00:00:00--" + a[3] + "</YJYXSD><SFYX>" + a[2] + "</SFYX><XDSJD>2</XDSJD><CFCS>1</CFCS></yj>";
+            }
+            string file = Path.Combine(Global.UserOutPath, "yjdemo001.xml");
+            File.WriteAllText(file, "<Context>" + xml + "</Context>");
+            TMainForm form = Show(new List<string>());
+            Func<string> fired = () =>
+            {
+                CreateXmlFile alarmFile = new CreateXmlFile();
+                alarmFile.CreateFile("yjdemo001.xml");
+                return string.Join(",", alarmFile.GetDataByXml("ZJCFSJ <> ''", "").Rows.Cast<DataRow>().Select(row => row["ID"]));
+            };
+            Assert.True(Pump(() => fired() == "1,3,5,6"), fired());
+        }
+
+        [Fact]
+        public void Delivery_of_held_lots_is_requested_at_a_warehouse_of_the_member()
+        {
+            Order("AG01", 1, 5001, 2);
+            TMainForm form = Show(new List<string>());
+            Call(form, "toolStripMenuItem5_Click");
+            NewOrdersXH delivery = Application.OpenForms.OfType<NewOrdersXH>().Single();
+            Assert.Equal("M001", ((CBListItem)Field<ComboBox>(delivery, "CBFirm").SelectedItem).Key);
+            Assert.Equal("W01", ((CBListItem)Field<ComboBox>(delivery, "comboBoxWarehouse").SelectedItem).Key);
+            Assert.Equal(2m, Field<NumericUpDown>(delivery, "numericUpDownQty").Maximum);
+            Field<DateTimePicker>(delivery, "dtp_PickUp").Value = GlobalInfo.g_dtServiceDate.AddDays(1);
+            Field<TextBox>(delivery, "tb_PW").Text = "123456";
+            Field<TextBox>(delivery, "tb_CPW").Text = "123456";
+            Field<Button>(delivery, "button2").PerformClick();
+            List<string> boxes = new List<string>();
+            using (Choose(null, boxes))
+            {
+                Field<Button>(delivery, "button3").PerformClick();
+                Assert.True(Pump(() => delivery.IsDisposed), string.Join(",", boxes));
+            }
+            Assert.Equal(new[] { "您确定要申请交收？", "现货交收成功！" }, boxes.ToArray());
+        }
+
+        private static string Alarm(int id, string commodity, string value)
+        {
+            return "<yj><ID>" + id + "</ID><YJLX>0</YJLX><YJX>" + commodity + "</YJX><GPS>M001</GPS><YJTJ>0</YJTJ><YJFZ>" + value + "</YJFZ><YJFS>11</YJFS><SYDZ /><ZJCFSJ />"
+                + "<YJYXSD>00:00:00--23:59:59</YJYXSD><SFYX>N</SFYX><XDSJD>2</XDSJD><CFCS>1</CFCS></yj>";
+        }
+
+        [Fact]
+        public void Import_skips_alarms_already_set_or_on_unknown_commodities_and_files_not_exported()
+        {
+            File.WriteAllText(Path.Combine(Global.UserOutPath, "yjdemo001.xml"), "<Context>" + Alarm(5, "AG01", "1") + "</Context>");
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            string exported = Path.Combine(folder, "yjdemo001.xml");
+            File.WriteAllText(exported, "<Context>" + Alarm(1, "AG01", "1") + Alarm(2, "ZZ01", "1") + Alarm(3, "AG01", "3") + "<acctype>0</acctype></Context>");
+            string other = Path.Combine(folder, "other.xml");
+            File.WriteAllText(other, "<Context>" + Alarm(1, "AG01", "4") + "</Context>");
+            TMainForm form = Show(new List<string>());
+            DataGridView alarms = Field<DataGridView>(form, "dvgYJInfoF9");
+            Assert.True(Pump(() => alarms.Rows.Count == 1));
+            List<string> boxes = new List<string>();
+            using (Choose(exported, boxes))
+            {
+                Call(form, "IMPORTToolStripMenuItemYJF9_Click");
+            }
+            using (Choose(other, boxes))
+            {
+                Call(form, "IMPORTToolStripMenuItemYJF9_Click");
+            }
+            Assert.Equal(new[] { "预警信息导入成功", "文件损坏，导入失败", "预警信息导入失败" }, boxes.ToArray());
+            Assert.True(Pump(() => alarms.Rows.Count == 2));
+            Assert.Equal("6", Convert.ToString(Cell(alarms, 1, "ID")));
+            Assert.Equal("收货价>3", Cell(alarms, 1, "YJTJ"));
+        }
+
+        [Fact]
+        public void Delivery_request_checks_the_pick_up_day_and_password()
+        {
+            Order("AG01", 1, 5001, 2);
+            TMainForm form = Show(new List<string>());
+            Call(form, "toolStripMenuItem5_Click");
+            NewOrdersXH delivery = Application.OpenForms.OfType<NewOrdersXH>().Single();
+            List<string> boxes = new List<string>();
+            using (Choose(null, boxes))
+            {
+                foreach (string[] entry in new[] { new[] { "11", "123456", "123456" }, new[] { "1", "123456", "123457" }, new[] { "1", "12345a", "12345a" } })
+                {
+                    Field<DateTimePicker>(delivery, "dtp_PickUp").Value = GlobalInfo.g_dtServiceDate.AddDays(int.Parse(entry[0]));
+                    Field<TextBox>(delivery, "tb_PW").Text = entry[1];
+                    Field<TextBox>(delivery, "tb_CPW").Text = entry[2];
+                    Field<Button>(delivery, "button2").PerformClick();
+                }
+            }
+            Assert.Equal(new[] { "预计提货日期应在最近提货日期与最远提货日期之间！", "确认密码与提货密码不一致！", "提货密码应为6位数字！" }, boxes.ToArray());
+            Assert.Equal("下一步", Field<Button>(delivery, "button2").Text);
+        }
     }
 }

@@ -400,11 +400,44 @@ namespace TradeClientApp.Library
         }
 
         /// <summary>
-        /// 可交收持牌（Global g_cHoldhedgingquerylist）
+        /// 可交收持牌（GlobalInfo.g_cHoldhedgingquerylist，键为商品代码加特别会员代码）：持有的买入持牌数，
+        /// 记在仓库为其存放该商品的每个特别会员下
         /// </summary>
         public void GetLoadholdhedging()
         {
-            SetNoQuery(null, "可交收持牌");
+            try
+            {
+                HoldingDetailResponseVO res = TradeLibrary.HoldPtByPrice(new HoldingDetailRequestVO() { UserID = Global.UserID });
+                GlobalInfo.g_cHoldhedgingquerylist.ClearLock();
+                if (res == null || res.RetCode != ErrorCode.SUCCESS)
+                {
+                    return;
+                }
+                foreach (WarehouseInfo warehouse in GlobalInfo.g_cWarehouseInfoList.CopyLock())
+                {
+                    foreach (CommodityID commodity in warehouse.m_SettlementCommodityList)
+                    {
+                        long qty = 0;
+                        foreach (HoldingDetailInfo info in res.HoldingDetailInfoList)
+                        {
+                            if (info.CommodityID == commodity.m_id && info.BuySell == (short)BuySell.Buy)
+                            {
+                                qty += info.AmountOnOrder - info.GOQuantity;
+                            }
+                        }
+                        EspecialMemberQuery member = Global.AllEspecialMemberList == null ? null : (EspecialMemberQuery)Global.AllEspecialMemberList[commodity.m_firmId];
+                        if (qty > 0)
+                        {
+                            GlobalInfo.g_cHoldhedgingquerylist.AddLock(commodity.m_id + commodity.m_firmId, new Holdhedging() { CommodityID = commodity.m_id, FinalID = commodity.m_firmId,
+                                FinalName = member == null ? commodity.m_firmId : member.EspecialMemberName, Quantity = qty.ToString() });
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.wirte(ex);
+            }
         }
 
         /// <summary>

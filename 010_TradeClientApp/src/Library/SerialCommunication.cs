@@ -64,6 +64,57 @@ namespace TradeClientApp.Library
             return list;
         }
 
+        /// <summary>
+        /// 交收仓库（40001）存入 GlobalInfo.g_cWarehouseInfoList（键为仓库代码），可交收商品（40002）存入
+        /// g_cSettlementCommodityList（键为商品代码加特别会员代码）
+        /// </summary>
+        public void GetSettlementInfo(string userId, string sessionId)
+        {
+            DataTable table = Query((int)MessageID.ID_Settlement_Repertory_Get, userId, sessionId);
+            if (table != null)
+            {
+                GlobalInfo.g_cWarehouseInfoList.ClearLock();
+                foreach (DataRow row in table.Rows)
+                {
+                    string id = Text(row, SystemKey.Key_Settlement_Warehouse_WarehouseID);
+                    WarehouseInfo warehouse = GlobalInfo.g_cWarehouseInfoList.GetLock(id);
+                    if (warehouse == null)
+                    {
+                        warehouse = new WarehouseInfo();
+                        warehouse.m_szWarehouseID = id;
+                        warehouse.m_szWarehouseName = Text(row, SystemKey.Key_Settlement_Warehouse_WarehouseName);
+                        warehouse.m_szWarehouseAddress = Text(row, SystemKey.Key_Settlement_Warehouse_WarehouseAddress);
+                        warehouse.m_szWarehouseTel = Text(row, SystemKey.Key_Settlement_Warehouse_WarehouseTel);
+                        warehouse.m_szWarehousePerson = Text(row, SystemKey.Key_Settlement_Warehouse_WarehousePerson);
+                        GlobalInfo.g_cWarehouseInfoList.AddLock(id, warehouse);
+                    }
+                    warehouse.m_SettlementCommodityList.Add(new CommodityID() { m_id = Text(row, SystemKey.Key_Settlement_Warehouse_WarehouseCommodity), m_firmId = Text(row, SystemKey.Key_Settlement_Warehouse_CommodityFirmId) });
+                }
+            }
+            table = Query((int)MessageID.ID_Settlement_Commodity_Get, userId, sessionId);
+            if (table != null)
+            {
+                GlobalInfo.g_cSettlementCommodityList.ClearLock();
+                foreach (DataRow row in table.Rows)
+                {
+                    string key = Text(row, SystemKey.Key_Settlement_Commodity_CommodityId) + Text(row, SystemKey.Key_Settlement_Commodity_FirmId);
+                    SettlementCommodity commodity = GlobalInfo.g_cSettlementCommodityList.GetLock(key);
+                    if (commodity == null)
+                    {
+                        commodity = new SettlementCommodity();
+                        commodity.m_szCommodityID = Text(row, SystemKey.Key_Settlement_Commodity_CommodityId);
+                        GlobalInfo.g_cSettlementCommodityList.AddLock(key, commodity);
+                    }
+                    Norms norms = new Norms();
+                    norms.m_unit = Text(row, SystemKey.Key_Settlement_Commodity_CommodityUnit);
+                    norms.m_scale = Convert.ToInt32(Text(row, SystemKey.Key_Settlement_Commodity_CommodityScale));
+                    norms.m_sSettlementMinDate = Text(row, SystemKey.Key_Settlement_Commodity_MinDate);
+                    norms.m_sSettlementMaxDate = Text(row, SystemKey.Key_Settlement_Commodity_MaxDate);
+                    commodity.m_NormsList.Add(norms);
+                }
+            }
+        }
+
         private static string Text(DataRow row, string column)
         {
             return row.Table.Columns.Contains(column) ? Convert.ToString(row[column]) : string.Empty;

@@ -42,6 +42,7 @@ namespace BizService
             m_oData = BizData.Load(szDataFile);
             ReportQueries.Register(m_oData, m_dirHandlers);
             NoticeQueries.Register(szDataFile, m_dirHandlers);
+            SettlementQueries.Register(szDataFile, m_dirHandlers);
         }
 
         /// <summary>
