@@ -126,6 +126,7 @@ namespace TradeInterface.Zenvovel.DataVO
         public string DeadLine = String.Empty;
         public string RemainDay = String.Empty;
         public string holddate = String.Empty;
+        public string ListingID = String.Empty;
     }
 
     /// <summary>

@@ -67,12 +67,12 @@ namespace TradePlugin.Tests
         /// <summary>
         /// Orders placed as demo001 before the window opens, through a trade library of its own
         /// </summary>
-        private void Order(string commodityId, short buySell, double price, long qty)
+        private void Order(string commodityId, short buySell, double price, long qty, string listingId = null)
         {
             TradeLibrary library = new TradeLibrary();
             library.CommunicationUrl = Url;
             Assert.Equal(0, library.Logon(new LogonRequestVO() { UserID = "demo001", Password = "PASSWORD_PLACEHOLDER" }).RetCode);
-            OrderRequestVO req = new OrderRequestVO() { UserID = "demo001", CommodityID = commodityId, BuySell = buySell, SettleBasis = 1, Price = price, Quantity = qty };
+            OrderRequestVO req = new OrderRequestVO() { UserID = "demo001", CommodityID = commodityId, BuySell = buySell, SettleBasis = 1, Price = price, Quantity = qty, ListingID = listingId };
             Assert.Equal(0, library.Order(req).RetCode);
         }
 
@@ -424,6 +424,48 @@ namespace TradePlugin.Tests
                 Assert.True(Pump(() => delivery.IsDisposed), string.Join(",", boxes));
             }
             Assert.Equal(new[] { "您确定要申请交收？", "现货交收成功！" }, boxes.ToArray());
+        }
+
+        [Fact]
+        public void Market_repurchase_of_a_holding_closes_it_through_its_listing()
+        {
+            // The submit writes its checkbox settings to the user's Trade.ini: they are put back afterwards.
+            string[] inis = { Path.Combine(Global.UserOutPath, "demo001Trade.ini"), Path.Combine(Global.UserOutPath, "Trade.ini") };
+            byte[][] saved = inis.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();
+            try
+            {
+                Order("AG01", 1, 5001, 2, "L0001");
+                List<string> messages = new List<string>();
+                TMainForm form = Show(messages);
+                DataGridView holdings = Field<DataGridView>(form, "dgvHoldingDetailInfo");
+                Assert.True(Pump(() => holdings.Rows.Count == 1));
+                Assert.Equal("L0001", Cell(holdings, 0, "CardID"));
+                holdings.CurrentCell = holdings.Rows[0].Cells["CardID"];
+                Call(form, "toolStripMenuItemSP_Click");
+                PWarehouseForm repurchase = Application.OpenForms.OfType<PWarehouseForm>().Single();
+                Assert.Equal(2m, Field<NumericUpDown>(repurchase, "numericUpDownQty").Value);
+                Field<Button>(repurchase, "buttonSubmit").PerformClick();
+                Assert.True(Pump(() => repurchase.IsDisposed), Opened(messages));
+                Assert.Equal("操作成功！", messages.Last());
+                // The sell back at the listing's offer 5001 waits in the stand-in's order book (bid 4999).
+                OrderInfo order = Field<DataProcess>(form, "dataProcess").TradeLibrary.OrderQuery(new OrderQueryRequestVO() { UserID = "demo001" }).OrderInfoList.Single();
+                Assert.Equal(new object[] { "AG01", (short)2, (short)2, 2L, 5001d },
+                    new object[] { order.CommodityID, order.BuySell, order.SettleBasis, order.OrderQuantity, order.OrderPrice });
+            }
+            finally
+            {
+                for (int i = 0; i < inis.Length; i++)
+                {
+                    if (saved[i] != null)
+                    {
+                        File.WriteAllBytes(inis[i], saved[i]);
+                    }
+                    else
+                    {
+                        File.Delete(inis[i]);
+                    }
+                }
+            }
         }
 
         private static string Alarm(int id, string commodity, string value)

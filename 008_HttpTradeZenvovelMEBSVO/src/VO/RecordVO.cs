@@ -308,6 +308,7 @@ namespace HttpTrade.Zenvovel.MEBS.VO
         private String DEAD_LINE;
         private String REMAIN_DAY;
         private String HOLD_DATE;
+        private String LISTING_ID;
 
         public string CommodityID { get { return COMMODITY_ID; } }
         public string CustomerID { get { return CUSTOMER_ID; } }
@@ -319,6 +320,7 @@ namespace HttpTrade.Zenvovel.MEBS.VO
         public string DeadLine { get { return DEAD_LINE; } }
         public string RemainDay { get { return REMAIN_DAY; } }
         public string holddate { get { return HOLD_DATE; } }
+        public string ListingID { get { return LISTING_ID; } }
     }
 
     /// <summary>

@@ -281,7 +281,7 @@ namespace TradeClientApp.Library
                     holdingId++;
                     double unitQty = Global.CommodityData != null && Global.CommodityData.ContainsKey(info.CommodityID)
                         ? Global.CommodityData[info.CommodityID].CtrtSize : 1;
-                    table.Rows.Add(holdingId, string.Empty, info.CustomerID, info.CommodityID, CommodityName(info.CommodityID), info.BuySell,
+                    table.Rows.Add(holdingId, info.ListingID, info.CustomerID, info.CommodityID, CommodityName(info.CommodityID), info.BuySell,
                         Global.GetEnumtoResourcesString("BUYSELL", info.BuySell), info.AmountOnOrder,
                         info.AmountOnOrder - info.GOQuantity, info.Price, info.Price, "--", 0d, "--", 0d, "--",
                         "--", 0d, info.Bail, 0d, info.holddate, info.Bail, info.CustomerID, info.DeadLine, string.Empty,

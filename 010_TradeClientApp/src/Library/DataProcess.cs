@@ -353,7 +353,7 @@ namespace TradeClientApp.Library
         /// <returns>返回响应</returns>
         public ResponseVO Order(OrderRequestVO req)
         {
-            ResponseVO res = Global.TradeLibrary.Order(req);
+            ResponseVO res = TradeLibrary.Order(req);
             // A successful order is recorded locally right away, so the R views show it before the
             // next server refresh. A response with OrderNo 0 or less is not recorded.
             if (res.RetCode == ErrorCode.SUCCESS && res.OrderNo > 0)

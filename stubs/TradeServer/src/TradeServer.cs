@@ -360,6 +360,7 @@ namespace TradeServer
                 Price = req.Double("PRICE"),
                 Qty = req.Long("QTY"),
                 LPrice = req.Double("L_PRICE"),
+                ListingId = req["LISTING_ID"],
             };
             if (commodity == null)
             {
@@ -435,7 +436,7 @@ namespace TradeServer
                 m_lstLot.Add(new Lot
                 {
                     UserId = order.UserId, CustomerId = order.CustomerId, CommodityId = order.CommodityId, MarketId = order.MarketId,
-                    BuySell = order.BuySell, Price = price, Qty = order.Balance, Date = DateTime.Now.ToString("yyyy-MM-dd"),
+                    BuySell = order.BuySell, Price = price, Qty = order.Balance, Date = DateTime.Now.ToString("yyyy-MM-dd"), ListingId = order.ListingId,
                 });
             }
             else
@@ -530,12 +531,13 @@ namespace TradeServer
 
         private void HoldingByPrice(string userId, Rep rep)
         {
-            foreach (IGrouping<string, Lot> lots in m_lstLot.Where(l => l.UserId == userId).GroupBy(l => l.CommodityId + " " + l.BuySell + " " + l.Price))
+            foreach (IGrouping<string, Lot> lots in m_lstLot.Where(l => l.UserId == userId).GroupBy(l => l.CommodityId + " " + l.BuySell + " " + l.Price + " " + l.ListingId))
             {
                 Lot first = lots.First();
                 rep.List.Add(new XElement("REC", new XElement("COMMODITY_ID", first.CommodityId), new XElement("CUSTOMER_ID", first.CustomerId),
                     new XElement("PRICE", first.Price), new XElement("BUY_SELL", first.BuySell), new XElement("QTY", lots.Sum(l => l.Qty)),
-                    new XElement("BAIL", lots.Sum(l => Margin(l.CommodityId, l.BuySell, l.Price, l.Qty))), new XElement("HOLD_DATE", first.Date)));
+                    new XElement("BAIL", lots.Sum(l => Margin(l.CommodityId, l.BuySell, l.Price, l.Qty))), new XElement("HOLD_DATE", first.Date),
+                    new XElement("LISTING_ID", first.ListingId)));
             }
         }
 
@@ -692,7 +694,7 @@ namespace TradeServer
         private class Order
         {
             public long No;
-            public string UserId, CustomerId, CommodityId, MarketId, Time, WithDrawTime = string.Empty;
+            public string UserId, CustomerId, CommodityId, MarketId, Time, WithDrawTime = string.Empty, ListingId;
             public short BuySell, SettleBasis, State;
             public double Price, LPrice;
             public long Qty, Balance;
@@ -708,7 +710,7 @@ namespace TradeServer
 
         private class Lot
         {
-            public string UserId, CustomerId, CommodityId, MarketId, Date;
+            public string UserId, CustomerId, CommodityId, MarketId, Date, ListingId;
             public short BuySell;
             public double Price;
             public long Qty;
