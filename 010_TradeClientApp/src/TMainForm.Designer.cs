@@ -1491,18 +1491,21 @@ namespace TradeClientApp
             this.toolStripMenuItemSO.Name = "toolStripMenuItemSO";
             this.toolStripMenuItemSO.Size = new System.Drawing.Size(136, 22);
             this.toolStripMenuItemSO.Text = "摘牌";
+            this.toolStripMenuItemSO.Click += new System.EventHandler(this.toolStripMenuItemSO_Click);
             // 
             // toolStripMenuItemSC
             // 
             this.toolStripMenuItemSC.Name = "toolStripMenuItemSC";
             this.toolStripMenuItemSC.Size = new System.Drawing.Size(136, 22);
             this.toolStripMenuItemSC.Text = "市价摘牌";
+            this.toolStripMenuItemSC.Click += new System.EventHandler(this.toolStripMenuItemSC_Click);
             // 
             // toolStripMenuItemXO
             // 
             this.toolStripMenuItemXO.Name = "toolStripMenuItemXO";
             this.toolStripMenuItemXO.Size = new System.Drawing.Size(136, 22);
             this.toolStripMenuItemXO.Text = "指价摘牌";
+            this.toolStripMenuItemXO.Click += new System.EventHandler(this.toolStripMenuItemXO_Click);
             // 
             // toolStripMenuItem6
             // 

@@ -1483,6 +1483,39 @@ namespace TradeClientApp
 
         #endregion
 
+        #region 牌面右键：摘牌
+
+        private void toolStripMenuItemSO_Click(object sender, EventArgs e)
+        {
+            OpenDelistOrder(TradeType.ShiJiaDan);
+        }
+
+        private void toolStripMenuItemSC_Click(object sender, EventArgs e)
+        {
+            OpenDelistOrder(TradeType.ShiJiaDan);
+        }
+
+        private void toolStripMenuItemXO_Click(object sender, EventArgs e)
+        {
+            OpenDelistOrder(TradeType.XianJiaDan);
+        }
+
+        /// <summary>
+        /// 以右键选中的牌面打开摘牌单；关闭后重查指价摘牌单
+        /// </summary>
+        private void OpenDelistOrder(TradeType tradeType)
+        {
+            CardInfo card = GlobalInfo.g_cCardInfoList.GetLock(m_CardID);
+            if (card == null || Global.IsOpenNewOrders) return;
+            DelistOrderForm form = new DelistOrderForm(this, card, tradeType);
+            Ordersform = form;
+            Global.IsOpenNewOrders = true;
+            form.FormClosed += delegate { Global.IsOpenNewOrders = false; DelegateLoadOI_New(false); };
+            form.Show(this);
+        }
+
+        #endregion
+
         #region 持牌右键、工具栏：交收
 
         private void toolStripMenuItem5_Click(object sender, EventArgs e)

@@ -236,6 +236,33 @@ namespace TradePlugin.Tests
         }
 
         [Fact]
+        public void Limit_delist_order_on_a_listing_is_listed_and_withdrawn()
+        {
+            List<string> messages = new List<string>();
+            TMainForm form = Show(messages);
+            DataGridView orders = Field<DataGridView>(form, "dgvOrderInfo");
+            // L0002 is M001's sell listing of AG01 at the offer 5001; a buy at 4990 waits in the stand-in's book.
+            form.GetType().GetField("m_CardID", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, "L0002");
+            Call(form, "toolStripMenuItemXO_Click");
+            DelistOrderForm delist = Application.OpenForms.OfType<DelistOrderForm>().Single();
+            NumericUpDown price = Field<NumericUpDown>(delist, "numericUpDownPrice");
+            Assert.Equal(5001m, price.Value);
+            price.Value = 4990m;
+            Field<NumericUpDown>(delist, "numericUpDownQty").Value = 3m;
+            Field<Button>(delist, "buttonSubmit").PerformClick();
+            Assert.True(Pump(() => delist.IsDisposed && orders.Rows.Count == 1), Opened(messages));
+            Assert.Equal("操作成功！", messages.Last());
+            OrderInfo order = Field<DataProcess>(form, "dataProcess").TradeLibrary.OrderQuery(new OrderQueryRequestVO() { UserID = "demo001" }).OrderInfoList.Single();
+            Assert.Equal(new object[] { "AG01", (short)1, (short)1, 3L, 4990d },
+                new object[] { order.CommodityID, order.BuySell, order.SettleBasis, order.OrderQuantity, order.OrderPrice });
+
+            messages.Clear();
+            form.GetType().GetField("_XJGridContextMenuRowIndex", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 0);
+            Call(form, "toolStripMenuItemWithdrawOrder_Click");
+            Assert.True(Pump(() => messages.Count == 2 && orders.Rows.Count == 0), Opened(messages));
+        }
+
+        [Fact]
         public void Trade_query_filters_by_commodity()
         {
             Order("AG01", 1, 5001, 2);
