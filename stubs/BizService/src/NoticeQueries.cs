@@ -7,6 +7,7 @@ using System.Data;
 using System.Linq;
 using System.Xml.Linq;
 using ToolsLibrary;
+using static BizService.Reply;
 
 namespace BizService
 {
@@ -32,23 +33,6 @@ namespace BizService
             handlers[(int)MessageID.ID_Client_Signturn_Agreement_Quey] = queries.Protocals;
             handlers[(int)MessageID.ID_Sign_Client_Signturn_Agreement] = queries.SignProtocal;
             handlers[(int)MessageID.ID_Signturn_Agreement_Status_Quey] = queries.ProtocalStatus;
-        }
-
-        private static string Text(Dictionary<string, object> req, string key)
-        {
-            object value;
-            if (!req.TryGetValue(key, out value) || string.IsNullOrEmpty(Convert.ToString(value)))
-            {
-                throw new BizException(-2, "请求缺少 " + key);
-            }
-            return Convert.ToString(value);
-        }
-
-        private static MyDictionary<string, object> Result(DataTable dt)
-        {
-            MyDictionary<string, object> result = new MyDictionary<string, object>();
-            result[SystemKey.xml_resp_resultlist] = dt;
-            return result;
         }
 
         /// <summary>20005: the notices the user has not read.</summary>

@@ -8,6 +8,7 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using ToolsLibrary;
+using static BizService.Reply;
 
 namespace BizService
 {
@@ -70,7 +71,7 @@ namespace BizService
         /// <summary>25011: the report version and the report properties per identity type.</summary>
         private MyDictionary<string, object> ReportProperties(Dictionary<string, object> req)
         {
-            DataTable dt = NewTable(SystemKey.Key_BulletinEdit_Type, SystemKey.Key_BulletinEdit_KeywWord, SystemKey.Key_BulletinEdit_Value);
+            DataTable dt = Table(SystemKey.Key_BulletinEdit_Type, SystemKey.Key_BulletinEdit_KeywWord, SystemKey.Key_BulletinEdit_Value);
             foreach (Keyword keyword in m_oData.Keywords)
             {
                 dt.Rows.Add(keyword.Type, keyword.KeyWord, keyword.Value);
@@ -86,7 +87,7 @@ namespace BizService
             User user = GetUser(req);
             DateTime dtStart, dtEnd;
             GetRange(req, out dtStart, out dtEnd);
-            DataTable dt = NewTable(SystemKey.Key_ClientRepoet_CloseOrder_ClearDate, SystemKey.Key_ClientRepoet_CloseOrder_CloseTime,
+            DataTable dt = Table(SystemKey.Key_ClientRepoet_CloseOrder_ClearDate, SystemKey.Key_ClientRepoet_CloseOrder_CloseTime,
                 SystemKey.Key_ClientRepoet_CloseOrder_CommodityName, SystemKey.Key_ClientRepoet_CloseOrder_TradeNo,
                 SystemKey.Key_ClientRepoet_CloseOrder_Quantity, SystemKey.Key_ClientRepoet_CloseOrder_Price,
                 SystemKey.Key_ClientRepoet_CloseOrder_HoldPrice, SystemKey.Key_ClientRepoet_CloseOrder_ClosePL,
@@ -110,7 +111,7 @@ namespace BizService
             User user = GetUser(req);
             DateTime dtStart, dtEnd;
             GetRange(req, out dtStart, out dtEnd);
-            DataTable dt = NewTable(SystemKey.Key_ClientRepoet_Orders_ClearDate, SystemKey.Key_ClientRepoet_Orders_TradeNo,
+            DataTable dt = Table(SystemKey.Key_ClientRepoet_Orders_ClearDate, SystemKey.Key_ClientRepoet_Orders_TradeNo,
                 SystemKey.Key_ClientRepoet_Orders_CommodityName, SystemKey.Key_ClientRepoet_Orders_Quantity,
                 SystemKey.Key_ClientRepoet_Orders_Price, SystemKey.Key_ClientRepoet_Orders_TradeFunds,
                 SystemKey.Key_ClientRepoet_Orders_TradeFee, SystemKey.Key_ClientRepoet_Orders_HoldTime,
@@ -129,7 +130,7 @@ namespace BizService
             User user = GetUser(req);
             DateTime dtStart, dtEnd;
             GetRange(req, out dtStart, out dtEnd);
-            DataTable dt = NewTable(SystemKey.Key_ClientRepoet_HoldOrders_ClearDate, SystemKey.Key_ClientRepoet_HoldOrders_CommodityName,
+            DataTable dt = Table(SystemKey.Key_ClientRepoet_HoldOrders_ClearDate, SystemKey.Key_ClientRepoet_HoldOrders_CommodityName,
                 SystemKey.Key_ClientRepoet_HoldOrders_HoldNo, SystemKey.Key_ClientRepoet_HoldOrders_HoldQTY,
                 SystemKey.Key_ClientRepoet_HoldOrders_HoldPrice, SystemKey.Key_ClientRepoet_HoldOrders_OpenPrice,
                 SystemKey.Key_ClientRepoet_HoldOrders_ClearPrice, SystemKey.Key_ClientRepoet_HoldOrders_HoldPL,
@@ -156,7 +157,7 @@ namespace BizService
             User user = GetUser(req);
             DateTime dtStart, dtEnd;
             GetRange(req, out dtStart, out dtEnd);
-            DataTable dt = NewTable(SystemKey.Key_ClientRepoet_FundsFlow_ClearDate, SystemKey.Key_ClientRepoet_FundsFlow_FundFlow,
+            DataTable dt = Table(SystemKey.Key_ClientRepoet_FundsFlow_ClearDate, SystemKey.Key_ClientRepoet_FundsFlow_FundFlow,
                 SystemKey.Key_ClientRepoet_FundsFlow_Amount, SystemKey.Key_ClientRepoet_FundsFlow_Balance,
                 SystemKey.Key_ClientRepoet_FundsFlow_VoucherNo, SystemKey.Key_ClientRepoet_FundsFlow_OprCode,
                 SystemKey.Key_ClientRepoet_FundsFlow_CreateTime);
@@ -178,7 +179,7 @@ namespace BizService
             User user = GetUser(req);
             DateTime dtStart, dtEnd;
             GetRange(req, out dtStart, out dtEnd);
-            DataTable dt = NewTable(SystemKey.Key_ClientRepoet_FundsStat_ClearDate, SystemKey.Key_ClientRepoet_FundsStat_LastCapital,
+            DataTable dt = Table(SystemKey.Key_ClientRepoet_FundsStat_ClearDate, SystemKey.Key_ClientRepoet_FundsStat_LastCapital,
                 SystemKey.Key_ClientRepoet_FundsStat_FundIO, SystemKey.Key_ClientRepoet_FundsStat_ClosePL,
                 SystemKey.Key_ClientRepoet_FundsStat_HoldPL, SystemKey.Key_ClientRepoet_FundsStat_TradeFee,
                 SystemKey.Key_ClientRepoet_FundsStat_DelayFee, SystemKey.Key_ClientRepoet_FundsStat_Margin,
@@ -198,7 +199,7 @@ namespace BizService
             User user = GetUser(req);
             DateTime dtStart, dtEnd;
             GetRange(req, out dtStart, out dtEnd);
-            DataTable dt = NewTable(SystemKey.Key_ClientRepoet_CustomerInterest_rep_Clear_Date, SystemKey.Key_ClientRepoet_CustomerInterest_rep_Bank_Name,
+            DataTable dt = Table(SystemKey.Key_ClientRepoet_CustomerInterest_rep_Clear_Date, SystemKey.Key_ClientRepoet_CustomerInterest_rep_Bank_Name,
                 SystemKey.Key_ClientRepoet_CustomerInterest_rep_Bank_Capital, SystemKey.Key_ClientRepoet_CustomerInterest_rep_Occupy_Margin,
                 SystemKey.Key_ClientRepoet_CustomerInterest_rep_Principal, SystemKey.Key_ClientRepoet_CustomerInterest_rep_RateschemeName,
                 SystemKey.Key_ClientRepoet_CustomerInterest_rep_Interest);
@@ -366,23 +367,6 @@ namespace BizService
         private static string N(decimal d)
         {
             return d.ToString("0.########", CultureInfo.InvariantCulture);
-        }
-
-        private static DataTable NewTable(params string[] columns)
-        {
-            DataTable dt = new DataTable();
-            foreach (string szColumn in columns)
-            {
-                dt.Columns.Add(szColumn);
-            }
-            return dt;
-        }
-
-        private static MyDictionary<string, object> Result(DataTable dt)
-        {
-            MyDictionary<string, object> result = new MyDictionary<string, object>();
-            result[SystemKey.xml_resp_resultlist] = dt;
-            return result;
         }
     }
 }

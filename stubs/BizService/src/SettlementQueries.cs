@@ -7,6 +7,7 @@ using System.Data;
 using System.Linq;
 using System.Xml.Linq;
 using ToolsLibrary;
+using static BizService.Reply;
 
 namespace BizService
 {
@@ -29,33 +30,6 @@ namespace BizService
             handlers[(int)MessageID.ID_Settlement_Repertory_Get] = queries.Warehouses;
             handlers[(int)MessageID.ID_Settlement_Commodity_Get] = queries.Commodities;
             handlers[(int)MessageID.ID_Settlement_Commodity_Operate] = queries.Deliver;
-        }
-
-        private static string Text(Dictionary<string, object> req, string key)
-        {
-            object value;
-            if (!req.TryGetValue(key, out value) || string.IsNullOrEmpty(Convert.ToString(value)))
-            {
-                throw new BizException(-2, "请求缺少 " + key);
-            }
-            return Convert.ToString(value);
-        }
-
-        private static MyDictionary<string, object> Result(DataTable dt)
-        {
-            MyDictionary<string, object> result = new MyDictionary<string, object>();
-            result[SystemKey.xml_resp_resultlist] = dt;
-            return result;
-        }
-
-        private static DataTable Table(params string[] columns)
-        {
-            DataTable dt = new DataTable();
-            foreach (string column in columns)
-            {
-                dt.Columns.Add(column);
-            }
-            return dt;
         }
 
         /// <summary>40001: one row per warehouse and commodity (of a special member) it stores.</summary>
