@@ -57,7 +57,10 @@ namespace TradeClientApp
             TradeClientApp.Library.Global.TradeLibrary.IsWriteLog = true;
             TradeClientApp.Library.Global.TradeLibrary.CommunicationUrl = "http://trade.example:17924/tradeweb/httpXmlServlet";
             TradeClientApp.Library.Global.TradeLibrary.CommunicationUrl = "http://trade.example:18924/tradeweb/httpXmlServlet";
-            if (Global.HTConfig.ContainsKey("CommunicationUrl")) Global.TradeLibrary.CommunicationUrl = (string)Global.HTConfig["CommunicationUrl"];
+            if (Global.HTConfig.ContainsKey("CommunicationUrl"))
+            {
+                TradeClientApp.Library.Global.TradeLibrary.CommunicationUrl = (string)Global.HTConfig["CommunicationUrl"];
+            }
 
             TradeClientApp.Library.Global.TradeLibrary.Initialize();
 

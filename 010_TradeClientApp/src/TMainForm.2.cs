@@ -357,28 +357,20 @@ namespace TradeClientApp
             // The first click starts the calculator and a later click kills it. If Kill throws,
             // for example because the process has already exited, a new calculator is started.
             // m_pCalc keeps pointing to the last process started.
-            try
+            if (m_pCalc == null)
             {
-                if (m_pCalc == null)
+                m_pCalc = Process.Start("Calc.exe");
+            }
+            else
+            {
+                try
+                {
+                    m_pCalc.Kill();
+                }
+                catch (Exception)
                 {
                     m_pCalc = Process.Start("Calc.exe");
                 }
-                else
-                {
-                    try
-                    {
-                        m_pCalc.Kill();
-                    }
-                    catch (Exception)
-                    {
-                        m_pCalc = Process.Start("Calc.exe");
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                // No calculator on this machine (Calc.exe is Windows only).
-                Logger.wirte(ex);
             }
         }
 
@@ -496,14 +488,7 @@ namespace TradeClientApp
                         rect.X,
                         rect.Y,
                         it.Current.Value.CommodityID);
-                    // Tiles go left to right and start a new row where the next one would pass
-                    // the panel's right edge.
-                    iWidthIndex++;
-                    if ((iWidthIndex + 1) * (TradeCtrl.m_iWidth + m_iTradeCtrl * 2) > splitContainerAll.Panel2.ClientSize.Width)
-                    {
-                        iWidthIndex = 0;
-                        iHeightIndex++;
-                    }
+                    NextTileSlot(ref iWidthIndex, ref iHeightIndex);
                 }
             }
             catch (Exception e)
@@ -511,6 +496,19 @@ namespace TradeClientApp
                 Logger.wirte(e);
             }
         }
+        /// <summary>
+        /// Tiles go left to right and start a new row where the next one would pass the panel's right edge.
+        /// </summary>
+        private void NextTileSlot(ref int iWidthIndex, ref int iHeightIndex)
+        {
+            iWidthIndex++;
+            if ((iWidthIndex + 1) * (TradeCtrl.m_iWidth + m_iTradeCtrl * 2) > splitContainerAll.Panel2.ClientSize.Width)
+            {
+                iWidthIndex = 0;
+                iHeightIndex++;
+            }
+        }
+
         /// <summary>
         /// 获取个人偏好中商品列表
         /// </summary>
@@ -557,14 +555,7 @@ namespace TradeClientApp
                                           rect.X,
                                           rect.Y,
                                           dTemp[key].CommodityID);
-                        // Tiles go left to right and start a new row where the next one would pass
-                        // the panel's right edge.
-                        iWidthIndex++;
-                        if ((iWidthIndex + 1) * (TradeCtrl.m_iWidth + m_iTradeCtrl * 2) > splitContainerAll.Panel2.ClientSize.Width)
-                        {
-                            iWidthIndex = 0;
-                            iHeightIndex++;
-                        }
+                        NextTileSlot(ref iWidthIndex, ref iHeightIndex);
                     }
                 }
             }

@@ -1469,7 +1469,10 @@ namespace TradeClientApp
         private void OpenPWarehouse(TradeType tradeType)
         {
             DataGridViewRow row = dgvHoldingDetailInfo.CurrentRow;
-            if (row == null || Global.IsOpenPWarehouse) return;
+            if (row == null || Global.IsOpenPWarehouse)
+            {
+                return;
+            }
             pWarehouseForm = new PWarehouseForm(this);
             pWarehouseForm.CardId = Convert.ToString(row.Cells["CardID"].Value);
             pWarehouseForm.HoldID = Convert.ToString(row.Cells["HoldingID"].Value);
@@ -1506,7 +1509,10 @@ namespace TradeClientApp
         private void OpenDelistOrder(TradeType tradeType)
         {
             CardInfo card = GlobalInfo.g_cCardInfoList.GetLock(m_CardID);
-            if (card == null || Global.IsOpenNewOrders) return;
+            if (card == null || Global.IsOpenNewOrders)
+            {
+                return;
+            }
             DelistOrderForm form = new DelistOrderForm(this, card, tradeType);
             Ordersform = form;
             Global.IsOpenNewOrders = true;
@@ -1520,7 +1526,10 @@ namespace TradeClientApp
 
         private void toolStripMenuItem5_Click(object sender, EventArgs e)
         {
-            if (Global.IsOpenDelivery) return;
+            if (Global.IsOpenDelivery)
+            {
+                return;
+            }
             new SerialCommunication().GetSettlementInfo(Global.UserID, GlobalInfo.g_szSessionID);
             dataProcess.GetLoadholdhedging();
             deliveryForm = new NewOrdersXH(this);

@@ -148,7 +148,6 @@ namespace TradeClientApp.Tests
             using (MainForm form = Client.Open())
             {
                 ToolStrip bar = Client.Get<ToolStrip>(form, "toolStrip");
-                Func<ToolStripItem> button = () => null;
                 Action<string> click = name => bar.Items.Cast<ToolStripItem>().First(i => i.Name == name).PerformClick();
 
                 bool clear = IniData.GetInstance().ClearData;

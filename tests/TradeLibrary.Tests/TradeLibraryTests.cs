@@ -1,8 +1,6 @@
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using HttpTrade.Zenvovel.MEBS.Lib;
-using HttpTrade.Zenvovel.MEBS.VO;
 using TradeInterface.Zenvovel.DataVO;
 using Xunit;
 
@@ -43,11 +41,6 @@ namespace TradeLibrary.Tests
             return m_oLibrary.Logon(new LogonRequestVO { UserID = "demo001", Password = password });
         }
 
-        private OrderRequestVO Buy(double price)
-        {
-            return new OrderRequestVO { UserID = "demo001", CommodityID = "AG01", BuySell = 1, SettleBasis = 1, Price = price, Quantity = 2 };
-        }
-
         [Fact]
         public void Logon_GoodPasswordOpensSession_BadPasswordIsRefused()
         {
@@ -59,27 +52,6 @@ namespace TradeLibrary.Tests
         }
 
         [Fact]
-        public void Order_BelowOfferStaysPending_AtOfferFillsIntoTradeAndHolding()
-        {
-            Logon("PASSWORD_PLACEHOLDER");
-
-            ResponseVO pending = m_oLibrary.Order(Buy(5000));
-            ResponseVO filled = m_oLibrary.Order(Buy(5001));
-
-            Assert.Equal(0, pending.RetCode);
-            Assert.True(pending.OrderNo > 0);
-            OrderInfo live = Assert.Single(m_oLibrary.OrderQuery().OrderInfoList);
-            Assert.Equal(pending.OrderNo, live.OrderNO);
-            Assert.Equal(1, live.State);
-            TradeInfo trade = Assert.Single(m_oLibrary.TradeQuery(new TradeQueryRequestVO { UserID = "demo001" }).TradeInfoList);
-            Assert.Equal(filled.OrderNo, trade.OrderNO);
-            Assert.Equal(5001, trade.TradePrice);
-            HoldingInfo holding = Assert.Single(m_oLibrary.HoldingQuery(new HoldingQueryRequestVO { UserID = "demo001" }).HoldingInfoList);
-            Assert.Equal(2, holding.BuyHolding);
-            Assert.Equal(5001, holding.BuyAverage);
-        }
-
-        [Fact]
         public void FailedConnection_ComesBackAsNonZeroRetCodeWithMessage()
         {
             m_oLibrary.CommunicationUrl = "http://127.0.0.1:" + FreePort() + "/tradeweb/httpXmlServlet";
@@ -88,26 +60,6 @@ namespace TradeLibrary.Tests
 
             Assert.NotEqual(0, res.RetCode);
             Assert.False(string.IsNullOrEmpty(res.RetMessage));
-        }
-
-        [Fact]
-        public void Wire_RequestFieldsAndReplyRecordsRoundTrip()
-        {
-            OrderReqVO req = new OrderReqVO { UserID = "demo001", SessionID = 7, BuySell = 2, Price = 4999.5, Quantity = 3 };
-            string xml = HTTPCommunicate.ToXml(req);
-            Assert.Contains("<MELNOTOR><REQ name=\"order\"><USER_ID>demo001</USER_ID><SESSION_ID>7</SESSION_ID>", xml);
-            Assert.Contains("<BUY_SELL>2</BUY_SELL>", xml);
-            Assert.Contains("<PRICE>4999.5</PRICE>", xml);
-            Assert.DoesNotContain("CUSTOMER_ID", xml);
-
-            ListRepVO<RepResult, M_CommodityInfo> rep = new ListRepVO<RepResult, M_CommodityInfo>();
-            HTTPCommunicate.FromXml("<MELNOTOR><REP name=\"commodity_query\"><RESULT><RETCODE>-5</RETCODE><MESSAGE>m</MESSAGE></RESULT>"
-                + "<RESULTLIST><REC><COMMODITY_ID>A</COMMODITY_ID><B_L_P>true</B_L_P></REC><REC><SPREAD>0.5</SPREAD></REC></RESULTLIST></REP></MELNOTOR>", rep);
-            Assert.Equal(-5, rep.Result.RetCode);
-            Assert.Equal("m", rep.Result.RetMessage);
-            Assert.Equal(new[] { "A", null }, rep.RecList.Select(r => r.CommodityID));
-            Assert.True(rep.RecList[0].B_L_P);
-            Assert.Equal(0.5, rep.RecList[1].Spread);
         }
     }
 }

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -218,29 +218,12 @@ namespace TradePlugin.Tests
         }
 
         [Fact]
-        public void Delist_order_is_listed_queried_and_withdrawn()
+        public void Limit_delist_order_on_a_listing_is_listed_queried_and_withdrawn()
         {
-            Order("AG01", 1, 4990, 3);
             List<string> messages = new List<string>();
             TMainForm form = Show(messages);
             DataGridView orders = Field<DataGridView>(form, "dgvOrderInfo");
             DataGridView query = Field<DataGridView>(form, "dgvOrderInfoF3");
-            Assert.True(Pump(() => orders.Rows.Count == 1 && query.Rows.Count == 1));
-            Assert.Equal("4990", Convert.ToString(Cell(query, 0, "OrderPrice")));
-            Assert.Equal("已委托", Cell(orders, 0, "OrderInfoState"));
-
-            form.GetType().GetField("_XJGridContextMenuRowIndex", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 0);
-            Call(form, "toolStripMenuItemWithdrawOrder_Click");
-            Assert.True(Pump(() => messages.Count == 2 && orders.Rows.Count == 0));
-            Assert.Equal("操作成功！", messages[1]);
-        }
-
-        [Fact]
-        public void Limit_delist_order_on_a_listing_is_listed_and_withdrawn()
-        {
-            List<string> messages = new List<string>();
-            TMainForm form = Show(messages);
-            DataGridView orders = Field<DataGridView>(form, "dgvOrderInfo");
             // L0002 is M001's sell listing of AG01 at the offer 5001; a buy at 4990 waits in the stand-in's book.
             form.GetType().GetField("m_CardID", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, "L0002");
             Call(form, "toolStripMenuItemXO_Click");
@@ -250,8 +233,10 @@ namespace TradePlugin.Tests
             price.Value = 4990m;
             Field<NumericUpDown>(delist, "numericUpDownQty").Value = 3m;
             Field<Button>(delist, "buttonSubmit").PerformClick();
-            Assert.True(Pump(() => delist.IsDisposed && orders.Rows.Count == 1), Opened(messages));
+            Assert.True(Pump(() => delist.IsDisposed && orders.Rows.Count == 1 && query.Rows.Count == 1), Opened(messages));
             Assert.Equal("操作成功！", messages.Last());
+            Assert.Equal("4990", Convert.ToString(Cell(query, 0, "OrderPrice")));
+            Assert.Equal("已委托", Cell(orders, 0, "OrderInfoState"));
             OrderInfo order = Field<DataProcess>(form, "dataProcess").TradeLibrary.OrderQuery(new OrderQueryRequestVO() { UserID = "demo001" }).OrderInfoList.Single();
             Assert.Equal(new object[] { "AG01", (short)1, (short)1, 3L, 4990d },
                 new object[] { order.CommodityID, order.BuySell, order.SettleBasis, order.OrderQuantity, order.OrderPrice });
@@ -329,6 +314,13 @@ namespace TradePlugin.Tests
         /// </summary>
         private static Timer Choose(string path, List<string> boxes)
         {
+            if (File.Exists(path))
+            {
+                // Mono's file dialog opens in the folder kept in its MWFConfig (else the working folder, which holds
+                // images) and makes their thumbnails on a thread that deadlocks a quick close: it opens in the file's.
+                typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { "FileDialog", "LastFolder", Path.GetDirectoryName(path) });
+            }
             Timer timer = new Timer() { Interval = 100 };
             timer.Tick += delegate
             {
