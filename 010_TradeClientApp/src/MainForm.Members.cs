@@ -604,6 +604,9 @@ namespace TradeClientApp
             MFF5.dgHoldingCollect.DefaultCellStyle = controlLayout.dataGridViewCellStyle;
             MFF5.dgHoldingDetail.DefaultCellStyle = controlLayout.dataGridViewCellStyle;
             MFF8.dgPreDelegate.DefaultCellStyle = controlLayout.dataGridViewCellStyle;
+            // Mono paints no text in a row lower than the font's line: 9-point 宋体 needs 18 pixels there (F2 has 16).
+            MFF2.dgUnTrade.RowTemplate.Height = 18;
+            MFF2.dgTradeOrder.RowTemplate.Height = 18;
 
             MFF2.dgUnTrade.ColumnHeadersDefaultCellStyle = controlLayout.columnHeadersDefaultCellStyle;
             MFF2.dgTradeOrder.ColumnHeadersDefaultCellStyle = controlLayout.columnHeadersDefaultCellStyle;

@@ -13,7 +13,16 @@ namespace TradeClientApp.Library
         /// </summary>
         public static Image SkinImage;
 
-        public DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
+        // The grids' cell style. .NET fills a DefaultCellStyle's unset colours and font from the grid; Mono paints
+        // with them as they are (no text at all), so they are set here as the grids' own designer styles have them.
+        public DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle
+        {
+            BackColor = SystemColors.Window,
+            ForeColor = SystemColors.ControlText,
+            SelectionBackColor = SystemColors.Highlight,
+            SelectionForeColor = SystemColors.HighlightText,
+            Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)))
+        };
         public DataGridViewCellStyle columnHeadersDefaultCellStyle = new DataGridViewCellStyle();
 
         //下单区
