@@ -313,6 +313,10 @@ namespace TradeClientApp
 
             #region 页面加载
             this.LoadPageAll();
+            foreach (DataGridView dg in new DataGridView[] { MFF2.dgUnTrade, MFF2.dgTradeOrder, MFF3.dgAllOrder, MFF4.dgTrade, MFF5.dgHoldingCollect, MFF5.dgHoldingDetail, MFF8.dgPreDelegate })
+            {
+                ControlLayout.KeepColumns(dg);
+            }
             #endregion
 
             lbmain.Click += new EventHandler(lbmain_click);

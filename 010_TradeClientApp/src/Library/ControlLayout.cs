@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -24,6 +25,36 @@ namespace TradeClientApp.Library
             Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)))
         };
         public DataGridViewCellStyle columnHeadersDefaultCellStyle = new DataGridViewCellStyle();
+
+        /// <summary>
+        /// Keeps the settings of a grid's bound columns (header text, widths, format, visibility, sorting) when its
+        /// DataSource is set again. The pages set them on the first fill only: .NET keeps the columns that match the
+        /// new source, Mono makes new ones each time.
+        /// </summary>
+        public static void KeepColumns(DataGridView dg)
+        {
+            Hashtable removed = new Hashtable();
+            dg.ColumnRemoved += delegate(object sender, DataGridViewColumnEventArgs e)
+            {
+                removed[e.Column.DataPropertyName] = e.Column;
+            };
+            dg.ColumnAdded += delegate(object sender, DataGridViewColumnEventArgs e)
+            {
+                DataGridViewColumn old = (DataGridViewColumn)removed[e.Column.DataPropertyName];
+                if (old == null || old.DataPropertyName == "")
+                {
+                    return;
+                }
+                removed.Remove(old.DataPropertyName);
+                e.Column.HeaderText = old.HeaderText;
+                e.Column.MinimumWidth = old.MinimumWidth;
+                e.Column.FillWeight = old.FillWeight;
+                e.Column.DefaultCellStyle = old.DefaultCellStyle;
+                e.Column.SortMode = old.SortMode;
+                e.Column.ReadOnly = old.ReadOnly;
+                e.Column.Visible = old.Visible;
+            };
+        }
 
         //下单区
         public int groupBoxOrder_Width;

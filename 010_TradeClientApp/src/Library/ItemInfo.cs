@@ -4,7 +4,7 @@ using System.Resources;
 namespace TradeClientApp.Library
 {
     /// <summary>
-    /// 表格或列表的显示项：m_strItems 为显示的项（以 ';' 分隔，列表页用 '|' 分组），
+    /// 表格或列表的显示项：m_strItems 为显示的项（表格的每项后跟 ';'，列表页以 ';' 分隔、用 '|' 分组），
     /// m_htItemInfo 为项名 → ColItemInfo（列头文字、列宽、格式、可否排序）。
     /// 显示的项取配置节 Trade 中的同名键，没有时显示全部；列头文字取资源 TradeStr_Col_项名，没有时用中文名。
     /// </summary>
@@ -52,7 +52,7 @@ namespace TradeClientApp.Library
             {
                 items[i] = cols[i][0];
             }
-            return string.Join(";", items);
+            return string.Join(";", items) + ";";
         }
     }
 
