@@ -307,6 +307,8 @@ namespace TradeServer
             double floating = m_lstLot.Where(l => l.UserId == userId).Sum(l => Floating(l));
             rep.Add("FIRM_ID", (string)user.Attribute("FIRM_ID"));
             rep.Add("FIRM_NAME", (string)user.Attribute("FIRM_NAME"));
+            rep.Add("CURRENT_OPEN", m_lstLot.Where(l => l.UserId == userId).Sum(l => l.Qty));
+            rep.Add("CUR_M_HOLDING", m_lstLot.Where(l => l.UserId == userId).Sum(l => l.Qty));
             rep.Add("STATUS", 0);
             rep.Add("INIT_FUND", initFund);
             rep.Add("CURRENT_BAIL", bail);
@@ -613,23 +615,23 @@ namespace TradeServer
         }
 
         /// <summary>
-        /// MARGIN_TYPE 2: a fixed amount a lot; otherwise a rate of price x contract size
+        /// MARGIN_TYPE 2: a fixed amount a lot; otherwise a percentage of price x contract size
         /// </summary>
         private double Margin(string commodityId, short buySell, double price, long qty)
         {
             XElement c = Commodity(commodityId);
             double rate = (double)c.Attribute(buySell == 1 ? "B_MARGIN" : "S_MARGIN");
-            return (int)c.Attribute("MARGIN_TYPE") == 2 ? rate * qty : rate * price * qty * (double)c.Attribute("CTRT_SIZE");
+            return (int)c.Attribute("MARGIN_TYPE") == 2 ? rate * qty : rate * price * qty * (double)c.Attribute("CTRT_SIZE") / 100;
         }
 
         /// <summary>
-        /// COMM_TYPE 2: a fixed fee a lot; otherwise a rate of price x contract size
+        /// COMM_TYPE 2: a fixed fee a lot; otherwise a percentage of price x contract size
         /// </summary>
         private double Comm(string commodityId, double price, long qty)
         {
             XElement c = Commodity(commodityId);
             double rate = (double)c.Attribute("B_OPEN_COMM");
-            return (int)c.Attribute("COMM_TYPE") == 2 ? rate * qty : rate * price * qty * (double)c.Attribute("CTRT_SIZE");
+            return (int)c.Attribute("COMM_TYPE") == 2 ? rate * qty : rate * price * qty * (double)c.Attribute("CTRT_SIZE") / 100;
         }
 
         /// <summary>
