@@ -300,6 +300,10 @@ namespace TradeClientApp.Tests
                 Client.Pump(() => Rows(grid, "Qty", "3").Length > 0);
                 Assert.Equal(2, C<TabControl>(form, "tabMain").SelectedIndex);
                 Assert.Equal("5001", Rows(grid, "Qty", "3").Last().Cells["Price"].Value + "");
+                // A filter binds a new table: the columns keep their headers.
+                Client.Get<ComboBox>(form.MFF4, "comboCommodityF3").SelectedItem = "AG01";
+                Assert.NotEmpty(Rows(grid, "Qty", "3"));
+                Assert.Equal("成交价格", grid.Columns["Price"].HeaderText);
             }
         }
 
@@ -388,7 +392,8 @@ namespace TradeClientApp.Tests
                 ToolStripStatusLabel info = Client.Get<ToolStripStatusLabel>(window, "info");
                 Client.Get<ComboBox>(window, "comboConCommodity").Text = "AG01";
                 Client.Get<ComboBox>(window, "comboCommodityOrder").Text = "AG01";
-                Client.Get<ComboBox>(window, "comboConTypeOrder").SelectedIndex = 0;
+                ComboBox type = Client.Get<ComboBox>(window, "comboConTypeOrder");
+                type.SelectedIndex = 0;
                 Client.Get<ComboBox>(window, "comboOperator").SelectedIndex = 0;
                 Client.Get<TextBox>(window, "txtConPrice").Text = "5200";
                 Client.Get<TextBox>(window, "txtOrderPrice").Text = "5100";
@@ -401,6 +406,8 @@ namespace TradeClientApp.Tests
                 Assert.Contains("条件单提交成功", info.Text);
                 DataGridViewRow row = Rows(grid, "ConditionPrice", "5200").Last();
                 Assert.Equal("未触发", row.Cells["OrderState"].Value);
+                // The type chosen is the one sent and listed (the confirmation names it as the list does).
+                Assert.Equal(type.Text, row.Cells["CoditionType"].Value);
 
                 row.Cells["SelectAll"].Value = true;
                 string no = row.Cells["OrderNo"].Value + "";
@@ -454,6 +461,64 @@ namespace TradeClientApp.Tests
                 {
                     f.Dispose();
                 }
+            }
+        }
+
+        [Fact]
+        public void J15_F2PaintsItsRows_ColumnsKeepTheirHeadersAndFormatsOverARefresh()
+        {
+            using (MainForm form = Client.Open())
+            {
+                DataGridView grid = Grid(form.MFF2, "dgTradeOrder");
+                PlaceOrder(form, true, true, 5001, 2);
+                Client.Pump(() => Rows(grid, "Price", "5001").Length > 0);
+                int binds = 0;
+                grid.DataSourceChanged += delegate { binds++; };
+                form.MFF2.DelegateLoad();
+                Client.Pump(() => binds > 0 && Rows(grid, "Price", "5001").Length > 0);
+                DataGridViewCell price = Rows(grid, "Price", "5001").Last().Cells["Price"];
+                Assert.Equal("成交价格", grid.Columns["Price"].HeaderText);
+                Assert.Equal("5,001.00", price.FormattedValue);
+                Assert.True(grid.Columns["Market"].Visible);
+
+                // Mono paints a cell's text in its style's colour and font, where the row holds the text's line.
+                Assert.NotEqual(System.Drawing.Color.Empty, price.InheritedStyle.ForeColor);
+                Assert.True(price.OwningRow.Height >= TextRenderer.MeasureText("5,001.00", price.InheritedStyle.Font).Height + 4);
+                // 宋体 and the default font (the 20-pixel buttons') resolve to fonts with Chinese glyphs (README, Needs).
+                System.Diagnostics.Process fc = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("fc-list", ":lang=zh family") { UseShellExecute = false, RedirectStandardOutput = true });
+                string chinese = fc.StandardOutput.ReadToEnd();
+                Assert.Contains(price.InheritedStyle.Font.FontFamily.Name, chinese);
+                Assert.Contains(Client.Get<Button>(form.MFF7, "buttonSelF5").Font.FontFamily.Name, chinese);
+            }
+        }
+
+        [Fact]
+        public void J16_F6CountsTheLotsHeld_F7ShowsTheRatesTheFeeAndMarginAreChargedBy()
+        {
+            using (MainForm form = Client.Open())
+            {
+                ListView funds = Client.Get<ListView>(form.MFF6, "lstVFunds");
+                Func<string, double> value = name =>
+                {
+                    string[] texts = funds.Items.Cast<ListViewItem>().SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>()).Select(t => t.Text).ToArray();
+                    return double.Parse(texts[Array.IndexOf(texts, name) + 1], System.Globalization.NumberStyles.Number);
+                };
+                Key(form, Keys.F6);
+                Client.Pump(() => funds.Items.Count > 0);
+                string[] names = { "当前订立量", "当前持仓量", "手续费", "当前保证金" };
+                double[] before = names.Select(value).ToArray();
+                PlaceOrder(form, true, true, 5001, 2);
+                Client.Call(form.MFF6, "QueryFundsInfoLoad");
+                Client.Pump(() => value(names[0]) != before[0]);
+                // 2 lots of AG01 at 5001 (contract size 10): fee 0.05%, margin 10%.
+                Assert.Equal(new[] { 2, 2, 50.01, 10002 }, names.Select((n, i) => Math.Round(value(n) - before[i], 2)));
+
+                ListView commodity = Client.Get<ListView>(form.MFF7, "lstVCommodity");
+                Key(form, Keys.F7);
+                Client.Pump(() => commodity.Items.Count > 0);
+                string[] rates = commodity.Items.Cast<ListViewItem>().SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>()).Select(t => t.Text).ToArray();
+                Assert.Contains("0.05%", rates);
+                Assert.Contains("10%", rates);
             }
         }
     }
