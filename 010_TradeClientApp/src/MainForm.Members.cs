@@ -313,6 +313,10 @@ namespace TradeClientApp
 
             #region 页面加载
             this.LoadPageAll();
+            foreach (DataGridView dg in new DataGridView[] { MFF2.dgUnTrade, MFF2.dgTradeOrder, MFF3.dgAllOrder, MFF4.dgTrade, MFF5.dgHoldingCollect, MFF5.dgHoldingDetail, MFF8.dgPreDelegate })
+            {
+                ControlLayout.KeepColumns(dg);
+            }
             #endregion
 
             lbmain.Click += new EventHandler(lbmain_click);
@@ -604,6 +608,9 @@ namespace TradeClientApp
             MFF5.dgHoldingCollect.DefaultCellStyle = controlLayout.dataGridViewCellStyle;
             MFF5.dgHoldingDetail.DefaultCellStyle = controlLayout.dataGridViewCellStyle;
             MFF8.dgPreDelegate.DefaultCellStyle = controlLayout.dataGridViewCellStyle;
+            // Mono paints no text in a row lower than the font's line: 9-point 宋体 needs 18 pixels there (F2 has 16).
+            MFF2.dgUnTrade.RowTemplate.Height = 18;
+            MFF2.dgTradeOrder.RowTemplate.Height = 18;
 
             MFF2.dgUnTrade.ColumnHeadersDefaultCellStyle = controlLayout.columnHeadersDefaultCellStyle;
             MFF2.dgTradeOrder.ColumnHeadersDefaultCellStyle = controlLayout.columnHeadersDefaultCellStyle;
