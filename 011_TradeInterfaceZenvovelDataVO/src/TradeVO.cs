@@ -127,6 +127,12 @@ namespace TradeInterface.Zenvovel.DataVO
         public string RemainDay = String.Empty;
         public string holddate = String.Empty;
         public string ListingID = String.Empty;
+        /// <summary>
+        /// 持牌号，及其上设置的止损、止盈价（0 为未设）
+        /// </summary>
+        public long HoldingID;
+        public double StopLoss;
+        public double StopProfit;
     }
 
     /// <summary>

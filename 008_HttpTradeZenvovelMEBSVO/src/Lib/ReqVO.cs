@@ -38,6 +38,9 @@ namespace HttpTrade.Zenvovel.MEBS.Lib
         especialmember_query,
         card_query,
         cardhq_query,
+        set_loss_profit,
+        customerorder_query,
+        firmholdsum_query,
     }
 
     /// <summary>

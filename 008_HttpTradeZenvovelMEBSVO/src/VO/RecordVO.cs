@@ -309,6 +309,9 @@ namespace HttpTrade.Zenvovel.MEBS.VO
         private String REMAIN_DAY;
         private String HOLD_DATE;
         private String LISTING_ID;
+        private String HOLDING_ID;
+        private String STOP_LOSS;
+        private String STOP_PROFIT;
 
         public string CommodityID { get { return COMMODITY_ID; } }
         public string CustomerID { get { return CUSTOMER_ID; } }
@@ -321,6 +324,9 @@ namespace HttpTrade.Zenvovel.MEBS.VO
         public string RemainDay { get { return REMAIN_DAY; } }
         public string holddate { get { return HOLD_DATE; } }
         public string ListingID { get { return LISTING_ID; } }
+        public long HoldingID { get { return Tools.StrToLong(HOLDING_ID); } }
+        public double StopLoss { get { return Tools.StrToDouble(STOP_LOSS); } }
+        public double StopProfit { get { return Tools.StrToDouble(STOP_PROFIT); } }
     }
 
     /// <summary>

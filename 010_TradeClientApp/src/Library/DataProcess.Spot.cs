@@ -20,20 +20,6 @@ namespace TradeClientApp.Library
         public bool IsAgency;
 
         /// <summary>
-        /// 交易接口没有的查询：记入日志并以错误返回
-        /// </summary>
-        private static void SetNoQuery(ResponseReturnValue retVal, string name)
-        {
-            string message = string.Format("交易接口没有{0}查询", name);
-            Logger.wirte(MsgType.Warning, message);
-            if (retVal != null)
-            {
-                retVal.SetResponseReturnValue(-1, message, name);
-                retVal.IsError = true;
-            }
-        }
-
-        /// <summary>
         /// 应答填入返回值：RetCode 不为 0 时 IsError，没有数据时 IsNull
         /// </summary>
         private static void SetReturnValue(ResponseReturnValue retVal, ResponseVO res, string name)
@@ -275,18 +261,17 @@ namespace TradeClientApp.Library
                 {
                     return ds;
                 }
-                long holdingId = 0;
                 foreach (HoldingDetailInfo info in res.HoldingDetailInfoList)
                 {
-                    holdingId++;
                     double unitQty = Global.CommodityData != null && Global.CommodityData.ContainsKey(info.CommodityID)
                         ? Global.CommodityData[info.CommodityID].CtrtSize : 1;
-                    table.Rows.Add(holdingId, info.ListingID, info.CustomerID, info.CommodityID, CommodityName(info.CommodityID), info.BuySell,
+                    table.Rows.Add(info.HoldingID, info.ListingID, info.CustomerID, info.CommodityID, CommodityName(info.CommodityID), info.BuySell,
                         Global.GetEnumtoResourcesString("BUYSELL", info.BuySell), info.AmountOnOrder,
                         info.AmountOnOrder - info.GOQuantity, info.Price, info.Price, "--", 0d, "--", 0d, "--",
                         "--", 0d, info.Bail, 0d, info.holddate, info.Bail, info.CustomerID, info.DeadLine, string.Empty,
                         string.Empty, unitQty);
                 }
+                SetStopLossProfit(table, res.HoldingDetailInfoList);
                 retVal.IsNull = table.Rows.Count == 0;
                 retVal.TableSource = ds;
             }
@@ -296,6 +281,20 @@ namespace TradeClientApp.Library
                 retVal.IsError = true;
             }
             return ds;
+        }
+
+        /// <summary>
+        /// 持牌明细各行（与应答同序）的止损、止盈价；未设的显示为 "--"
+        /// </summary>
+        private static void SetStopLossProfit(DataTable table, List<HoldingDetailInfo> holdings)
+        {
+            for (int i = 0; i < holdings.Count; i++)
+            {
+                table.Rows[i]["StopLoss"] = holdings[i].StopLoss;
+                table.Rows[i]["StopLossShow"] = holdings[i].StopLoss > 0 ? holdings[i].StopLoss.ToString("f2") : "--";
+                table.Rows[i]["StopProfit"] = holdings[i].StopProfit;
+                table.Rows[i]["StopProfitShow"] = holdings[i].StopProfit > 0 ? holdings[i].StopProfit.ToString("f2") : "--";
+            }
         }
 
         /// <summary>
@@ -370,33 +369,83 @@ namespace TradeClientApp.Library
         }
 
         /// <summary>
-        /// 客户下单情况（代理商）
+        /// 客户下单情况（商户）：表 "CODetatable"，每个商品一行，客户在本会员牌面上的买入、卖出持牌。
+        /// 浮动盈亏为文字，行情刷新时按牌面价重算，没有牌面价时为 "--"
         /// </summary>
         public DataSet GetCustomerOrder(CustomerOrderQueryRequestVO req, ref ResponseReturnValue retVal)
         {
-            SetNoQuery(retVal, "客户下单情况");
-            return null;
+            DataSet ds = new DataSet();
+            DataTable table = NewTable("CODetatable",
+                new string[] { "Commodity", "CommodityID", "BuyAveragePrice", "BuyHoldingAmount", "BuyQuantity", "BuyFloat",
+                    "SellAveragePrice", "SellHoldingAmount", "SellQuantity", "SellFloat", "JingTouCun", "Float" },
+                new Type[] { typeof(string), typeof(string), typeof(double), typeof(double), typeof(long), typeof(string),
+                    typeof(double), typeof(double), typeof(long), typeof(string), typeof(long), typeof(string) });
+            ds.Tables.Add(table);
+            try
+            {
+                CustomerOrderQueryResponseVO res = TradeLibrary.CustomerOrderQuery(req);
+                SetReturnValue(retVal, res, "客户下单情况");
+                if (retVal.IsError)
+                {
+                    return ds;
+                }
+                foreach (CustomerOrderQuery info in res.CustomerOrderQueryList)
+                {
+                    table.Rows.Add(CommodityName(info.CommodityID), info.CommodityID, info.BuyAveragePrice, info.BuyHoldingAmount, info.BuyQuantity,
+                        info.BuyFloat.ToString("n2"), info.SellAveragePrice, info.SellHoldingAmount, info.SellQuantity, info.SellFloat.ToString("n2"),
+                        info.JingTouCun, info.Float.ToString("n2"));
+                }
+                retVal.IsNull = table.Rows.Count == 0;
+                retVal.TableSource = ds;
+            }
+            catch (Exception ex)
+            {
+                Logger.wirte(ex);
+                retVal.IsError = true;
+            }
+            return ds;
         }
 
         /// <summary>
-        /// 会员资金（代理商）
+        /// 会员资金（商户）：表 "FirmHoldSum"，每个市场、商品一行，客户在本会员牌面上的持牌量与持牌金额；
+        /// 客户浮动盈亏随客户下单情况算出，此前为 "--"
         /// </summary>
         public DataSet GetFirmHoldSumQuery(string userId, ref ResponseReturnValue retVal)
         {
-            SetNoQuery(retVal, "会员资金");
-            return null;
+            DataSet ds = new DataSet();
+            DataTable table = NewTable("FirmHoldSum",
+                new string[] { "MarketID", "CommodityID", "CommodityName", "CurSum", "CurTotalSum", "CustomerFloat" },
+                new Type[] { typeof(string), typeof(string), typeof(string), typeof(double), typeof(double), typeof(string) });
+            ds.Tables.Add(table);
+            try
+            {
+                FirmHoldSumResponseVO res = TradeLibrary.FirmHoldSumQuery(userId);
+                SetReturnValue(retVal, res, "会员资金");
+                if (retVal.IsError)
+                {
+                    return ds;
+                }
+                foreach (FirmHoldSumQuery info in res.FirmHoldSumQueryList)
+                {
+                    table.Rows.Add(info.Market_ID, info.Commodity_ID, CommodityName(info.Commodity_ID), info.CurSum, info.CurTotalSum, "--");
+                }
+                retVal.IsNull = table.Rows.Count == 0;
+                retVal.TableSource = ds;
+            }
+            catch (Exception ex)
+            {
+                Logger.wirte(ex);
+                retVal.IsError = true;
+            }
+            return ds;
         }
 
         /// <summary>
-        /// 设置持牌止损止盈
+        /// 设置持牌的止损止盈
         /// </summary>
         public ResponseVO SetLossProfit(SetLossProfitRequestVO req)
         {
-            ResponseVO res = new ResponseVO();
-            res.RetCode = -1;
-            res.RetMessage = "交易接口没有止损止盈设置";
-            Logger.wirte(MsgType.Warning, res.RetMessage);
-            return res;
+            return TradeLibrary.SetLossProfit(req);
         }
 
         /// <summary>

@@ -244,7 +244,7 @@ namespace TradeServer
                     ConditionPaging(userId, req, rep);
                     break;
                 default:
-                    if (!DispatchCard(name, rep))
+                    if (!DispatchCard(name, user, req, rep))
                     {
                         rep.Fail(-2, "不支持的协议：" + name);
                     }
@@ -437,6 +437,7 @@ namespace TradeServer
                 {
                     UserId = order.UserId, CustomerId = order.CustomerId, CommodityId = order.CommodityId, MarketId = order.MarketId,
                     BuySell = order.BuySell, Price = price, Qty = order.Balance, Date = DateTime.Now.ToString("yyyy-MM-dd"), ListingId = order.ListingId,
+                    No = trade.No,
                 });
             }
             else
@@ -529,6 +530,10 @@ namespace TradeServer
             return m_lstOrder.Where(o => o.UserId == userId && o.CommodityId == commodityId && o.BuySell == buySell && o.SettleBasis == 2 && o.State <= 2).Sum(o => o.Balance);
         }
 
+        /// <summary>
+        /// Lots of one commodity, side, price and listing in one record, numbered as the first of them (which the
+        /// stop prices are set on)
+        /// </summary>
         private void HoldingByPrice(string userId, Rep rep)
         {
             foreach (IGrouping<string, Lot> lots in m_lstLot.Where(l => l.UserId == userId).GroupBy(l => l.CommodityId + " " + l.BuySell + " " + l.Price + " " + l.ListingId))
@@ -537,7 +542,8 @@ namespace TradeServer
                 rep.List.Add(new XElement("REC", new XElement("COMMODITY_ID", first.CommodityId), new XElement("CUSTOMER_ID", first.CustomerId),
                     new XElement("PRICE", first.Price), new XElement("BUY_SELL", first.BuySell), new XElement("QTY", lots.Sum(l => l.Qty)),
                     new XElement("BAIL", lots.Sum(l => Margin(l.CommodityId, l.BuySell, l.Price, l.Qty))), new XElement("HOLD_DATE", first.Date),
-                    new XElement("LISTING_ID", first.ListingId)));
+                    new XElement("LISTING_ID", first.ListingId), new XElement("HOLDING_ID", first.No),
+                    new XElement("STOP_LOSS", first.StopLoss), new XElement("STOP_PROFIT", first.StopProfit)));
             }
         }
 
@@ -714,6 +720,9 @@ namespace TradeServer
             public short BuySell;
             public double Price;
             public long Qty;
+            // The holding's number (its opening trade's) and the stop prices set on it (0: none)
+            public long No;
+            public double StopLoss, StopProfit;
         }
 
         private class CondOrder

@@ -49,6 +49,12 @@ namespace TradeInterface.Zenvovel.Interface
         EspecialMemberQueryResponseVO EspecialMemberQuery(string userId);
         CardQueryResponseVO CardQuery(string userId);
         CardHQQueryResponseVO CardHQQuery(string userId);
+        /// <summary>
+        /// 持牌的止损止盈；商户的客户下单情况（客户在本会员牌面上的持牌）与会员持牌汇总
+        /// </summary>
+        ResponseVO SetLossProfit(SetLossProfitRequestVO req);
+        CustomerOrderQueryResponseVO CustomerOrderQuery(CustomerOrderQueryRequestVO req);
+        FirmHoldSumResponseVO FirmHoldSumQuery(string userId);
 
         ConditionOrderResponseVO ConditionOrder(ConditionOrderRequestVO req);
         ConditionRevokeResponseVO ConditionRevoke(ConditionRevokeRequestVO req);
