@@ -259,11 +259,13 @@ namespace TradeClientApp
             // 
             this.MenuCreatWareHouse.Name = "MenuCreatWareHouse";
             this.MenuCreatWareHouse.Text = "建仓";
+            this.MenuCreatWareHouse.Click += new System.EventHandler(this.tbCreatWareHouse_Click);
             // 
             // MenuPWareHouse
             // 
             this.MenuPWareHouse.Name = "MenuPWareHouse";
             this.MenuPWareHouse.Text = "回购";
+            this.MenuPWareHouse.Click += new System.EventHandler(this.toolStripMenuItemSP_Click);
             // 
             // MenuTool
             // 
@@ -341,12 +343,14 @@ namespace TradeClientApp
             // 
             this.tbCreatWareHouse.Name = "tbCreatWareHouse";
             this.tbCreatWareHouse.Text = "建仓";
+            this.tbCreatWareHouse.Click += new System.EventHandler(this.tbCreatWareHouse_Click);
             this.tbCreatWareHouse.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             // 
             // tbPWareHouse
             // 
             this.tbPWareHouse.Name = "tbPWareHouse";
             this.tbPWareHouse.Text = "回购";
+            this.tbPWareHouse.Click += new System.EventHandler(this.toolStripMenuItemSP_Click);
             this.tbPWareHouse.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             // 
             // tbDeliveryXH
@@ -366,6 +370,7 @@ namespace TradeClientApp
             // 
             this.tbCustomQuery.Name = "tbCustomQuery";
             this.tbCustomQuery.Text = "查询";
+            this.tbCustomQuery.Click += new System.EventHandler(this.tbCustomQuery_Click);
             this.tbCustomQuery.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             // 
             // tbAlarm
@@ -1136,6 +1141,7 @@ namespace TradeClientApp
             this.dgvCustomerOrderF10.RowTemplate.Height = 23;
             this.dgvCustomerOrderF10.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvCustomerOrderF10.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dgvCustomerOrderF10_MouseClick);
+            this.dgvCustomerOrderF10.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dgvCustomerOrderF10_DataBindingComplete);
             // 
             // dgvFirmFundsF10
             // 
@@ -1152,6 +1158,7 @@ namespace TradeClientApp
             this.dgvFirmFundsF10.ReadOnly = true;
             this.dgvFirmFundsF10.RowTemplate.Height = 23;
             this.dgvFirmFundsF10.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgvFirmFundsF10.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dgvFirmFundsF10_DataBindingComplete);
             // 
             // dgv_firminfo
             // 
@@ -1512,12 +1519,14 @@ namespace TradeClientApp
             this.toolStripMenuItem6.Name = "toolStripMenuItem6";
             this.toolStripMenuItem6.Size = new System.Drawing.Size(136, 22);
             this.toolStripMenuItem6.Text = "新建预警";
+            this.toolStripMenuItem6.Click += new System.EventHandler(this.NEWToolStripMenuItemYJF9_Click_1);
             // 
             // toolStripMenuItem7
             // 
             this.toolStripMenuItem7.Name = "toolStripMenuItem7";
             this.toolStripMenuItem7.Size = new System.Drawing.Size(136, 22);
             this.toolStripMenuItem7.Text = "交收";
+            this.toolStripMenuItem7.Click += new System.EventHandler(this.toolStripMenuItem5_Click);
             // 
             // toolStripMenuItemHQCancel
             // 
@@ -1587,12 +1596,14 @@ namespace TradeClientApp
             this.toolStripMenuItemStopLoss.Name = "toolStripMenuItemStopLoss";
             this.toolStripMenuItemStopLoss.Size = new System.Drawing.Size(136, 22);
             this.toolStripMenuItemStopLoss.Text = "止损";
+            this.toolStripMenuItemStopLoss.Click += new System.EventHandler(this.toolStripMenuItemXP_Click);
             // 
             // toolStripMenuItemStopProfit
             // 
             this.toolStripMenuItemStopProfit.Name = "toolStripMenuItemStopProfit";
             this.toolStripMenuItemStopProfit.Size = new System.Drawing.Size(136, 22);
             this.toolStripMenuItemStopProfit.Text = "止盈";
+            this.toolStripMenuItemStopProfit.Click += new System.EventHandler(this.toolStripMenuItemXP_Click);
             // 
             // toolStripMenuItemRefresh
             // 
@@ -1613,6 +1624,7 @@ namespace TradeClientApp
             this.toolStripMenuItemF6SP.Name = "toolStripMenuItemF6SP";
             this.toolStripMenuItemF6SP.Size = new System.Drawing.Size(136, 22);
             this.toolStripMenuItemF6SP.Text = "市价回购";
+            this.toolStripMenuItemF6SP.Click += new System.EventHandler(this.toolStripMenuItemF6SP_Click);
             // 
             // toolStripMenuItemF6Refresh
             // 
@@ -1626,6 +1638,7 @@ namespace TradeClientApp
             this.toolStripMenuItemF6JS.Name = "toolStripMenuItemF6JS";
             this.toolStripMenuItemF6JS.Size = new System.Drawing.Size(136, 22);
             this.toolStripMenuItemF6JS.Text = "交收";
+            this.toolStripMenuItemF6JS.Click += new System.EventHandler(this.toolStripMenuItem5_Click);
             // 
             // contextMenuStripF7
             // 

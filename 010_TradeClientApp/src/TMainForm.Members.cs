@@ -982,6 +982,20 @@ namespace TradeClientApp
 
         #region 客户下单情况、会员资金 F10
 
+        /// <summary>
+        /// 工具栏查询（商户）：显示客户下单情况页，重查客户下单情况与会员资金
+        /// </summary>
+        private void tbCustomQuery_Click(object sender, EventArgs e)
+        {
+            if (tabPage11.Parent == null)
+            {
+                return;
+            }
+            tabTMain.SelectedTab = tabPage11;
+            DelegateLoadCOF10();
+            InitLoadCOF10_2();
+        }
+
         private void FillFirmFundsDataGridF10(DataSet ds)
         {
             try
@@ -989,6 +1003,7 @@ namespace TradeClientApp
                 if (ds != null && ds.Tables.Count > 0)
                 {
                     dgvFirmFundsF10.DataSource = ds.Tables[0];
+                    UpdateMemberFundPrice();
                 }
             }
             catch (Exception ex)
@@ -998,7 +1013,34 @@ namespace TradeClientApp
         }
 
         /// <summary>
-        /// 会员资金中的客户浮动盈亏随客户下单情况重算
+        /// 客户下单情况、会员资金的列标题与格式在每次绑定后设置：登录时绑定的表格，页面显示时列会重新生成
+        /// </summary>
+        private void dgvCustomerOrderF10_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            SetCOF10DataGridColText();
+        }
+
+        private void dgvFirmFundsF10_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            try
+            {
+                string[] columns = { "MarketID", "CommodityID", "CommodityName", "CurSum", "CurTotalSum", "CustomerFloat" };
+                string[] headers = { "市场", "商品代码", "商品名称", "持牌量", "持牌金额", "客户浮动盈亏" };
+                for (int i = 0; i < columns.Length; i++)
+                {
+                    dgvFirmFundsF10.Columns[columns[i]].HeaderText = headers[i];
+                }
+                dgvFirmFundsF10.Columns["CommodityID"].Visible = false;
+                dgvFirmFundsF10.Columns["CurTotalSum"].DefaultCellStyle.Format = "n2";
+            }
+            catch (Exception ex)
+            {
+                Logger.wirte(ex);
+            }
+        }
+
+        /// <summary>
+        /// 会员资金中各商品的客户浮动盈亏取客户下单情况算出的（没有时为 "--"）
         /// </summary>
         private void UpdateMemberFundPrice()
         {
@@ -1014,7 +1056,8 @@ namespace TradeClientApp
                 {
                     foreach (DataRow row in table.Rows)
                     {
-                        row["CustomerFloat"] = customerFloatingPT;
+                        object floating = _CustomerOrderHashtable[row["CommodityID"]];
+                        row["CustomerFloat"] = floating == null ? "--" : ((decimal)floating).ToString("n2");
                     }
                 }
             }
@@ -1478,7 +1521,39 @@ namespace TradeClientApp
             pWarehouseForm.StopProfit = Convert.ToString(row.Cells["StopProfit"].Value);
             pWarehouseForm.CloseTradeType = tradeType;
             Global.IsOpenPWarehouse = true;
+            // 止损止盈设在持牌上：设置成功、窗口关闭后重查持牌明细
+            if (tradeType == TradeType.PF)
+            {
+                pWarehouseForm.FormClosed += delegate(object sender, FormClosedEventArgs e)
+                {
+                    if (((PWarehouseForm)sender).IsCloseButtonOKOrCancel)
+                    {
+                        UpDataHoldingDetailInfo(false);
+                    }
+                };
+            }
             pWarehouseForm.Show(this);
+        }
+
+        /// <summary>
+        /// 持牌汇总右键市价回购：回购持牌明细中该商品的第一笔持牌
+        /// </summary>
+        private void toolStripMenuItemF6SP_Click(object sender, EventArgs e)
+        {
+            DataGridViewRow summary = dgvHoldingInfoF6.CurrentRow;
+            if (summary == null)
+            {
+                return;
+            }
+            foreach (DataGridViewRow row in dgvHoldingDetailInfo.Rows)
+            {
+                if (Equals(row.Cells["CommodityID"].Value, summary.Cells["CommodityID"].Value))
+                {
+                    dgvHoldingDetailInfo.CurrentCell = row.Cells["HoldingID"];
+                    OpenPWarehouse(TradeType.HQ);
+                    return;
+                }
+            }
         }
 
         #endregion
@@ -1498,6 +1573,20 @@ namespace TradeClientApp
         private void toolStripMenuItemXO_Click(object sender, EventArgs e)
         {
             OpenDelistOrder(TradeType.XianJiaDan);
+        }
+
+        /// <summary>
+        /// 工具栏、交易菜单的建仓：在牌面页中当前的牌面上摘牌
+        /// </summary>
+        private void tbCreatWareHouse_Click(object sender, EventArgs e)
+        {
+            TabControl tabs = splitContainerHQ.Panel2.Controls.Count == 0 ? null : splitContainerHQ.Panel2.Controls[0] as TabControl;
+            DataGridView dgv;
+            if (tabs != null && tabs.SelectedTab != null && m_TabDgv.TryGetValue(tabs.SelectedTab.Name, out dgv) && dgv.CurrentRow != null)
+            {
+                m_CardID = Convert.ToString(dgv.CurrentRow.Cells["ListingID"].Value);
+            }
+            OpenDelistOrder(TradeType.ShiJiaDan);
         }
 
         /// <summary>
