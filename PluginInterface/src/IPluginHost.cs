@@ -18,7 +18,7 @@ namespace PluginInterface
         /// <summary>登录用户信息</summary>
         SysLogonInfo SysLogonInfo { get; }
 
-        /// <summary>用户身份："0" 客户，"1" 会员</summary>
+        /// <summary>用户身份："0" 客户，"1" 会员，"2" 商户</summary>
         string IdentityType { get; }
     }
 

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using PluginInterface;
+using ToolsLibrary;
 
 namespace PluginHostExample
 {
@@ -13,12 +14,15 @@ namespace PluginHostExample
     /// Example plug-in host: loads the plug-ins named in the Plugins section of its own config
     /// (assembly file = plug-in config file), logs each one on with the user of the Logon
     /// section, and shows each plug-in's form. Closing the last form disposes the plug-ins.
+    /// The user's identity (IdentityType) is the Logon section's, "0" (client) when it has none.
     /// </summary>
     public class PluginHost : IPluginHost
     {
         private Hashtable m_htConfigInfo = new Hashtable();
         private Configuration m_oConfiguration = new Configuration();
         private SysLogonInfo m_oSysLogonInfo = new SysLogonInfo();
+        private List<IPlugin> m_lstPlugin = new List<IPlugin>();
+        private LogOffWindow m_oLogOffWindow;
 
         public Hashtable HtConfigInfo
         {
@@ -37,7 +41,7 @@ namespace PluginHostExample
 
         public string IdentityType
         {
-            get { return "0"; }
+            get { return (string)m_oConfiguration.getSection("Logon")["IdentityType"] ?? "0"; }
         }
 
         public PluginHost()
@@ -45,6 +49,45 @@ namespace PluginHostExample
             Hashtable htLogon = m_oConfiguration.getSection("Logon");
             m_oSysLogonInfo.TraderID = (string)htLogon["TraderID"];
             m_oSysLogonInfo.Password = (string)htLogon["Password"];
+            m_oLogOffWindow = new LogOffWindow(this);
+            GlobalInfo.g_intptr = m_oLogOffWindow.Handle;
+        }
+
+        /// <summary>
+        /// The host's own window (GlobalInfo.g_intptr): a plug-in sends it GlobalInfo.g_wm_userid to end the
+        /// user's session, as the trade window's notice does when it is declined. The plug-ins are then logged off,
+        /// once the sender's dialog has closed.
+        /// </summary>
+        private class LogOffWindow : Control
+        {
+            private PluginHost m_oHost;
+
+            public LogOffWindow(PluginHost host)
+            {
+                m_oHost = host;
+            }
+
+            protected override void WndProc(ref Message m)
+            {
+                if (m.Msg == GlobalInfo.g_wm_userid)
+                {
+                    BeginInvoke(new MethodInvoker(m_oHost.LogOff));
+                    return;
+                }
+                base.WndProc(ref m);
+            }
+        }
+
+        /// <summary>
+        /// Logs each loaded plug-in off and closes its forms (IPlugin.Dispose)
+        /// </summary>
+        public void LogOff()
+        {
+            foreach (IPlugin plugin in m_lstPlugin)
+            {
+                plugin.Dispose();
+            }
+            m_lstPlugin.Clear();
         }
 
         /// <summary>
@@ -69,6 +112,7 @@ namespace PluginHostExample
             m_htConfigInfo[plugin.Name] = pluginConfigInfo;
             plugin.Host = this;
             plugin.Initialize();
+            m_lstPlugin.Add(plugin);
             return plugin;
         }
 
@@ -95,12 +139,10 @@ namespace PluginHostExample
             // The business service at the far end of the message bus: its stand-in (stubs/BizService).
             BizService.Service bizService = new BizService.Service(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BizData.xml"));
             bizService.Start();
-            List<IPlugin> plugins = new List<IPlugin>();
             int iOpen = 0;
             foreach (DictionaryEntry entry in host.ConfigurationInfo.getSection("Plugins"))
             {
                 IPlugin plugin = host.Load((string)entry.Key, (string)entry.Value);
-                plugins.Add(plugin);
                 if (!plugin.IsEnable)
                 {
                     Console.WriteLine("{0}: disabled", plugin.Name);
@@ -114,7 +156,8 @@ namespace PluginHostExample
                     continue;
                 }
                 iOpen++;
-                form.FormClosed += delegate
+                // A form closed by its plug-in's Dispose is disposed without FormClosed.
+                form.Disposed += delegate
                 {
                     if (--iOpen == 0)
                     {
@@ -127,10 +170,7 @@ namespace PluginHostExample
             {
                 Application.Run();
             }
-            foreach (IPlugin plugin in plugins)
-            {
-                plugin.Dispose();
-            }
+            host.LogOff();
             bizService.Stop();
         }
     }
