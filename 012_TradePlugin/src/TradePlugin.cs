@@ -104,14 +104,6 @@ namespace TradePlugin
         }
 
         /// <summary>
-        /// 交易窗口（登录后）
-        /// </summary>
-        public TMainForm MainForm
-        {
-            get { return myForm; }
-        }
-
-        /// <summary>
         /// 读取插件配置（服务器列表、交易设置 Trade），设置交易窗口的文字资源
         /// </summary>
         public void Initialize()
@@ -215,46 +207,6 @@ namespace TradePlugin
                 }
             }
             return myForm;
-        }
-
-        public void SetMessageEvent(EventHandler _messageEvent)
-        {
-            if (myForm != null)
-            {
-                myForm.SetMessageEvent(_messageEvent);
-            }
-        }
-
-        public void SetUnLock(bool _UnLock)
-        {
-            if (myForm != null)
-            {
-                myForm.SetUnLock(_UnLock);
-            }
-        }
-
-        public void LockSet(bool type)
-        {
-            if (myForm != null)
-            {
-                myForm.LockSet(type);
-            }
-        }
-
-        public void KillThread()
-        {
-            if (myForm != null)
-            {
-                myForm.KillThread();
-            }
-        }
-
-        public void CloseMyForm()
-        {
-            if (myForm != null)
-            {
-                myForm.CloseMyForm();
-            }
         }
 
         public void AcceptInfo(PluginCommunicateInfo pluginCommunicateInfo, IPlugin Plugin)
