@@ -549,5 +549,189 @@ namespace TradePlugin.Tests
             Assert.Equal(new[] { "预计提货日期应在最近提货日期与最远提货日期之间！", "确认密码与提货密码不一致！", "提货密码应为6位数字！" }, boxes.ToArray());
             Assert.Equal("下一步", Field<Button>(delivery, "button2").Text);
         }
+
+        [Fact]
+        public void Delist_opens_from_the_toolbar_and_the_trade_menu_on_the_current_listing()
+        {
+            TMainForm form = Show(new List<string>());
+            DataGridView cards = Field<Dictionary<string, DataGridView>>(form, "m_TabDgv")["AG01"];
+            DataGridViewRow row = cards.Rows.Cast<DataGridViewRow>().Single(r => "L0002".Equals(r.Cells["ListingID"].Value));
+            cards.CurrentCell = row.Cells["ListingID"];
+            DataGridView orders = Field<DataGridView>(form, "dgvOrderInfo");
+            foreach (string item in new[] { "tbCreatWareHouse", "MenuCreatWareHouse" })
+            {
+                Field<ToolStripItem>(form, item).PerformClick();
+                DelistOrderForm delist = Application.OpenForms.OfType<DelistOrderForm>().Single();
+                Assert.Equal("L0002", Field<CardInfo>(delist, "_Card").LISTING_ID);
+                object listed = orders.DataSource;
+                delist.Close();
+                // Closing re-queries the limit delist orders: their grid is filled again before the window goes.
+                Assert.True(Pump(() => orders.DataSource != listed));
+            }
+        }
+
+        [Fact]
+        public void Market_repurchase_opens_from_the_toolbar_the_trade_menu_and_the_commodity_of_the_holding_summary()
+        {
+            Order("AG01", 1, 5001, 2, "L0002");
+            Order("CU01", 1, 70010, 1, "L0004");
+            TMainForm form = Show(new List<string>());
+            DataGridView holdings = Field<DataGridView>(form, "dgvHoldingDetailInfo");
+            DataGridView summary = Field<DataGridView>(form, "dgvHoldingInfoF6");
+            Assert.True(Pump(() => holdings.Rows.Count == 2 && summary.Rows.Count == 2));
+            holdings.CurrentCell = holdings.Rows[0].Cells["HoldingID"];
+            summary.CurrentCell = summary.Rows.Cast<DataGridViewRow>().Single(r => "CU01".Equals(r.Cells["CommodityID"].Value)).Cells["CommodityName"];
+            Func<string, string> holding = commodity => Convert.ToString(holdings.Rows.Cast<DataGridViewRow>().Single(r => commodity.Equals(r.Cells["CommodityID"].Value)).Cells["HoldingID"].Value);
+            foreach (string[] item in new[] { new[] { "tbPWareHouse", "AG01" }, new[] { "MenuPWareHouse", "AG01" }, new[] { "toolStripMenuItemF6SP", "CU01" } })
+            {
+                Field<ToolStripItem>(form, item[0]).PerformClick();
+                PWarehouseForm repurchase = Application.OpenForms.OfType<PWarehouseForm>().Single();
+                Assert.Equal(new object[] { TradeType.HQ, holding(item[1]) }, new object[] { repurchase.CloseTradeType, repurchase.HoldID });
+                repurchase.Close();
+            }
+        }
+
+        [Fact]
+        public void Stop_loss_and_profit_are_recorded_on_the_holding_and_shown_in_holdings()
+        {
+            string[] inis = { Path.Combine(Global.UserOutPath, "demo001Trade.ini"), Path.Combine(Global.UserOutPath, "Trade.ini") };
+            byte[][] saved = inis.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();
+            try
+            {
+                Order("AG01", 1, 5001, 2, "L0002");
+                List<string> messages = new List<string>();
+                TMainForm form = Show(messages);
+                DataGridView holdings = Field<DataGridView>(form, "dgvHoldingDetailInfo");
+                Assert.True(Pump(() => holdings.Rows.Count == 1));
+                holdings.CurrentCell = holdings.Rows[0].Cells["HoldingID"];
+                Field<ToolStripItem>(form, "toolStripMenuItemStopLoss").PerformClick();
+                PWarehouseForm stop = Application.OpenForms.OfType<PWarehouseForm>().Single();
+                Assert.Equal(TradeType.PF, stop.CloseTradeType);
+                // Checked, each takes its reference level, the limit it may reach.
+                Field<CheckBox>(stop, "checkBoxZS").Checked = true;
+                Field<CheckBox>(stop, "checkBoxZY").Checked = true;
+                string[] prices = { decimal.Parse(Field<TextBox>(stop, "textBoxZS").Text).ToString("f2"), decimal.Parse(Field<TextBox>(stop, "textBoxZY").Text).ToString("f2") };
+                Field<Button>(stop, "buttonSubmit").PerformClick();
+                Assert.True(Pump(() => stop.IsDisposed && prices[0].Equals(Cell(holdings, 0, "StopLossShow"))), Opened(messages));
+                Assert.Equal("操作成功！", messages.Last());
+                Assert.Equal(prices[1], Cell(holdings, 0, "StopProfitShow"));
+                holdings.CurrentCell = holdings.Rows[0].Cells["HoldingID"];
+                Field<ToolStripItem>(form, "toolStripMenuItemStopProfit").PerformClick();
+                stop = Application.OpenForms.OfType<PWarehouseForm>().Single();
+                Assert.Equal(new object[] { TradeType.PF, double.Parse(prices[1]) }, new object[] { stop.CloseTradeType, double.Parse(stop.StopProfit) });
+                stop.Close();
+            }
+            finally
+            {
+                for (int i = 0; i < inis.Length; i++)
+                {
+                    if (saved[i] != null)
+                    {
+                        File.WriteAllBytes(inis[i], saved[i]);
+                    }
+                    else
+                    {
+                        File.Delete(inis[i]);
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void Delivery_opens_from_the_holding_summary_and_the_listing_menus()
+        {
+            Order("AG01", 1, 5001, 2);
+            TMainForm form = Show(new List<string>());
+            foreach (string item in new[] { "toolStripMenuItemF6JS", "toolStripMenuItem7" })
+            {
+                Field<ToolStripItem>(form, item).PerformClick();
+                NewOrdersXH delivery = Application.OpenForms.OfType<NewOrdersXH>().Single();
+                Assert.Equal(2m, Field<NumericUpDown>(delivery, "numericUpDownQty").Maximum);
+                delivery.Close();
+            }
+        }
+
+        [Fact]
+        public void New_alarm_opens_from_the_listing_menu()
+        {
+            TMainForm form = Show(new List<string>());
+            List<Form> opened = new List<Form>();
+            using (Timer close = new Timer() { Interval = 100 })
+            {
+                close.Tick += delegate
+                {
+                    opened.AddRange(Application.OpenForms.OfType<TMainYJSZ>().Where(f => f.Visible));
+                    opened.ForEach(f => f.Close());
+                };
+                close.Start();
+                Field<ToolStripItem>(form, "toolStripMenuItem6").PerformClick();
+            }
+            Assert.NotEmpty(opened);
+        }
+
+        [Fact]
+        public void Agent_view_shows_the_customers_holdings_on_its_listings_and_the_query_refreshes_them()
+        {
+            // demo001 buys 2 on M001's sell listing (offer 5001) and sells 1 on its buy listing (bid 4999).
+            Order("AG01", 1, 5001, 2, "L0002");
+            Order("AG01", 2, 4999, 1, "L0001");
+            Configuration configuration = new Configuration();
+            configuration.updateValue("Logon", "IdentityType", "2");
+            try
+            {
+                m_oHost.SysLogonInfo.TraderID = "M001";
+                TMainForm form = Open();
+                List<string> accepted = new List<string>();
+                m_oAccept = Accept(accepted);
+                form.Show();
+                Assert.True(Pump(() => accepted.Count == 1 && !Dialog()), Opened(accepted));
+                DataGridView orders = Field<DataGridView>(form, "dgvCustomerOrderF10");
+                DataGridView funds = Field<DataGridView>(form, "dgvFirmFundsF10");
+                Assert.True(Pump(() => orders.Rows.Count == 1 && funds.Rows.Count == 1));
+                Assert.Equal(new object[] { "白银", 100020d, 2L, 49990d, 1L, 1L, "-20.00" },
+                    new[] { "Commodity", "BuyHoldingAmount", "BuyQuantity", "SellHoldingAmount", "SellQuantity", "JingTouCun", "Float" }.Select(c => Cell(orders, 0, c)).ToArray());
+                Assert.Equal(new object[] { 3d, 150010d, "-20.00" }, new[] { "CurSum", "CurTotalSum", "CustomerFloat" }.Select(c => Cell(funds, 0, c)).ToArray());
+                // Loaded before the window showed: each grid's columns, made again when its page shows, get their texts.
+                Field<TabControl>(form, "tabTMain").SelectedTab = Field<TabPage>(form, "tabPage12");
+                Assert.True(Pump(() => "持牌量".Equals(funds.Columns["CurSum"].HeaderText)));
+
+                Order("AG01", 1, 5001, 1, "L0002");
+                Field<ToolStripItem>(form, "tbCustomQuery").PerformClick();
+                Assert.Equal(Field<TabPage>(form, "tabPage11"), Field<TabControl>(form, "tabTMain").SelectedTab);
+                Assert.True(Pump(() => "商品".Equals(orders.Columns["Commodity"].HeaderText)));
+                Assert.True(Pump(() => 3L.Equals(Cell(orders, 0, "BuyQuantity")) && 4d.Equals(Cell(funds, 0, "CurSum"))));
+            }
+            finally
+            {
+                configuration.updateValue("Logon", "IdentityType", "0");
+            }
+        }
+
+        [Fact]
+        public void Declining_the_notice_has_the_host_log_the_plug_in_off_and_close_its_window()
+        {
+            TMainForm form = Open();
+            long session = Field<long>(Field<DataProcess>(form, "dataProcess").TradeLibrary, "m_lSessionID");
+            List<string> boxes = new List<string>();
+            using (Timer decline = new Timer() { Interval = 100 })
+            using (Choose(null, boxes))
+            {
+                decline.Tick += delegate
+                {
+                    InstitutionToKnow notice = Application.OpenForms.OfType<InstitutionToKnow>().FirstOrDefault(f => f.Visible);
+                    if (notice != null)
+                    {
+                        decline.Stop();
+                        notice.Close();
+                    }
+                };
+                decline.Start();
+                form.Show();
+                Assert.True(Pump(() => form.IsDisposed), string.Join(",", boxes));
+            }
+            Assert.Equal(new[] { "关闭此制度将导致本账号自动退出交易系统!" }, boxes.ToArray());
+            Assert.Contains("<RETCODE>-201</RETCODE>", m_oServer.Handle("<MELNOTOR><REQ name=\"check_user\"><USER_ID>demo001</USER_ID><SESSION_ID>" + session
+                + "</SESSION_ID></REQ></MELNOTOR>", "127.0.0.1"));
+        }
     }
 }
