@@ -1797,6 +1797,7 @@ namespace TradeClientApp
             this.splitContainerHQ.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
+            this.CreateGridHandles(this);
         }
 
         #endregion

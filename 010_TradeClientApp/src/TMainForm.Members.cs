@@ -271,6 +271,22 @@ namespace TradeClientApp
 
         #endregion
 
+        /// <summary>
+        /// 表格的句柄创建时（未显示的页上的表格：该页第一次显示时），Mono 重新生成绑定的列并填入行，
+        /// 之前设的列标题、隐藏都丢失：绑定数据之前先创建各表格的句柄
+        /// </summary>
+        private void CreateGridHandles(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                if (control is DataGridView)
+                {
+                    GC.KeepAlive(control.Handle);
+                }
+                CreateGridHandles(control);
+            }
+        }
+
         #region 持牌明细 F2
 
         /// <summary>
@@ -1159,6 +1175,7 @@ namespace TradeClientApp
                 }
                 TabControl tabs = new TabControl();
                 tabs.Dock = DockStyle.Fill;
+                host.Add(tabs);
                 foreach (KeyValuePair<string, DataTable> pair in m_TabCardInfo)
                 {
                     TabPage page = new TabPage(Global.CommodityData != null && Global.CommodityData.ContainsKey(pair.Key) ? Global.CommodityData[pair.Key].CommodityName : pair.Key);
@@ -1181,14 +1198,14 @@ namespace TradeClientApp
                         column.HeaderText = headers[i];
                         dgv.Columns.Add(column);
                     }
-                    dgv.DataSource = pair.Value;
-                    dgv.ContextMenuStrip = contextMenuStripHQ;
-                    dgv.CellMouseDown += new DataGridViewCellMouseEventHandler(dgvHQ_CellMouseDown);
                     page.Controls.Add(dgv);
                     tabs.TabPages.Add(page);
+                    CreateGridHandles(page);
+                    dgv.DataSource = pair.Value;
+                    dgv.ContextMenuStrip = contextMenuStripHQ;
+                    dgv.MouseDown += new MouseEventHandler(dgvHQ_MouseDown);
                     m_TabDgv.Add(pair.Key, dgv);
                 }
-                host.Add(tabs);
             }
             catch (Exception ex)
             {
@@ -1197,18 +1214,22 @@ namespace TradeClientApp
         }
 
         /// <summary>
-        /// 右键选中牌面：记下商品页、挂牌号，菜单按身份启用
+        /// 右键选中牌面：记下商品页、挂牌号，菜单按身份启用；不在牌面行上时不选牌面
         /// </summary>
-        private void dgvHQ_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        private void dgvHQ_MouseDown(object sender, MouseEventArgs e)
         {
             DataGridView dgv = (DataGridView)sender;
-            if (e.Button == MouseButtons.Right && e.RowIndex >= 0)
+            if (e.Button == MouseButtons.Right)
             {
+                int rowIndex = dgv.HitTest(e.X, e.Y).RowIndex;
                 dgv.ClearSelection();
-                dgv.Rows[e.RowIndex].Selected = true;
-                _HQGridContextMenuRowIndex = e.RowIndex;
+                _HQGridContextMenuRowIndex = rowIndex;
                 m_Tab = dgv.Parent.Name;
-                m_CardID = Convert.ToString(dgv.Rows[e.RowIndex].Cells["ListingID"].Value);
+                m_CardID = rowIndex < 0 ? string.Empty : Convert.ToString(dgv.Rows[rowIndex].Cells["ListingID"].Value);
+                if (rowIndex >= 0)
+                {
+                    dgv.Rows[rowIndex].Selected = true;
+                }
                 SetMenuDisenable("contextMenuStripHQ");
             }
         }

@@ -454,6 +454,49 @@ namespace TradePlugin.Tests
         }
 
         [Fact]
+        public void Listings_of_both_commodities_are_listed_and_a_right_click_takes_the_listing_under_it()
+        {
+            TMainForm form = Show(new List<string>());
+            Dictionary<string, DataGridView> cards = Field<Dictionary<string, DataGridView>>(form, "m_TabDgv");
+            Assert.True(Pump(() => cards.ContainsKey("CU01")));
+            DataGridView copper = cards["CU01"];
+            Assert.Equal("L0004", Cell(copper, 0, "ListingID"));
+            ((TabControl)copper.Parent.Parent).SelectedTab = (TabPage)copper.Parent;
+            Assert.True(Pump(() => copper.Visible));
+            System.Drawing.Rectangle cell = copper.GetCellDisplayRectangle(0, 0, false);
+            MethodInfo down = typeof(TMainForm).GetMethod("dgvHQ_MouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
+            down.Invoke(form, new object[] { copper, new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
+            Call(form, "toolStripMenuItemXO_Click");
+            DelistOrderForm delist = Application.OpenForms.OfType<DelistOrderForm>().Single();
+            Assert.Equal("L0004", Field<CardInfo>(delist, "_Card").LISTING_ID);
+            // Closing it reloads the delist orders
+            object shown = Field<DataGridView>(form, "dgvOrderInfo").DataSource;
+            delist.Close();
+            Assert.True(Pump(() => Field<DataGridView>(form, "dgvOrderInfo").DataSource != shown));
+            // Below the rows no listing is taken
+            down.Invoke(form, new object[] { copper, new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, copper.Height - 4, 0) });
+            Call(form, "toolStripMenuItemXO_Click");
+            Assert.Empty(Application.OpenForms.OfType<DelistOrderForm>());
+        }
+
+        [Fact]
+        public void Grids_keep_their_headers_and_hidden_columns_when_their_page_is_first_shown()
+        {
+            Order("AG01", 1, 4990, 1);
+            TMainForm form = Show(new List<string>());
+            TabControl tabs = Field<TabControl>(form, "tabTMain");
+            DataGridView orders = Field<DataGridView>(form, "dgvOrderInfoF3");
+            DataGridView alarms = Field<DataGridView>(form, "dvgYJInfoF9");
+            foreach (DataGridView grid in new[] { orders, alarms })
+            {
+                tabs.SelectedIndex = grid == orders ? 5 : 6;
+                Assert.True(Pump(() => grid.Visible && grid.IsHandleCreated));
+            }
+            Assert.Equal(new object[] { "委托号", false, "序号", false },
+                new object[] { orders.Columns["OrderNo"].HeaderText, orders.Columns["BuySellVal"].Visible, alarms.Columns["HH"].HeaderText, alarms.Columns["ID"].Visible });
+        }
+
+        [Fact]
         public void Market_repurchase_of_a_holding_closes_it_through_its_listing()
         {
             // The submit writes its checkbox settings to the user's Trade.ini: they are put back afterwards.
