@@ -633,9 +633,7 @@ namespace TradeClientApp
                 dvgYJInfoF9.Rows[YuJingHH].Cells["ZJCFSJ"].Value = _DateTime;
                 string[] _fields = new string[] { "ZJCFSJ" };
                 string[] _values = new string[] { _DateTime };
-                // WriteMessage points the shared _CreateXml at the message file. It must be
-                // pointed back at the alarm file before every update here, or the trigger time
-                // goes into the message file.
+                // The trigger time goes into the alarm file.
                 _CreateXml.CreateFile(YJFileName);
                 if (!_CreateXml.UpdateXmlData(_fields, _values, "ID", _YuJingCurrentRow["ID"].ToString()))
                 {
@@ -903,8 +901,8 @@ namespace TradeClientApp
                 string[] _values = { _YuJingHH.ToString(), (string)dvgYJInfoF9.Rows[_YuJingHH - 1].Cells["YJLX"].Value, "", _YuJingMessage, _dqz, _DateTime };
 
                 CreateXmlFile xmlfile = new CreateXmlFile();
-                _CreateXml.CreateFile(YJMessageFileName);
-                _CreateXml.WriteXmlData(_fileds, _values, false);
+                xmlfile.CreateFile(YJMessageFileName);
+                xmlfile.WriteXmlData(_fileds, _values, false);
             }
             catch (Exception ex)
             {

@@ -497,6 +497,19 @@ namespace TradePlugin.Tests
         }
 
         [Fact]
+        public void Alarm_that_has_fired_is_switched_off_by_the_first_switch()
+        {
+            File.WriteAllText(Path.Combine(Global.UserOutPath, "yjdemo001.xml"), "<Context>" + Alarm(1, "AG01", "4998").Replace("<YJFS>11", "<YJFS>01").Replace(">N<", ">Y<") + "</Context>");
+            TMainForm form = Show(new List<string>());
+            DataGridView alarms = Field<DataGridView>(form, "dvgYJInfoF9");
+            // The receiving price 4999 is above 4998: the alarm pops up
+            Assert.True(Pump(() => Application.OpenForms.OfType<YuJingMessage>().Any()));
+            form.GetType().GetField("_YuJingNum", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 0);
+            Call(form, "ONOFFToolStripMenuItemYJF9_Click");
+            Assert.True(Pump(() => "否".Equals(Cell(alarms, 0, "SFYX"))));
+        }
+
+        [Fact]
         public void Market_repurchase_of_a_holding_closes_it_through_its_listing()
         {
             // The submit writes its checkbox settings to the user's Trade.ini: they are put back afterwards.
