@@ -947,7 +947,8 @@ namespace TradeClientApp
         }
 
         /// <summary>
-        /// 账户的浮动盈亏取持牌明细的合计（行情刷新后）
+        /// 账户的浮动盈亏取持牌明细的合计（行情刷新后），当前权益与风险率随之：权益为可用资金、占用保证金、
+        /// 冻结资金与浮动盈亏之和
         /// </summary>
         private void CalculateFirmInfoF7_NEW()
         {
@@ -973,6 +974,10 @@ namespace TradeClientApp
                 }
                 lock (floatingPriceTotalLock)
                 {
+                    double bail = Convert.ToDouble(table.Rows[3]["V1"]);
+                    double equity = Convert.ToDouble(table.Rows[1]["V3"]) + bail + Convert.ToDouble(table.Rows[3]["V2"]) + total;
+                    table.Rows[1]["V1"] = (bail > 0 ? equity / bail * 100 : 0).ToString("f2") + "%";
+                    table.Rows[1]["V2"] = equity.ToString("f2");
                     table.Rows[1]["V4"] = total.ToString("f2");
                 }
             }

@@ -293,6 +293,10 @@ namespace TradePlugin.Tests
             Assert.Equal("10002.00", Cell(funds, 3, "V1"));
             Assert.Equal("50.01", Cell(funds, 3, "V3"));
             Assert.Equal("1000000.00", Cell(funds, 3, "V4"));
+            // Equity is available funds, margin, frozen funds and the floating profit shown; the key columns stay hidden
+            Func<int, string, double> money = (row, column) => double.Parse(Convert.ToString(Cell(funds, row, column)));
+            Assert.True(Pump(() => money(1, "V2") == money(1, "V3") + money(3, "V1") + money(3, "V2") + money(1, "V4")), Convert.ToString(Cell(funds, 1, "V2")));
+            Assert.False(funds.Columns["K1"].Visible);
         }
 
 
