@@ -37,6 +37,7 @@ namespace TradeInterface.Zenvovel.DataVO
     /// </summary>
     public class VerifyVersionRequestVO
     {
+        public string UserID = String.Empty;
     }
 
     public class VerifyVersionResponseVO : ResponseVO

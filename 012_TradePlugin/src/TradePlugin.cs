@@ -176,7 +176,7 @@ namespace TradePlugin
                 Global.Password = logon.Password;
                 Global.RegisterWord = logon.RegisterWord;
                 GlobalInfo.g_FirmID = logon.UserID;
-                GlobalInfo.g_oServerVersion.Version = m_oTradeLibrary.VerifyVersion(new VerifyVersionRequestVO()).ServerVersion;
+                GlobalInfo.g_oServerVersion.Version = m_oTradeLibrary.VerifyVersion(new VerifyVersionRequestVO() { UserID = logon.UserID }).ServerVersion;
                 return true;
             }
             catch (Exception ex)

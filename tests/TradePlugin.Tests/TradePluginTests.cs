@@ -25,7 +25,7 @@ namespace TradePlugin.Tests
     public class TradePluginTests : IDisposable
     {
         private readonly int m_iPort = FreePort();
-        private readonly TradeServer.TradeServer m_oServer = new TradeServer.TradeServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TradeServer.xml"));
+        private TradeServer.TradeServer m_oServer = new TradeServer.TradeServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TradeServer.xml"));
         private readonly BizService.Service m_oBiz = new BizService.Service(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BizData.xml"));
         private readonly PluginHost m_oHost = new PluginHost();
         private IPlugin m_oPlugin;
@@ -511,6 +511,20 @@ namespace TradePlugin.Tests
             form.GetType().GetField("_YuJingNum", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 0);
             Call(form, "ONOFFToolStripMenuItemYJF9_Click");
             Assert.True(Pump(() => "否".Equals(Cell(alarms, 0, "SFYX"))));
+        }
+
+        [Fact]
+        public void Market_status_and_password_change_flag_are_the_stand_ins()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TradeServer.xml"))
+                .Replace("SYS_STATUS=\"5\"", "SYS_STATUS=\"6\"").Replace("CHG_PWD=\"0\"", "CHG_PWD=\"1\""));
+            m_oServer.Stop();
+            m_oServer = new TradeServer.TradeServer(file);
+            m_oServer.Start(m_iPort);
+            TMainForm form = Show(new List<string>());
+            Assert.Equal(new[] { "1", "1.8" }, new[] { m_oHost.SysLogonInfo.ChgPWD, GlobalInfo.g_oServerVersion.Version });
+            Assert.True(Pump(() => Field<ToolStripStatusLabel>(form, "toolStripSystemStatus").Text == "系统状态：节间休息"));
         }
 
         [Fact]

@@ -157,8 +157,10 @@ namespace HttpTrade.Zenvovel.MEBS.Lib
 
         public VerifyVersionResponseVO VerifyVersion(VerifyVersionRequestVO req)
         {
+            UserReqVO wire = new UserReqVO(ProtocolName.verify_version);
+            Copy(req, wire);
             VerifyVersionResponseVO res = new VerifyVersionResponseVO();
-            Send(new UserReqVO(ProtocolName.verify_version) { UserID = m_szUserID }, new ResultRepVO<VersionRepResult>(), res);
+            Send(wire, new ResultRepVO<VersionRepResult>(), res);
             return res;
         }
 

@@ -266,7 +266,7 @@ namespace TradeServer
             rep.Add("SESSION_ID", sessionId);
             rep.Add("LAST_TIME", (string)user.Attribute("LAST_TIME") ?? string.Empty);
             rep.Add("LAST_IP", (string)user.Attribute("LAST_IP") ?? string.Empty);
-            rep.Add("CHG_PWD", "0");
+            rep.Add("CHG_PWD", (string)user.Attribute("CHG_PWD"));
             user.SetAttributeValue("LAST_TIME", Now());
             user.SetAttributeValue("LAST_IP", remoteIp);
         }
@@ -288,7 +288,7 @@ namespace TradeServer
             rep.Add("NEW_TRADE", trades.Count > 0 ? 1 : 0);
             rep.Add("LAST_ID", broadcasts.Count == 0 ? -1 : broadcasts.Max(b => (long)b.Attribute("MESSAGE_ID")));
             rep.Add("LAST_TRADE_ID", m_lstTrade.Where(t => t.UserId == userId).Select(t => t.No).DefaultIfEmpty(0).Max());
-            rep.Add("SYS_STATUS", 5);
+            rep.Add("SYS_STATUS", (int)m_xData.Element("MARKET").Attribute("SYS_STATUS"));
             rep.Add("PRODUCT_VERSION", 1);
             rep.Broadcasts.AddRange(broadcasts.Where(b => (long)b.Attribute("MESSAGE_ID") > req.Long("LAST_ID"))
                 .Select(b => new XElement("REC", new XElement("TITLE", (string)b.Attribute("TITLE")), new XElement("CONTENT", (string)b.Attribute("CONTENT")))));
