@@ -1490,14 +1490,18 @@ namespace TradeClientApp
         }
 
         /// <summary>
-        /// 以持牌明细的当前行打开回购单
+        /// 以持牌明细的当前行打开回购单。回购单与给它的牌面反向下单，所以给它回购所对的牌面：
+        /// 持牌的挂牌方在该商品上与持牌同向的牌面（买入持牌卖给其买牌，卖出持牌从其卖牌买回）
         /// </summary>
         private void OpenPWarehouse(TradeType tradeType)
         {
             DataGridViewRow row = dgvHoldingDetailInfo.CurrentRow;
             if (row == null || Global.IsOpenPWarehouse) return;
+            CardInfo card = GetCardInfo(Convert.ToString(row.Cells["CardID"].Value));
+            card = card == null ? null : GlobalInfo.g_cCardInfoList.GetLock(card.FIRM_ID, card.COMMODITY_ID, (enDirection)Convert.ToInt32(row.Cells["BuySell"].Value));
+            if (card == null) return;
             pWarehouseForm = new PWarehouseForm(this);
-            pWarehouseForm.CardId = Convert.ToString(row.Cells["CardID"].Value);
+            pWarehouseForm.CardId = card.LISTING_ID;
             pWarehouseForm.HoldID = Convert.ToString(row.Cells["HoldingID"].Value);
             pWarehouseForm.HoldCount = Convert.ToInt32(row.Cells["HoldingQuantity"].Value);
             pWarehouseForm.StopLoss = Convert.ToString(row.Cells["StopLoss"].Value);

@@ -48,7 +48,9 @@ namespace TradeInterface.Zenvovel.DataVO
     }
 
     /// <summary>
-    /// 成交信息：TransferPL 为平仓盈亏，TransferPrice 为平仓对应的开仓价
+    /// 成交信息：TransferPL 为平仓盈亏，TransferPrice 为平仓对应的开仓价，HoldPrice 为其持仓价；
+    /// HoldingID 为开仓或指定平仓的持仓号，OtherID 为挂牌方，TradeType 为成交类型(TradeDealType)，
+    /// OperateType 为下单方式(TradeOperateType)
     /// </summary>
     public class TradeInfo
     {
@@ -65,6 +67,11 @@ namespace TradeInterface.Zenvovel.DataVO
         public double TransferPL;
         public double TransferPrice;
         public double Comm;
+        public long HoldingID;
+        public string OtherID = String.Empty;
+        public double HoldPrice;
+        public short TradeType;
+        public short OperateType;
     }
 
     /// <summary>
@@ -114,6 +121,9 @@ namespace TradeInterface.Zenvovel.DataVO
         public List<HoldingDetailInfo> HoldingDetailInfoList = new List<HoldingDetailInfo>();
     }
 
+    /// <summary>
+    /// 持仓明细：HoldingID 为持仓号，OtherID 为挂牌方，Agio 为升贴水，Comm 为开仓手续费
+    /// </summary>
     public class HoldingDetailInfo
     {
         public string CommodityID = String.Empty;
@@ -127,6 +137,10 @@ namespace TradeInterface.Zenvovel.DataVO
         public string RemainDay = String.Empty;
         public string holddate = String.Empty;
         public string ListingID = String.Empty;
+        public long HoldingID;
+        public string OtherID = String.Empty;
+        public double Agio;
+        public double Comm;
     }
 
     /// <summary>

@@ -458,6 +458,75 @@ namespace TradePlugin.Tests
         }
 
         [Fact]
+        public void Repurchase_closes_the_holding_named_selling_back_a_buy_holding_and_buying_back_a_sell_holding()
+        {
+            // The submit writes its checkbox settings to the user's Trade.ini: they are put back afterwards.
+            string[] inis = { Path.Combine(Global.UserOutPath, "demo001Trade.ini"), Path.Combine(Global.UserOutPath, "Trade.ini") };
+            byte[][] saved = inis.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();
+            try
+            {
+                // Two buy holdings from M001's sell listing L0002, a sell holding from its buy listing L0001
+                Order("AG01", 1, 5001, 1, "L0002");
+                Order("AG01", 1, 5001, 2, "L0002");
+                Order("AG01", 2, 4999, 2, "L0001");
+                List<string> messages = new List<string>();
+                TMainForm form = Show(messages);
+                DataGridView holdings = Field<DataGridView>(form, "dgvHoldingDetailInfo");
+                Assert.True(Pump(() => holdings.Rows.Count == 3));
+                object first = Cell(holdings, 0, "HoldingID");
+                foreach (string side in new[] { "卖出", "买入" })
+                {
+                    // The second row: the 2-lot buy holding, then the sell holding
+                    holdings.CurrentCell = holdings.Rows[1].Cells["CardID"];
+                    Call(form, "toolStripMenuItemSP_Click");
+                    PWarehouseForm repurchase = Application.OpenForms.OfType<PWarehouseForm>().Single();
+                    Assert.Equal(side, Field<Label>(repurchase, "l_buysell").Text);
+                    Field<Button>(repurchase, "buttonSubmit").PerformClick();
+                    Assert.True(Pump(() => repurchase.IsDisposed), Opened(messages));
+                    Assert.Equal("操作成功！", messages.Last());
+                    Assert.True(Pump(() => holdings.Rows.Count == (side == "卖出" ? 2 : 1)));
+                }
+                Assert.Equal(new object[] { first, 1L }, new object[] { Cell(holdings, 0, "HoldingID"), Cell(holdings, 0, "HoldingQuantity") });
+                Assert.Empty(Field<DataProcess>(form, "dataProcess").TradeLibrary.OrderQuery(new OrderQueryRequestVO() { UserID = "demo001" }).OrderInfoList);
+            }
+            finally
+            {
+                for (int i = 0; i < inis.Length; i++)
+                {
+                    if (saved[i] != null)
+                    {
+                        File.WriteAllBytes(inis[i], saved[i]);
+                    }
+                    else
+                    {
+                        File.Delete(inis[i]);
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void Holding_trade_and_order_columns_come_from_the_reply()
+        {
+            // A sell to M002's buy listing L0003 fills at the bid 4999; a buy at 4990 on L0002 waits
+            Order("AG01", 2, 4990, 1, "L0003");
+            Order("AG01", 1, 4990, 1, "L0002");
+            TMainForm form = Show(new List<string>());
+            DataGridView holdings = Field<DataGridView>(form, "dgvHoldingDetailInfo");
+            DataGridView trades = Field<DataGridView>(form, "dvgTradeInfo");
+            DataGridView orders = Field<DataGridView>(form, "dgvOrderInfoF3");
+            Assert.True(Pump(() => holdings.Rows.Count == 1 && trades.Rows.Count == 1 && orders.Rows.Count == 1));
+            // The holding's number is that of the trade that opened it; M002 lists at a DIFF of 2; the fee 0.0005 of 4999 x 10
+            Assert.Equal(new object[] { Cell(trades, 0, "StradeNo"), "M002", 2d, 0.0005 * 4999 * 10 },
+                new[] { "HoldingID", "Seller", "Agio", "CommPrice" }.Select(c => Cell(holdings, 0, c)).ToArray());
+            Assert.Equal(new object[] { Cell(trades, 0, "StradeNo").ToString(), "M002", "指价成交", "自助下单" },
+                new[] { "HoldingNo", "OtherID", "TradeType", "TradeOperateType" }.Select(c => Cell(trades, 0, c)).ToArray());
+            // Margin 0.1 and fee 0.0005 of 4990 x 10 frozen by the waiting order; no stop prices
+            Assert.Equal(new object[] { "M001", 0.1 * 4990 * 10, 0.0005 * 4990 * 10, "--" },
+                new[] { "Seller", "FrozenMargin", "FrozenFee", "StopLossShow" }.Select(c => Cell(orders, 0, c)).ToArray());
+        }
+
+        [Fact]
         public void Listings_of_both_commodities_are_listed_and_a_right_click_takes_the_listing_under_it()
         {
             TMainForm form = Show(new List<string>());
@@ -525,48 +594,6 @@ namespace TradePlugin.Tests
             TMainForm form = Show(new List<string>());
             Assert.Equal(new[] { "1", "1.8" }, new[] { m_oHost.SysLogonInfo.ChgPWD, GlobalInfo.g_oServerVersion.Version });
             Assert.True(Pump(() => Field<ToolStripStatusLabel>(form, "toolStripSystemStatus").Text == "系统状态：节间休息"));
-        }
-
-        [Fact]
-        public void Market_repurchase_of_a_holding_closes_it_through_its_listing()
-        {
-            // The submit writes its checkbox settings to the user's Trade.ini: they are put back afterwards.
-            string[] inis = { Path.Combine(Global.UserOutPath, "demo001Trade.ini"), Path.Combine(Global.UserOutPath, "Trade.ini") };
-            byte[][] saved = inis.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();
-            try
-            {
-                Order("AG01", 1, 5001, 2, "L0001");
-                List<string> messages = new List<string>();
-                TMainForm form = Show(messages);
-                DataGridView holdings = Field<DataGridView>(form, "dgvHoldingDetailInfo");
-                Assert.True(Pump(() => holdings.Rows.Count == 1));
-                Assert.Equal("L0001", Cell(holdings, 0, "CardID"));
-                holdings.CurrentCell = holdings.Rows[0].Cells["CardID"];
-                Call(form, "toolStripMenuItemSP_Click");
-                PWarehouseForm repurchase = Application.OpenForms.OfType<PWarehouseForm>().Single();
-                Assert.Equal(2m, Field<NumericUpDown>(repurchase, "numericUpDownQty").Value);
-                Field<Button>(repurchase, "buttonSubmit").PerformClick();
-                Assert.True(Pump(() => repurchase.IsDisposed), Opened(messages));
-                Assert.Equal("操作成功！", messages.Last());
-                // The sell back at the listing's offer 5001 waits in the stand-in's order book (bid 4999).
-                OrderInfo order = Field<DataProcess>(form, "dataProcess").TradeLibrary.OrderQuery(new OrderQueryRequestVO() { UserID = "demo001" }).OrderInfoList.Single();
-                Assert.Equal(new object[] { "AG01", (short)2, (short)2, 2L, 5001d },
-                    new object[] { order.CommodityID, order.BuySell, order.SettleBasis, order.OrderQuantity, order.OrderPrice });
-            }
-            finally
-            {
-                for (int i = 0; i < inis.Length; i++)
-                {
-                    if (saved[i] != null)
-                    {
-                        File.WriteAllBytes(inis[i], saved[i]);
-                    }
-                    else
-                    {
-                        File.Delete(inis[i]);
-                    }
-                }
-            }
         }
 
         private static string Alarm(int id, string commodity, string value)

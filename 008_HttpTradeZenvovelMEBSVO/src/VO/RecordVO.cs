@@ -205,6 +205,12 @@ namespace HttpTrade.Zenvovel.MEBS.VO
         private String BALANCE;
         private String L_PRICE;
         private String WD_TIME;
+        private String HOLDING_ID;
+        private String OTHER_ID;
+        private String STOP_LOSS;
+        private String STOP_PROFIT;
+        private String FROZEN_MARGIN;
+        private String FROZEN_FEE;
 
         public long OrderNO { get { return Tools.StrToLong(ORDER_NO); } }
         public string Time { get { return ORDER_TIME; } }
@@ -223,6 +229,12 @@ namespace HttpTrade.Zenvovel.MEBS.VO
         public long Balance { get { return Tools.StrToLong(BALANCE); } }
         public double LPrice { get { return Tools.StrToDouble(L_PRICE); } }
         public string WithDrawTime { get { return WD_TIME; } }
+        public long HoldingID { get { return Tools.StrToLong(HOLDING_ID); } }
+        public string OtherID { get { return OTHER_ID; } }
+        public double StopLoss { get { return Tools.StrToDouble(STOP_LOSS); } }
+        public double StopProfit { get { return Tools.StrToDouble(STOP_PROFIT); } }
+        public double FrozenMargin { get { return Tools.StrToDouble(FROZEN_MARGIN); } }
+        public double FrozenFee { get { return Tools.StrToDouble(FROZEN_FEE); } }
     }
 
     /// <summary>
@@ -243,6 +255,11 @@ namespace HttpTrade.Zenvovel.MEBS.VO
         private String TRANSFER_PL;
         private String TRANSFER_PRICE;
         private String COMM;
+        private String HOLDING_ID;
+        private String OTHER_ID;
+        private String HOLD_PRICE;
+        private String TRADE_TYPE;
+        private String OPERATE_TYPE;
 
         public long TradeNO { get { return Tools.StrToLong(TRADE_NO); } }
         public long OrderNO { get { return Tools.StrToLong(ORDER_NO); } }
@@ -257,6 +274,11 @@ namespace HttpTrade.Zenvovel.MEBS.VO
         public double TransferPL { get { return Tools.StrToDouble(TRANSFER_PL); } }
         public double TransferPrice { get { return Tools.StrToDouble(TRANSFER_PRICE); } }
         public double Comm { get { return Tools.StrToDouble(COMM); } }
+        public long HoldingID { get { return Tools.StrToLong(HOLDING_ID); } }
+        public string OtherID { get { return OTHER_ID; } }
+        public double HoldPrice { get { return Tools.StrToDouble(HOLD_PRICE); } }
+        public short TradeType { get { return Tools.StrToShort(TRADE_TYPE); } }
+        public short OperateType { get { return Tools.StrToShort(OPERATE_TYPE); } }
     }
 
     /// <summary>
@@ -309,6 +331,10 @@ namespace HttpTrade.Zenvovel.MEBS.VO
         private String REMAIN_DAY;
         private String HOLD_DATE;
         private String LISTING_ID;
+        private String HOLDING_ID;
+        private String OTHER_ID;
+        private String AGIO;
+        private String COMM;
 
         public string CommodityID { get { return COMMODITY_ID; } }
         public string CustomerID { get { return CUSTOMER_ID; } }
@@ -321,6 +347,10 @@ namespace HttpTrade.Zenvovel.MEBS.VO
         public string RemainDay { get { return REMAIN_DAY; } }
         public string holddate { get { return HOLD_DATE; } }
         public string ListingID { get { return LISTING_ID; } }
+        public long HoldingID { get { return Tools.StrToLong(HOLDING_ID); } }
+        public string OtherID { get { return OTHER_ID; } }
+        public double Agio { get { return Tools.StrToDouble(AGIO); } }
+        public double Comm { get { return Tools.StrToDouble(COMM); } }
     }
 
     /// <summary>

@@ -73,6 +73,14 @@ namespace TradeClientApp.Library
         }
 
         /// <summary>
+        /// 止损、止盈价的显示：0 为未设
+        /// </summary>
+        private static string PriceShow(double price)
+        {
+            return price > 0 ? price.ToString() : "--";
+        }
+
+        /// <summary>
         /// 委托状态归类：已委托为委托，部分或全部成交为成交，撤单为撤单
         /// </summary>
         private static int OrderInfoStateOf(short state)
@@ -152,11 +160,12 @@ namespace TradeClientApp.Library
                     int state = OrderInfoStateOf(info.State);
                     // A limit price marks a limit order; orders without one went at the quote.
                     int type = info.LPrice > 0 ? (int)TradeType.XianJiaDan : (int)TradeType.ShiJiaDan;
-                    table.Rows.Add(info.OrderNO, info.FirmID, info.CommodityID, CommodityName(info.CommodityID),
+                    table.Rows.Add(info.OrderNO, info.OtherID, info.CommodityID, CommodityName(info.CommodityID),
                         Global.GetEnumtoResourcesString("BUYSELL", info.BuySell), info.OrderQuantity, info.OrderPrice,
-                        0d, "--", 0d, "--", 0d, 0d, Global.GetEnumtoResourcesString("ORDERINFOSTATE", state),
+                        info.StopLoss, PriceShow(info.StopLoss), info.StopProfit, PriceShow(info.StopProfit), info.FrozenMargin, info.FrozenFee,
+                        Global.GetEnumtoResourcesString("ORDERINFOSTATE", state),
                         Global.GetEnumtoResourcesString("TRADETYPE", type), Global.GetEnumtoResourcesString("SETTLEBASIS", info.SettleBasis),
-                        string.Empty, info.Time, info.Time, info.TraderID,
+                        info.HoldingID > 0 ? info.HoldingID.ToString() : string.Empty, info.Time, info.Time, info.TraderID,
                         state, type, info.BuySell, info.SettleBasis);
                 }
                 retVal.IsNull = table.Rows.Count == 0;
@@ -194,14 +203,14 @@ namespace TradeClientApp.Library
                 }
                 foreach (TradeInfo info in res.TradeInfoList)
                 {
-                    // A closing trade carries the price of the holding it closed and its profit.
+                    // A closing trade carries the open and hold price of the holding it closed and its profit.
                     table.Rows.Add(info.TradeNO, info.CommodityID, CommodityName(info.CommodityID),
                         Global.GetEnumtoResourcesString("BUYSELL", info.BuySell), info.TradeQuantity,
-                        info.TransferPrice, info.TransferPrice, info.TradePrice, info.TransferPL, info.Comm, info.OrderNO,
-                        string.Empty, Global.GetEnumtoResourcesString("SETTLEBASIS", info.SettleBasis), info.CustomerID,
-                        Global.GetEnumtoResourcesString("TRADEDEALTYPE", (int)TradeDealType.ShiJiaDeal1),
-                        Global.GetEnumtoResourcesString("TRADEOPERATETYPE", (int)TradeOperateType.UserOrder),
-                        info.TradeTime, info.TradeTime, info.BuySell, info.SettleBasis, (int)TradeDealType.ShiJiaDeal1);
+                        info.TransferPrice, info.HoldPrice, info.TradePrice, info.TransferPL, info.Comm, info.OrderNO,
+                        info.HoldingID > 0 ? info.HoldingID.ToString() : string.Empty, Global.GetEnumtoResourcesString("SETTLEBASIS", info.SettleBasis),
+                        info.OtherID, Global.GetEnumtoResourcesString("TRADEDEALTYPE", info.TradeType),
+                        Global.GetEnumtoResourcesString("TRADEOPERATETYPE", info.OperateType),
+                        info.TradeTime, info.TradeTime, info.BuySell, info.SettleBasis, info.TradeType);
                 }
                 retVal.IsNull = table.Rows.Count == 0;
                 retVal.TableSource = ds;
@@ -275,16 +284,14 @@ namespace TradeClientApp.Library
                 {
                     return ds;
                 }
-                long holdingId = 0;
                 foreach (HoldingDetailInfo info in res.HoldingDetailInfoList)
                 {
-                    holdingId++;
                     double unitQty = Global.CommodityData != null && Global.CommodityData.ContainsKey(info.CommodityID)
                         ? Global.CommodityData[info.CommodityID].CtrtSize : 1;
-                    table.Rows.Add(holdingId, info.ListingID, info.CustomerID, info.CommodityID, CommodityName(info.CommodityID), info.BuySell,
+                    table.Rows.Add(info.HoldingID, info.ListingID, info.OtherID, info.CommodityID, CommodityName(info.CommodityID), info.BuySell,
                         Global.GetEnumtoResourcesString("BUYSELL", info.BuySell), info.AmountOnOrder,
                         info.AmountOnOrder - info.GOQuantity, info.Price, info.Price, "--", 0d, "--", 0d, "--",
-                        "--", 0d, info.Bail, 0d, info.holddate, info.Bail, info.CustomerID, info.DeadLine, string.Empty,
+                        "--", info.Agio, info.Bail, info.Comm, info.holddate, info.Bail, info.OtherID, info.DeadLine, string.Empty,
                         string.Empty, unitQty);
                 }
                 retVal.IsNull = table.Rows.Count == 0;

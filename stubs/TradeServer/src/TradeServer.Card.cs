@@ -25,8 +25,7 @@ namespace TradeServer
                     foreach (XElement listing in m_xData.Elements("LISTING"))
                     {
                         XElement quote = Quote(Commodity((string)listing.Attribute("COMMODITY_ID")));
-                        XElement member = m_xData.Elements("ESPECIAL_MEMBER").FirstOrDefault(m => (string)m.Attribute("FIRM_ID") == (string)listing.Attribute("FIRM_ID"));
-                        double diff = member == null ? 0 : (double?)member.Attribute("DIFF") ?? 0;
+                        double diff = Diff((string)listing.Attribute("FIRM_ID"));
                         rep.List.Add(new XElement("REC", new XElement("LISTING_ID", (string)listing.Attribute("LISTING_ID")),
                             new XElement("BUY_PRICE", (double)quote.Attribute("BID") - diff), new XElement("SELL_PRICE", (double)quote.Attribute("OFFER") + diff)));
                     }
@@ -34,6 +33,24 @@ namespace TradeServer
                 default:
                     return false;
             }
+        }
+
+        /// <summary>
+        /// The member who put up a listing ("" for none)
+        /// </summary>
+        private string ListingFirm(string listingId)
+        {
+            XElement listing = m_xData.Elements("LISTING").FirstOrDefault(l => (string)l.Attribute("LISTING_ID") == listingId);
+            return listing == null ? string.Empty : (string)listing.Attribute("FIRM_ID");
+        }
+
+        /// <summary>
+        /// A member's price difference on its listings (its DIFF, 0 for none)
+        /// </summary>
+        private double Diff(string firmId)
+        {
+            XElement member = m_xData.Elements("ESPECIAL_MEMBER").FirstOrDefault(m => (string)m.Attribute("FIRM_ID") == firmId);
+            return member == null ? 0 : (double?)member.Attribute("DIFF") ?? 0;
         }
     }
 }

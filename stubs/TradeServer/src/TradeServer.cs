@@ -2,8 +2,11 @@
 // It is not the real server: users, markets, commodities, quotes and broadcasts come from a small
 // data file (TradeServer.xml); orders, trades, holdings and condition orders are kept in memory.
 // Fill rule: a limit order fills in full at once when its price reaches the opposite quote (a buy
-// at or above OFFER fills at OFFER, a sell at or below BID fills at BID); otherwise it stays
-// pending until it is withdrawn.
+// at or above OFFER fills at OFFER, a sell at or below BID fills at BID); a market order (TRADE_TYPE
+// 1) fills at that quote when the quote is within DOT_DIFF price ticks (SPREAD) of its price;
+// otherwise it stays pending until it is withdrawn. Each fill of an opening order is a holding
+// whose number is that trade's; a closing order with CLOSE_MODE 2 closes only the holding
+// HOLDING_ID names, otherwise the oldest holdings of the other side.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -338,8 +341,18 @@ namespace TradeServer
 
         private double Frozen(string userId)
         {
-            return m_lstOrder.Where(o => o.UserId == userId && o.State <= 2 && o.SettleBasis == 1)
-                .Sum(o => Margin(o.CommodityId, o.BuySell, o.Price, o.Balance) + Comm(o.CommodityId, o.Price, o.Balance));
+            return m_lstOrder.Where(o => o.UserId == userId).Sum(o => FrozenMargin(o) + FrozenFee(o));
+        }
+
+        // Margin and fee a pending opening order holds back for its balance.
+        private double FrozenMargin(Order o)
+        {
+            return o.State <= 2 && o.SettleBasis == 1 ? Margin(o.CommodityId, o.BuySell, o.Price, o.Balance) : 0;
+        }
+
+        private double FrozenFee(Order o)
+        {
+            return o.State <= 2 && o.SettleBasis == 1 ? Comm(o.CommodityId, o.Price, o.Balance) : 0;
         }
 
         #endregion
@@ -361,6 +374,9 @@ namespace TradeServer
                 Qty = req.Long("QTY"),
                 LPrice = req.Double("L_PRICE"),
                 ListingId = req["LISTING_ID"],
+                TradeType = (short)req.Long("TRADE_TYPE"),
+                HoldingId = req.Long("CLOSE_MODE") == 2 ? req.Long("HOLDING_ID") : 0,
+                OperateType = (short)(req["AGENCY_NO"] == string.Empty ? 1 : 2),
             };
             if (commodity == null)
             {
@@ -384,9 +400,9 @@ namespace TradeServer
             }
             if (order.SettleBasis == 2)
             {
-                // Closing needs holdings on the other side not yet tied up by pending closes.
-                long available = m_lstLot.Where(l => l.UserId == userId && l.CommodityId == order.CommodityId && l.BuySell != order.BuySell).Sum(l => l.Qty)
-                    - m_lstOrder.Where(o => o.UserId == userId && o.CommodityId == order.CommodityId && o.BuySell == order.BuySell && o.SettleBasis == 2 && o.State <= 2).Sum(o => o.Balance);
+                // Closing needs holdings on the other side (the one named) not yet tied up by pending closes.
+                long available = Closable(order).Sum(l => l.Qty) - m_lstOrder.Where(o => o.UserId == userId && o.CommodityId == order.CommodityId
+                    && o.BuySell == order.BuySell && o.SettleBasis == 2 && o.State <= 2 && (order.HoldingId == 0 || o.HoldingId == order.HoldingId)).Sum(o => o.Balance);
                 if (order.Qty > available)
                 {
                     rep.Fail(-305, "可转让数量不足");
@@ -407,11 +423,12 @@ namespace TradeServer
             XElement quote = Quote(commodity);
             double offer = (double)quote.Attribute("OFFER");
             double bid = (double)quote.Attribute("BID");
-            if (order.BuySell == 1 && order.Price >= offer)
+            double dotDiff = req.Long("DOT_DIFF") * (double)commodity.Attribute("SPREAD");
+            if (order.BuySell == 1 && (order.Price >= offer || order.TradeType == 1 && offer - order.Price <= dotDiff))
             {
                 Fill(order, offer);
             }
-            else if (order.BuySell == 2 && order.Price <= bid)
+            else if (order.BuySell == 2 && (order.Price <= bid || order.TradeType == 1 && order.Price - bid <= dotDiff))
             {
                 Fill(order, bid);
             }
@@ -429,13 +446,15 @@ namespace TradeServer
             {
                 No = ++m_lLastNo, OrderNo = order.No, UserId = order.UserId, CustomerId = order.CustomerId, CommodityId = order.CommodityId,
                 MarketId = order.MarketId, BuySell = order.BuySell, SettleBasis = order.SettleBasis, Price = price, Qty = order.Balance,
-                Time = Now(), Comm = Comm(order.CommodityId, price, order.Balance),
+                Time = Now(), Comm = Comm(order.CommodityId, price, order.Balance), ListingId = order.ListingId, HoldingId = order.HoldingId,
+                TradeType = (short)(order.TradeType == 1 ? 1 : 3), OperateType = order.OperateType,
             };
             if (order.SettleBasis == 1)
             {
+                trade.HoldingId = trade.No;
                 m_lstLot.Add(new Lot
                 {
-                    UserId = order.UserId, CustomerId = order.CustomerId, CommodityId = order.CommodityId, MarketId = order.MarketId,
+                    No = trade.No, UserId = order.UserId, CustomerId = order.CustomerId, CommodityId = order.CommodityId, MarketId = order.MarketId,
                     BuySell = order.BuySell, Price = price, Qty = order.Balance, Date = DateTime.Now.ToString("yyyy-MM-dd"), ListingId = order.ListingId,
                 });
             }
@@ -444,7 +463,7 @@ namespace TradeServer
                 double ctrtSize = (double)Commodity(order.CommodityId).Attribute("CTRT_SIZE");
                 double openAmount = 0;
                 long rest = order.Balance;
-                foreach (Lot lot in m_lstLot.Where(l => l.UserId == order.UserId && l.CommodityId == order.CommodityId && l.BuySell != order.BuySell).ToList())
+                foreach (Lot lot in Closable(order))
                 {
                     long qty = Math.Min(rest, lot.Qty);
                     openAmount += lot.Price * qty;
@@ -465,6 +484,13 @@ namespace TradeServer
             m_lstTrade.Add(trade);
             order.Balance = 0;
             order.State = 3;
+        }
+
+        // Holdings a closing order may close, oldest first: the one it names, or all of the other side.
+        private List<Lot> Closable(Order order)
+        {
+            return m_lstLot.Where(l => l.UserId == order.UserId && l.CommodityId == order.CommodityId && l.BuySell != order.BuySell
+                && (order.HoldingId == 0 || l.No == order.HoldingId)).ToList();
         }
 
         private void WithDraw(string userId, Req req, Rep rep)
@@ -531,13 +557,13 @@ namespace TradeServer
 
         private void HoldingByPrice(string userId, Rep rep)
         {
-            foreach (IGrouping<string, Lot> lots in m_lstLot.Where(l => l.UserId == userId).GroupBy(l => l.CommodityId + " " + l.BuySell + " " + l.Price + " " + l.ListingId))
+            foreach (Lot l in m_lstLot.Where(l => l.UserId == userId))
             {
-                Lot first = lots.First();
-                rep.List.Add(new XElement("REC", new XElement("COMMODITY_ID", first.CommodityId), new XElement("CUSTOMER_ID", first.CustomerId),
-                    new XElement("PRICE", first.Price), new XElement("BUY_SELL", first.BuySell), new XElement("QTY", lots.Sum(l => l.Qty)),
-                    new XElement("BAIL", lots.Sum(l => Margin(l.CommodityId, l.BuySell, l.Price, l.Qty))), new XElement("HOLD_DATE", first.Date),
-                    new XElement("LISTING_ID", first.ListingId)));
+                rep.List.Add(new XElement("REC", new XElement("HOLDING_ID", l.No), new XElement("COMMODITY_ID", l.CommodityId), new XElement("CUSTOMER_ID", l.CustomerId),
+                    new XElement("PRICE", l.Price), new XElement("BUY_SELL", l.BuySell), new XElement("QTY", l.Qty),
+                    new XElement("BAIL", Margin(l.CommodityId, l.BuySell, l.Price, l.Qty)), new XElement("HOLD_DATE", l.Date),
+                    new XElement("LISTING_ID", l.ListingId), new XElement("OTHER_ID", ListingFirm(l.ListingId)), new XElement("AGIO", Diff(ListingFirm(l.ListingId))),
+                    new XElement("COMM", Comm(l.CommodityId, l.Price, l.Qty))));
             }
         }
 
@@ -667,23 +693,28 @@ namespace TradeServer
             return new XElement("REC", data.Attributes().Select(a => new XElement(a.Name.LocalName, a.Value)));
         }
 
-        private static XElement OrderRec(Order o)
+        private XElement OrderRec(Order o)
         {
+            Lot holding = m_lstLot.FirstOrDefault(l => l.No == o.HoldingId);
             return new XElement("REC", new XElement("ORDER_NO", o.No), new XElement("ORDER_TIME", o.Time), new XElement("STATE", o.State),
                 new XElement("BUY_SELL", o.BuySell), new XElement("SETTLE_BASIS", o.SettleBasis), new XElement("C_BASIS", 0),
                 new XElement("BILL_TRADE_TYPE", 0), new XElement("TRADER_ID", o.UserId), new XElement("FIRM_ID", o.UserId),
                 new XElement("CUSTOMER_ID", o.CustomerId), new XElement("MARKET_ID", o.MarketId), new XElement("COMMODITY_ID", o.CommodityId),
                 new XElement("PRICE", o.Price), new XElement("QTY", o.Qty), new XElement("BALANCE", o.Balance), new XElement("L_PRICE", o.LPrice),
-                new XElement("WD_TIME", o.WithDrawTime));
+                new XElement("WD_TIME", o.WithDrawTime), new XElement("HOLDING_ID", o.HoldingId), new XElement("OTHER_ID", ListingFirm(o.ListingId)),
+                new XElement("STOP_LOSS", holding == null ? 0 : holding.StopLoss), new XElement("STOP_PROFIT", holding == null ? 0 : holding.StopProfit),
+                new XElement("FROZEN_MARGIN", FrozenMargin(o)), new XElement("FROZEN_FEE", FrozenFee(o)));
         }
 
-        private static XElement TradeRec(Trade t)
+        // No daily settlement here: a closed holding's hold price is its open price (TRANSFER_PRICE).
+        private XElement TradeRec(Trade t)
         {
             return new XElement("REC", new XElement("TRADE_NO", t.No), new XElement("ORDER_NO", t.OrderNo), new XElement("TRADE_TIME", t.Time),
                 new XElement("CUSTOMER_ID", t.CustomerId), new XElement("COMMODITY_ID", t.CommodityId), new XElement("MARKET_ID", t.MarketId),
                 new XElement("BUY_SELL", t.BuySell), new XElement("SETTLE_BASIS", t.SettleBasis), new XElement("PRICE", t.Price),
                 new XElement("QTY", t.Qty), new XElement("TRANSFER_PL", t.TransferPL), new XElement("TRANSFER_PRICE", t.TransferPrice),
-                new XElement("COMM", t.Comm));
+                new XElement("COMM", t.Comm), new XElement("HOLDING_ID", t.HoldingId), new XElement("OTHER_ID", ListingFirm(t.ListingId)),
+                new XElement("HOLD_PRICE", t.TransferPrice), new XElement("TRADE_TYPE", t.TradeType), new XElement("OPERATE_TYPE", t.OperateType));
         }
 
         private static string Now()
@@ -695,16 +726,16 @@ namespace TradeServer
         {
             public long No;
             public string UserId, CustomerId, CommodityId, MarketId, Time, WithDrawTime = string.Empty, ListingId;
-            public short BuySell, SettleBasis, State;
+            public short BuySell, SettleBasis, State, TradeType, OperateType;
             public double Price, LPrice;
-            public long Qty, Balance;
+            public long Qty, Balance, HoldingId;
         }
 
         private class Trade
         {
-            public long No, OrderNo, Qty;
-            public string UserId, CustomerId, CommodityId, MarketId, Time;
-            public short BuySell, SettleBasis;
+            public long No, OrderNo, Qty, HoldingId;
+            public string UserId, CustomerId, CommodityId, MarketId, Time, ListingId;
+            public short BuySell, SettleBasis, TradeType, OperateType;
             public double Price, Comm, TransferPL, TransferPrice;
         }
 
@@ -712,8 +743,9 @@ namespace TradeServer
         {
             public string UserId, CustomerId, CommodityId, MarketId, Date, ListingId;
             public short BuySell;
-            public double Price;
-            public long Qty;
+            // Stop prices set on the holding (0: none)
+            public double Price, StopLoss, StopProfit;
+            public long Qty, No;
         }
 
         private class CondOrder
