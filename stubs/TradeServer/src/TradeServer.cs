@@ -74,7 +74,17 @@ namespace TradeServer
                 {
                     return;
                 }
-                ThreadPool.QueueUserWorkItem(delegate { Answer(context); });
+                ThreadPool.QueueUserWorkItem(delegate
+                {
+                    try
+                    {
+                        Answer(context);
+                    }
+                    catch (IOException)
+                    {
+                        // The client closed the connection: its request is dropped, the server goes on.
+                    }
+                });
             }
         }
 
