@@ -1496,10 +1496,16 @@ namespace TradeClientApp
         private void OpenPWarehouse(TradeType tradeType)
         {
             DataGridViewRow row = dgvHoldingDetailInfo.CurrentRow;
-            if (row == null || Global.IsOpenPWarehouse) return;
+            if (row == null || Global.IsOpenPWarehouse)
+            {
+                return;
+            }
             CardInfo card = GetCardInfo(Convert.ToString(row.Cells["CardID"].Value));
             card = card == null ? null : GlobalInfo.g_cCardInfoList.GetLock(card.FIRM_ID, card.COMMODITY_ID, (enDirection)Convert.ToInt32(row.Cells["BuySell"].Value));
-            if (card == null) return;
+            if (card == null)
+            {
+                return;
+            }
             pWarehouseForm = new PWarehouseForm(this);
             pWarehouseForm.CardId = card.LISTING_ID;
             pWarehouseForm.HoldID = Convert.ToString(row.Cells["HoldingID"].Value);
@@ -1536,7 +1542,10 @@ namespace TradeClientApp
         private void OpenDelistOrder(TradeType tradeType)
         {
             CardInfo card = GlobalInfo.g_cCardInfoList.GetLock(m_CardID);
-            if (card == null || Global.IsOpenNewOrders) return;
+            if (card == null || Global.IsOpenNewOrders)
+            {
+                return;
+            }
             DelistOrderForm form = new DelistOrderForm(this, card, tradeType);
             Ordersform = form;
             Global.IsOpenNewOrders = true;
@@ -1550,7 +1559,10 @@ namespace TradeClientApp
 
         private void toolStripMenuItem5_Click(object sender, EventArgs e)
         {
-            if (Global.IsOpenDelivery) return;
+            if (Global.IsOpenDelivery)
+            {
+                return;
+            }
             new SerialCommunication().GetSettlementInfo(Global.UserID, GlobalInfo.g_szSessionID);
             dataProcess.GetLoadholdhedging();
             deliveryForm = new NewOrdersXH(this);

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -218,29 +218,12 @@ namespace TradePlugin.Tests
         }
 
         [Fact]
-        public void Delist_order_is_listed_queried_and_withdrawn()
+        public void Limit_delist_order_on_a_listing_is_listed_queried_and_withdrawn()
         {
-            Order("AG01", 1, 4990, 3);
             List<string> messages = new List<string>();
             TMainForm form = Show(messages);
             DataGridView orders = Field<DataGridView>(form, "dgvOrderInfo");
             DataGridView query = Field<DataGridView>(form, "dgvOrderInfoF3");
-            Assert.True(Pump(() => orders.Rows.Count == 1 && query.Rows.Count == 1));
-            Assert.Equal("4990", Convert.ToString(Cell(query, 0, "OrderPrice")));
-            Assert.Equal("已委托", Cell(orders, 0, "OrderInfoState"));
-
-            form.GetType().GetField("_XJGridContextMenuRowIndex", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 0);
-            Call(form, "toolStripMenuItemWithdrawOrder_Click");
-            Assert.True(Pump(() => messages.Count == 2 && orders.Rows.Count == 0));
-            Assert.Equal("操作成功！", messages[1]);
-        }
-
-        [Fact]
-        public void Limit_delist_order_on_a_listing_is_listed_and_withdrawn()
-        {
-            List<string> messages = new List<string>();
-            TMainForm form = Show(messages);
-            DataGridView orders = Field<DataGridView>(form, "dgvOrderInfo");
             // L0002 is M001's sell listing of AG01 at the offer 5001; a buy at 4990 waits in the stand-in's book.
             form.GetType().GetField("m_CardID", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, "L0002");
             Call(form, "toolStripMenuItemXO_Click");
@@ -250,8 +233,10 @@ namespace TradePlugin.Tests
             price.Value = 4990m;
             Field<NumericUpDown>(delist, "numericUpDownQty").Value = 3m;
             Field<Button>(delist, "buttonSubmit").PerformClick();
-            Assert.True(Pump(() => delist.IsDisposed && orders.Rows.Count == 1), Opened(messages));
+            Assert.True(Pump(() => delist.IsDisposed && orders.Rows.Count == 1 && query.Rows.Count == 1), Opened(messages));
             Assert.Equal("操作成功！", messages.Last());
+            Assert.Equal("4990", Convert.ToString(Cell(query, 0, "OrderPrice")));
+            Assert.Equal("已委托", Cell(orders, 0, "OrderInfoState"));
             OrderInfo order = Field<DataProcess>(form, "dataProcess").TradeLibrary.OrderQuery(new OrderQueryRequestVO() { UserID = "demo001" }).OrderInfoList.Single();
             Assert.Equal(new object[] { "AG01", (short)1, (short)1, 3L, 4990d },
                 new object[] { order.CommodityID, order.BuySell, order.SettleBasis, order.OrderQuantity, order.OrderPrice });
@@ -333,6 +318,13 @@ namespace TradePlugin.Tests
         /// </summary>
         private static Timer Choose(string path, List<string> boxes)
         {
+            if (File.Exists(path))
+            {
+                // Mono's file dialog opens in the folder kept in its MWFConfig (else the working folder, which holds
+                // images) and makes their thumbnails on a thread that deadlocks a quick close: it opens in the file's.
+                typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { "FileDialog", "LastFolder", Path.GetDirectoryName(path) });
+            }
             Timer timer = new Timer() { Interval = 100 };
             timer.Tick += delegate
             {
@@ -516,13 +508,13 @@ namespace TradePlugin.Tests
             DataGridView trades = Field<DataGridView>(form, "dvgTradeInfo");
             DataGridView orders = Field<DataGridView>(form, "dgvOrderInfoF3");
             Assert.True(Pump(() => holdings.Rows.Count == 1 && trades.Rows.Count == 1 && orders.Rows.Count == 1));
-            // The holding's number is that of the trade that opened it; M002 lists at a DIFF of 2; the fee 0.0005 of 4999 x 10
-            Assert.Equal(new object[] { Cell(trades, 0, "StradeNo"), "M002", 2d, 0.0005 * 4999 * 10 },
+            // The holding's number is that of the trade that opened it; M002 lists at a DIFF of 2; the fee 0.05% of 4999 x 10
+            Assert.Equal(new object[] { Cell(trades, 0, "StradeNo"), "M002", 2d, 0.05 * 4999 * 10 / 100 },
                 new[] { "HoldingID", "Seller", "Agio", "CommPrice" }.Select(c => Cell(holdings, 0, c)).ToArray());
             Assert.Equal(new object[] { Cell(trades, 0, "StradeNo").ToString(), "M002", "指价成交", "自助下单" },
                 new[] { "HoldingNo", "OtherID", "TradeType", "TradeOperateType" }.Select(c => Cell(trades, 0, c)).ToArray());
-            // Margin 0.1 and fee 0.0005 of 4990 x 10 frozen by the waiting order; no stop prices
-            Assert.Equal(new object[] { "M001", 0.1 * 4990 * 10, 0.0005 * 4990 * 10, "--" },
+            // Margin 10% and fee 0.05% of 4990 x 10 frozen by the waiting order; no stop prices
+            Assert.Equal(new object[] { "M001", 10 * 4990 * 10 / 100d, 0.05 * 4990 * 10 / 100, "--" },
                 new[] { "Seller", "FrozenMargin", "FrozenFee", "StopLossShow" }.Select(c => Cell(orders, 0, c)).ToArray());
         }
 
