@@ -1797,7 +1797,11 @@ namespace TradeClientApp
             this.splitContainerHQ.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
-            this.CreateGridHandles(this);
+            foreach (System.Windows.Forms.DataGridView dg in new System.Windows.Forms.DataGridView[] { this.dvgTradeInfo, this.dgvHoldingInfoF6, this.dgvCommodityInfo,
+                this.dgvOrderInfoF3, this.dvgYJInfoF9, this.dgvCustomerOrderF10, this.dgvFirmFundsF10, this.dgv_firminfo })
+            {
+                TradeClientApp.Library.ControlLayout.KeepColumns(dg);
+            }
         }
 
         #endregion

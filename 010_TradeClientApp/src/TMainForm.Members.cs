@@ -271,22 +271,6 @@ namespace TradeClientApp
 
         #endregion
 
-        /// <summary>
-        /// 表格的句柄创建时（未显示的页上的表格：该页第一次显示时），Mono 重新生成绑定的列并填入行，
-        /// 之前设的列标题、隐藏都丢失：绑定数据之前先创建各表格的句柄
-        /// </summary>
-        private void CreateGridHandles(Control parent)
-        {
-            foreach (Control control in parent.Controls)
-            {
-                if (control is DataGridView)
-                {
-                    GC.KeepAlive(control.Handle);
-                }
-                CreateGridHandles(control);
-            }
-        }
-
         #region 持牌明细 F2
 
         /// <summary>
@@ -1205,7 +1189,8 @@ namespace TradeClientApp
                     }
                     page.Controls.Add(dgv);
                     tabs.TabPages.Add(page);
-                    CreateGridHandles(page);
+                    // Mono 在表格的句柄创建时才填入绑定的行（未显示的页：该页第一次显示时）：绑定之前先创建
+                    GC.KeepAlive(dgv.Handle);
                     dgv.DataSource = pair.Value;
                     dgv.ContextMenuStrip = contextMenuStripHQ;
                     dgv.MouseDown += new MouseEventHandler(dgvHQ_MouseDown);
