@@ -1797,6 +1797,7 @@ namespace TradeClientApp
             this.splitContainerHQ.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
+            // Mono makes a bound grid's columns anew when the grid is first shown: they keep what the pages set
             foreach (System.Windows.Forms.DataGridView dg in new System.Windows.Forms.DataGridView[] { this.dvgTradeInfo, this.dgvHoldingInfoF6, this.dgvCommodityInfo,
                 this.dgvOrderInfoF3, this.dvgYJInfoF9, this.dgvCustomerOrderF10, this.dgvFirmFundsF10, this.dgv_firminfo })
             {
