@@ -931,7 +931,8 @@ namespace TradeClientApp
         }
 
         /// <summary>
-        /// 账户的浮动盈亏取持牌明细的合计（行情刷新后）
+        /// 账户的浮动盈亏取持牌明细的合计（行情刷新后），当前权益与风险率随之：权益为可用资金、占用保证金、
+        /// 冻结资金与浮动盈亏之和
         /// </summary>
         private void CalculateFirmInfoF7_NEW()
         {
@@ -957,6 +958,10 @@ namespace TradeClientApp
                 }
                 lock (floatingPriceTotalLock)
                 {
+                    double bail = Convert.ToDouble(table.Rows[3]["V1"]);
+                    double equity = Convert.ToDouble(table.Rows[1]["V3"]) + bail + Convert.ToDouble(table.Rows[3]["V2"]) + total;
+                    table.Rows[1]["V1"] = (bail > 0 ? equity / bail * 100 : 0).ToString("f2") + "%";
+                    table.Rows[1]["V2"] = equity.ToString("f2");
                     table.Rows[1]["V4"] = total.ToString("f2");
                 }
             }
@@ -1202,6 +1207,7 @@ namespace TradeClientApp
                 }
                 TabControl tabs = new TabControl();
                 tabs.Dock = DockStyle.Fill;
+                host.Add(tabs);
                 foreach (KeyValuePair<string, DataTable> pair in m_TabCardInfo)
                 {
                     TabPage page = new TabPage(Global.CommodityData != null && Global.CommodityData.ContainsKey(pair.Key) ? Global.CommodityData[pair.Key].CommodityName : pair.Key);
@@ -1224,14 +1230,15 @@ namespace TradeClientApp
                         column.HeaderText = headers[i];
                         dgv.Columns.Add(column);
                     }
-                    dgv.DataSource = pair.Value;
-                    dgv.ContextMenuStrip = contextMenuStripHQ;
-                    dgv.CellMouseDown += new DataGridViewCellMouseEventHandler(dgvHQ_CellMouseDown);
                     page.Controls.Add(dgv);
                     tabs.TabPages.Add(page);
+                    // Mono 在表格的句柄创建时才填入绑定的行（未显示的页：该页第一次显示时）：绑定之前先创建
+                    GC.KeepAlive(dgv.Handle);
+                    dgv.DataSource = pair.Value;
+                    dgv.ContextMenuStrip = contextMenuStripHQ;
+                    dgv.MouseDown += new MouseEventHandler(dgvHQ_MouseDown);
                     m_TabDgv.Add(pair.Key, dgv);
                 }
-                host.Add(tabs);
             }
             catch (Exception ex)
             {
@@ -1240,18 +1247,22 @@ namespace TradeClientApp
         }
 
         /// <summary>
-        /// 右键选中牌面：记下商品页、挂牌号，菜单按身份启用
+        /// 右键选中牌面：记下商品页、挂牌号，菜单按身份启用；不在牌面行上时不选牌面
         /// </summary>
-        private void dgvHQ_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        private void dgvHQ_MouseDown(object sender, MouseEventArgs e)
         {
             DataGridView dgv = (DataGridView)sender;
-            if (e.Button == MouseButtons.Right && e.RowIndex >= 0)
+            if (e.Button == MouseButtons.Right)
             {
+                int rowIndex = dgv.HitTest(e.X, e.Y).RowIndex;
                 dgv.ClearSelection();
-                dgv.Rows[e.RowIndex].Selected = true;
-                _HQGridContextMenuRowIndex = e.RowIndex;
+                _HQGridContextMenuRowIndex = rowIndex;
                 m_Tab = dgv.Parent.Name;
-                m_CardID = Convert.ToString(dgv.Rows[e.RowIndex].Cells["ListingID"].Value);
+                m_CardID = rowIndex < 0 ? string.Empty : Convert.ToString(dgv.Rows[rowIndex].Cells["ListingID"].Value);
+                if (rowIndex >= 0)
+                {
+                    dgv.Rows[rowIndex].Selected = true;
+                }
                 SetMenuDisenable("contextMenuStripHQ");
             }
         }
@@ -1507,7 +1518,8 @@ namespace TradeClientApp
         }
 
         /// <summary>
-        /// 以持牌明细的当前行打开回购单
+        /// 以持牌明细的当前行打开回购单。回购单与给它的牌面反向下单，所以给它回购所对的牌面：
+        /// 持牌的挂牌方在该商品上与持牌同向的牌面（买入持牌卖给其买牌，卖出持牌从其卖牌买回）
         /// </summary>
         private void OpenPWarehouse(TradeType tradeType)
         {
@@ -1516,8 +1528,14 @@ namespace TradeClientApp
             {
                 return;
             }
+            CardInfo card = GetCardInfo(Convert.ToString(row.Cells["CardID"].Value));
+            card = card == null ? null : GlobalInfo.g_cCardInfoList.GetLock(card.FIRM_ID, card.COMMODITY_ID, (enDirection)Convert.ToInt32(row.Cells["BuySell"].Value));
+            if (card == null)
+            {
+                return;
+            }
             pWarehouseForm = new PWarehouseForm(this);
-            pWarehouseForm.CardId = Convert.ToString(row.Cells["CardID"].Value);
+            pWarehouseForm.CardId = card.LISTING_ID;
             pWarehouseForm.HoldID = Convert.ToString(row.Cells["HoldingID"].Value);
             pWarehouseForm.HoldCount = Convert.ToInt32(row.Cells["HoldingQuantity"].Value);
             pWarehouseForm.StopLoss = Convert.ToString(row.Cells["StopLoss"].Value);

@@ -25,7 +25,7 @@ namespace TradePlugin.Tests
     public class TradePluginTests : IDisposable
     {
         private readonly int m_iPort = FreePort();
-        private readonly TradeServer.TradeServer m_oServer = new TradeServer.TradeServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TradeServer.xml"));
+        private TradeServer.TradeServer m_oServer = new TradeServer.TradeServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TradeServer.xml"));
         private readonly BizService.Service m_oBiz = new BizService.Service(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BizData.xml"));
         private readonly PluginHost m_oHost = new PluginHost();
         private IPlugin m_oPlugin;
@@ -278,6 +278,10 @@ namespace TradePlugin.Tests
             Assert.Equal("10002.00", Cell(funds, 3, "V1"));
             Assert.Equal("50.01", Cell(funds, 3, "V3"));
             Assert.Equal("1000000.00", Cell(funds, 3, "V4"));
+            // Equity is available funds, margin, frozen funds and the floating profit shown; the key columns stay hidden
+            Func<int, string, double> money = (row, column) => double.Parse(Convert.ToString(Cell(funds, row, column)));
+            Assert.True(Pump(() => money(1, "V2") == money(1, "V3") + money(3, "V1") + money(3, "V2") + money(1, "V4")), Convert.ToString(Cell(funds, 1, "V2")));
+            Assert.False(funds.Columns["K1"].Visible);
         }
 
 
@@ -446,30 +450,36 @@ namespace TradePlugin.Tests
         }
 
         [Fact]
-        public void Market_repurchase_of_a_holding_closes_it_through_its_listing()
+        public void Repurchase_closes_the_holding_named_selling_back_a_buy_holding_and_buying_back_a_sell_holding()
         {
             // The submit writes its checkbox settings to the user's Trade.ini: they are put back afterwards.
             string[] inis = { Path.Combine(Global.UserOutPath, "demo001Trade.ini"), Path.Combine(Global.UserOutPath, "Trade.ini") };
             byte[][] saved = inis.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();
             try
             {
-                Order("AG01", 1, 5001, 2, "L0001");
+                // Two buy holdings from M001's sell listing L0002, a sell holding from its buy listing L0001
+                Order("AG01", 1, 5001, 1, "L0002");
+                Order("AG01", 1, 5001, 2, "L0002");
+                Order("AG01", 2, 4999, 2, "L0001");
                 List<string> messages = new List<string>();
                 TMainForm form = Show(messages);
                 DataGridView holdings = Field<DataGridView>(form, "dgvHoldingDetailInfo");
-                Assert.True(Pump(() => holdings.Rows.Count == 1));
-                Assert.Equal("L0001", Cell(holdings, 0, "CardID"));
-                holdings.CurrentCell = holdings.Rows[0].Cells["CardID"];
-                Call(form, "toolStripMenuItemSP_Click");
-                PWarehouseForm repurchase = Application.OpenForms.OfType<PWarehouseForm>().Single();
-                Assert.Equal(2m, Field<NumericUpDown>(repurchase, "numericUpDownQty").Value);
-                Field<Button>(repurchase, "buttonSubmit").PerformClick();
-                Assert.True(Pump(() => repurchase.IsDisposed), Opened(messages));
-                Assert.Equal("操作成功！", messages.Last());
-                // The sell back at the listing's offer 5001 waits in the stand-in's order book (bid 4999).
-                OrderInfo order = Field<DataProcess>(form, "dataProcess").TradeLibrary.OrderQuery(new OrderQueryRequestVO() { UserID = "demo001" }).OrderInfoList.Single();
-                Assert.Equal(new object[] { "AG01", (short)2, (short)2, 2L, 5001d },
-                    new object[] { order.CommodityID, order.BuySell, order.SettleBasis, order.OrderQuantity, order.OrderPrice });
+                Assert.True(Pump(() => holdings.Rows.Count == 3));
+                object first = Cell(holdings, 0, "HoldingID");
+                foreach (string side in new[] { "卖出", "买入" })
+                {
+                    // The second row: the 2-lot buy holding, then the sell holding
+                    holdings.CurrentCell = holdings.Rows[1].Cells["CardID"];
+                    Call(form, "toolStripMenuItemSP_Click");
+                    PWarehouseForm repurchase = Application.OpenForms.OfType<PWarehouseForm>().Single();
+                    Assert.Equal(side, Field<Label>(repurchase, "l_buysell").Text);
+                    Field<Button>(repurchase, "buttonSubmit").PerformClick();
+                    Assert.True(Pump(() => repurchase.IsDisposed), Opened(messages));
+                    Assert.Equal("操作成功！", messages.Last());
+                    Assert.True(Pump(() => holdings.Rows.Count == (side == "卖出" ? 2 : 1)));
+                }
+                Assert.Equal(new object[] { first, 1L }, new object[] { Cell(holdings, 0, "HoldingID"), Cell(holdings, 0, "HoldingQuantity") });
+                Assert.Empty(Field<DataProcess>(form, "dataProcess").TradeLibrary.OrderQuery(new OrderQueryRequestVO() { UserID = "demo001" }).OrderInfoList);
             }
             finally
             {
@@ -485,6 +495,97 @@ namespace TradePlugin.Tests
                     }
                 }
             }
+        }
+
+        [Fact]
+        public void Holding_trade_and_order_columns_come_from_the_reply()
+        {
+            // A sell to M002's buy listing L0003 fills at the bid 4999; a buy at 4990 on L0002 waits
+            Order("AG01", 2, 4990, 1, "L0003");
+            Order("AG01", 1, 4990, 1, "L0002");
+            TMainForm form = Show(new List<string>());
+            DataGridView holdings = Field<DataGridView>(form, "dgvHoldingDetailInfo");
+            DataGridView trades = Field<DataGridView>(form, "dvgTradeInfo");
+            DataGridView orders = Field<DataGridView>(form, "dgvOrderInfoF3");
+            Assert.True(Pump(() => holdings.Rows.Count == 1 && trades.Rows.Count == 1 && orders.Rows.Count == 1));
+            // The holding's number is that of the trade that opened it; M002 lists at a DIFF of 2; the fee 0.05% of 4999 x 10
+            Assert.Equal(new object[] { Cell(trades, 0, "StradeNo"), "M002", 2d, 0.05 * 4999 * 10 / 100 },
+                new[] { "HoldingID", "Seller", "Agio", "CommPrice" }.Select(c => Cell(holdings, 0, c)).ToArray());
+            Assert.Equal(new object[] { Cell(trades, 0, "StradeNo").ToString(), "M002", "指价成交", "自助下单" },
+                new[] { "HoldingNo", "OtherID", "TradeType", "TradeOperateType" }.Select(c => Cell(trades, 0, c)).ToArray());
+            // Margin 10% and fee 0.05% of 4990 x 10 frozen by the waiting order; no stop prices
+            Assert.Equal(new object[] { "M001", 10 * 4990 * 10 / 100d, 0.05 * 4990 * 10 / 100, "--" },
+                new[] { "Seller", "FrozenMargin", "FrozenFee", "StopLossShow" }.Select(c => Cell(orders, 0, c)).ToArray());
+        }
+
+        [Fact]
+        public void Listings_of_both_commodities_are_listed_and_a_right_click_takes_the_listing_under_it()
+        {
+            TMainForm form = Show(new List<string>());
+            Dictionary<string, DataGridView> cards = Field<Dictionary<string, DataGridView>>(form, "m_TabDgv");
+            Assert.True(Pump(() => cards.ContainsKey("CU01")));
+            DataGridView copper = cards["CU01"];
+            Assert.Equal("L0004", Cell(copper, 0, "ListingID"));
+            ((TabControl)copper.Parent.Parent).SelectedTab = (TabPage)copper.Parent;
+            Assert.True(Pump(() => copper.Visible));
+            System.Drawing.Rectangle cell = copper.GetCellDisplayRectangle(0, 0, false);
+            MethodInfo down = typeof(TMainForm).GetMethod("dgvHQ_MouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
+            down.Invoke(form, new object[] { copper, new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
+            Call(form, "toolStripMenuItemXO_Click");
+            DelistOrderForm delist = Application.OpenForms.OfType<DelistOrderForm>().Single();
+            Assert.Equal("L0004", Field<CardInfo>(delist, "_Card").LISTING_ID);
+            // Closing it reloads the delist orders
+            object shown = Field<DataGridView>(form, "dgvOrderInfo").DataSource;
+            delist.Close();
+            Assert.True(Pump(() => Field<DataGridView>(form, "dgvOrderInfo").DataSource != shown));
+            // Below the rows no listing is taken
+            down.Invoke(form, new object[] { copper, new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, copper.Height - 4, 0) });
+            Call(form, "toolStripMenuItemXO_Click");
+            Assert.Empty(Application.OpenForms.OfType<DelistOrderForm>());
+        }
+
+        [Fact]
+        public void Grids_keep_their_headers_and_hidden_columns_when_their_page_is_first_shown()
+        {
+            Order("AG01", 1, 4990, 1);
+            TMainForm form = Show(new List<string>());
+            TabControl tabs = Field<TabControl>(form, "tabTMain");
+            DataGridView orders = Field<DataGridView>(form, "dgvOrderInfoF3");
+            DataGridView alarms = Field<DataGridView>(form, "dvgYJInfoF9");
+            foreach (DataGridView grid in new[] { orders, alarms })
+            {
+                tabs.SelectedIndex = grid == orders ? 5 : 6;
+                Assert.True(Pump(() => grid.Visible && grid.IsHandleCreated));
+            }
+            Assert.Equal(new object[] { "委托号", false, "序号", false },
+                new object[] { orders.Columns["OrderNo"].HeaderText, orders.Columns["BuySellVal"].Visible, alarms.Columns["HH"].HeaderText, alarms.Columns["ID"].Visible });
+        }
+
+        [Fact]
+        public void Alarm_that_has_fired_is_switched_off_by_the_first_switch()
+        {
+            File.WriteAllText(Path.Combine(Global.UserOutPath, "yjdemo001.xml"), "<Context>" + Alarm(1, "AG01", "4998").Replace("<YJFS>11", "<YJFS>01").Replace(">N<", ">Y<") + "</Context>");
+            TMainForm form = Show(new List<string>());
+            DataGridView alarms = Field<DataGridView>(form, "dvgYJInfoF9");
+            // The receiving price 4999 is above 4998: the alarm pops up
+            Assert.True(Pump(() => Application.OpenForms.OfType<YuJingMessage>().Any()));
+            form.GetType().GetField("_YuJingNum", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 0);
+            Call(form, "ONOFFToolStripMenuItemYJF9_Click");
+            Assert.True(Pump(() => "否".Equals(Cell(alarms, 0, "SFYX"))));
+        }
+
+        [Fact]
+        public void Market_status_and_password_change_flag_are_the_stand_ins()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TradeServer.xml"))
+                .Replace("SYS_STATUS=\"5\"", "SYS_STATUS=\"6\"").Replace("CHG_PWD=\"0\"", "CHG_PWD=\"1\""));
+            m_oServer.Stop();
+            m_oServer = new TradeServer.TradeServer(file);
+            m_oServer.Start(m_iPort);
+            TMainForm form = Show(new List<string>());
+            Assert.Equal(new[] { "1", "1.8" }, new[] { m_oHost.SysLogonInfo.ChgPWD, GlobalInfo.g_oServerVersion.Version });
+            Assert.True(Pump(() => Field<ToolStripStatusLabel>(form, "toolStripSystemStatus").Text == "系统状态：节间休息"));
         }
 
         private static string Alarm(int id, string commodity, string value)
