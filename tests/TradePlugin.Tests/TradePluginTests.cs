@@ -30,8 +30,13 @@ namespace TradePlugin.Tests
         private readonly PluginHost m_oHost = new PluginHost();
         private IPlugin m_oPlugin;
 
+        // A repurchase or stop submit writes its checkbox settings to the user's Trade.ini files: each test puts them back.
+        private readonly string[] m_szInis = { Path.Combine(Global.UserOutPath, "demo001Trade.ini"), Path.Combine(Global.UserOutPath, "Trade.ini") };
+        private readonly byte[][] m_oSavedInis;
+
         public TradePluginTests()
         {
+            m_oSavedInis = m_szInis.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();
             m_oServer.Start(m_iPort);
             m_oBiz.Start();
         }
@@ -48,6 +53,17 @@ namespace TradePlugin.Tests
             }
             m_oBiz.Stop();
             m_oServer.Stop();
+            for (int i = 0; i < m_szInis.Length; i++)
+            {
+                if (m_oSavedInis[i] != null)
+                {
+                    File.WriteAllBytes(m_szInis[i], m_oSavedInis[i]);
+                }
+                else
+                {
+                    File.Delete(m_szInis[i]);
+                }
+            }
         }
 
         private static int FreePort()
@@ -452,49 +468,29 @@ namespace TradePlugin.Tests
         [Fact]
         public void Repurchase_closes_the_holding_named_selling_back_a_buy_holding_and_buying_back_a_sell_holding()
         {
-            // The submit writes its checkbox settings to the user's Trade.ini: they are put back afterwards.
-            string[] inis = { Path.Combine(Global.UserOutPath, "demo001Trade.ini"), Path.Combine(Global.UserOutPath, "Trade.ini") };
-            byte[][] saved = inis.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();
-            try
+            // Two buy holdings from M001's sell listing L0002, a sell holding from its buy listing L0001
+            Order("AG01", 1, 5001, 1, "L0002");
+            Order("AG01", 1, 5001, 2, "L0002");
+            Order("AG01", 2, 4999, 2, "L0001");
+            List<string> messages = new List<string>();
+            TMainForm form = Show(messages);
+            DataGridView holdings = Field<DataGridView>(form, "dgvHoldingDetailInfo");
+            Assert.True(Pump(() => holdings.Rows.Count == 3));
+            object first = Cell(holdings, 0, "HoldingID");
+            foreach (string side in new[] { "卖出", "买入" })
             {
-                // Two buy holdings from M001's sell listing L0002, a sell holding from its buy listing L0001
-                Order("AG01", 1, 5001, 1, "L0002");
-                Order("AG01", 1, 5001, 2, "L0002");
-                Order("AG01", 2, 4999, 2, "L0001");
-                List<string> messages = new List<string>();
-                TMainForm form = Show(messages);
-                DataGridView holdings = Field<DataGridView>(form, "dgvHoldingDetailInfo");
-                Assert.True(Pump(() => holdings.Rows.Count == 3));
-                object first = Cell(holdings, 0, "HoldingID");
-                foreach (string side in new[] { "卖出", "买入" })
-                {
-                    // The second row: the 2-lot buy holding, then the sell holding
-                    holdings.CurrentCell = holdings.Rows[1].Cells["CardID"];
-                    Call(form, "toolStripMenuItemSP_Click");
-                    PWarehouseForm repurchase = Application.OpenForms.OfType<PWarehouseForm>().Single();
-                    Assert.Equal(side, Field<Label>(repurchase, "l_buysell").Text);
-                    Field<Button>(repurchase, "buttonSubmit").PerformClick();
-                    Assert.True(Pump(() => repurchase.IsDisposed), Opened(messages));
-                    Assert.Equal("操作成功！", messages.Last());
-                    Assert.True(Pump(() => holdings.Rows.Count == (side == "卖出" ? 2 : 1)));
-                }
-                Assert.Equal(new object[] { first, 1L }, new object[] { Cell(holdings, 0, "HoldingID"), Cell(holdings, 0, "HoldingQuantity") });
-                Assert.Empty(Field<DataProcess>(form, "dataProcess").TradeLibrary.OrderQuery(new OrderQueryRequestVO() { UserID = "demo001" }).OrderInfoList);
+                // The second row: the 2-lot buy holding, then the sell holding
+                holdings.CurrentCell = holdings.Rows[1].Cells["CardID"];
+                Call(form, "toolStripMenuItemSP_Click");
+                PWarehouseForm repurchase = Application.OpenForms.OfType<PWarehouseForm>().Single();
+                Assert.Equal(side, Field<Label>(repurchase, "l_buysell").Text);
+                Field<Button>(repurchase, "buttonSubmit").PerformClick();
+                Assert.True(Pump(() => repurchase.IsDisposed), Opened(messages));
+                Assert.Equal("操作成功！", messages.Last());
+                Assert.True(Pump(() => holdings.Rows.Count == (side == "卖出" ? 2 : 1)));
             }
-            finally
-            {
-                for (int i = 0; i < inis.Length; i++)
-                {
-                    if (saved[i] != null)
-                    {
-                        File.WriteAllBytes(inis[i], saved[i]);
-                    }
-                    else
-                    {
-                        File.Delete(inis[i]);
-                    }
-                }
-            }
+            Assert.Equal(new object[] { first, 1L }, new object[] { Cell(holdings, 0, "HoldingID"), Cell(holdings, 0, "HoldingQuantity") });
+            Assert.Empty(Field<DataProcess>(form, "dataProcess").TradeLibrary.OrderQuery(new OrderQueryRequestVO() { UserID = "demo001" }).OrderInfoList);
         }
 
         [Fact]
@@ -687,47 +683,28 @@ namespace TradePlugin.Tests
         [Fact]
         public void Stop_loss_and_profit_are_recorded_on_the_holding_and_shown_in_holdings()
         {
-            string[] inis = { Path.Combine(Global.UserOutPath, "demo001Trade.ini"), Path.Combine(Global.UserOutPath, "Trade.ini") };
-            byte[][] saved = inis.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();
-            try
-            {
-                Order("AG01", 1, 5001, 2, "L0002");
-                List<string> messages = new List<string>();
-                TMainForm form = Show(messages);
-                DataGridView holdings = Field<DataGridView>(form, "dgvHoldingDetailInfo");
-                Assert.True(Pump(() => holdings.Rows.Count == 1));
-                holdings.CurrentCell = holdings.Rows[0].Cells["HoldingID"];
-                Field<ToolStripItem>(form, "toolStripMenuItemStopLoss").PerformClick();
-                PWarehouseForm stop = Application.OpenForms.OfType<PWarehouseForm>().Single();
-                Assert.Equal(TradeType.PF, stop.CloseTradeType);
-                // Checked, each takes its reference level, the limit it may reach.
-                Field<CheckBox>(stop, "checkBoxZS").Checked = true;
-                Field<CheckBox>(stop, "checkBoxZY").Checked = true;
-                string[] prices = { decimal.Parse(Field<TextBox>(stop, "textBoxZS").Text).ToString("f2"), decimal.Parse(Field<TextBox>(stop, "textBoxZY").Text).ToString("f2") };
-                Field<Button>(stop, "buttonSubmit").PerformClick();
-                Assert.True(Pump(() => stop.IsDisposed && prices[0].Equals(Cell(holdings, 0, "StopLossShow"))), Opened(messages));
-                Assert.Equal("操作成功！", messages.Last());
-                Assert.Equal(prices[1], Cell(holdings, 0, "StopProfitShow"));
-                holdings.CurrentCell = holdings.Rows[0].Cells["HoldingID"];
-                Field<ToolStripItem>(form, "toolStripMenuItemStopProfit").PerformClick();
-                stop = Application.OpenForms.OfType<PWarehouseForm>().Single();
-                Assert.Equal(new object[] { TradeType.PF, double.Parse(prices[1]) }, new object[] { stop.CloseTradeType, double.Parse(stop.StopProfit) });
-                stop.Close();
-            }
-            finally
-            {
-                for (int i = 0; i < inis.Length; i++)
-                {
-                    if (saved[i] != null)
-                    {
-                        File.WriteAllBytes(inis[i], saved[i]);
-                    }
-                    else
-                    {
-                        File.Delete(inis[i]);
-                    }
-                }
-            }
+            Order("AG01", 1, 5001, 2, "L0002");
+            List<string> messages = new List<string>();
+            TMainForm form = Show(messages);
+            DataGridView holdings = Field<DataGridView>(form, "dgvHoldingDetailInfo");
+            Assert.True(Pump(() => holdings.Rows.Count == 1));
+            holdings.CurrentCell = holdings.Rows[0].Cells["HoldingID"];
+            Field<ToolStripItem>(form, "toolStripMenuItemStopLoss").PerformClick();
+            PWarehouseForm stop = Application.OpenForms.OfType<PWarehouseForm>().Single();
+            Assert.Equal(TradeType.PF, stop.CloseTradeType);
+            // Checked, each takes its reference level, the limit it may reach.
+            Field<CheckBox>(stop, "checkBoxZS").Checked = true;
+            Field<CheckBox>(stop, "checkBoxZY").Checked = true;
+            string[] prices = { decimal.Parse(Field<TextBox>(stop, "textBoxZS").Text).ToString("f2"), decimal.Parse(Field<TextBox>(stop, "textBoxZY").Text).ToString("f2") };
+            Field<Button>(stop, "buttonSubmit").PerformClick();
+            Assert.True(Pump(() => stop.IsDisposed && prices[0].Equals(Cell(holdings, 0, "StopLossShow"))), Opened(messages));
+            Assert.Equal("操作成功！", messages.Last());
+            Assert.Equal(prices[1], Cell(holdings, 0, "StopProfitShow"));
+            holdings.CurrentCell = holdings.Rows[0].Cells["HoldingID"];
+            Field<ToolStripItem>(form, "toolStripMenuItemStopProfit").PerformClick();
+            stop = Application.OpenForms.OfType<PWarehouseForm>().Single();
+            Assert.Equal(new object[] { TradeType.PF, double.Parse(prices[1]) }, new object[] { stop.CloseTradeType, double.Parse(stop.StopProfit) });
+            stop.Close();
         }
 
         [Fact]
