@@ -318,10 +318,11 @@ namespace TradeServer
             double transferPL = m_lstTrade.Where(t => t.UserId == userId).Sum(t => t.TransferPL);
             double bail = m_lstLot.Where(l => l.UserId == userId).Sum(l => Margin(l.CommodityId, l.BuySell, l.Price, l.Qty));
             double floating = m_lstLot.Where(l => l.UserId == userId).Sum(l => Floating(l));
+            long held = m_lstLot.Where(l => l.UserId == userId).Sum(l => l.Qty);
             rep.Add("FIRM_ID", (string)user.Attribute("FIRM_ID"));
             rep.Add("FIRM_NAME", (string)user.Attribute("FIRM_NAME"));
-            rep.Add("CURRENT_OPEN", m_lstLot.Where(l => l.UserId == userId).Sum(l => l.Qty));
-            rep.Add("CUR_M_HOLDING", m_lstLot.Where(l => l.UserId == userId).Sum(l => l.Qty));
+            rep.Add("CURRENT_OPEN", held);
+            rep.Add("CUR_M_HOLDING", held);
             rep.Add("STATUS", 0);
             rep.Add("INIT_FUND", initFund);
             rep.Add("CURRENT_BAIL", bail);
@@ -413,8 +414,7 @@ namespace TradeServer
             if (order.SettleBasis == 2)
             {
                 // Closing needs holdings on the other side (the one named) not yet tied up by pending closes.
-                long available = Closable(order).Sum(l => l.Qty) - m_lstOrder.Where(o => o.UserId == userId && o.CommodityId == order.CommodityId
-                    && o.BuySell == order.BuySell && o.SettleBasis == 2 && o.State <= 2 && (order.HoldingId == 0 || o.HoldingId == order.HoldingId)).Sum(o => o.Balance);
+                long available = Closable(order).Sum(l => l.Qty) - Closing(userId, order.CommodityId, order.BuySell, order.HoldingId);
                 if (order.Qty > available)
                 {
                     rep.Fail(-305, "可转让数量不足");
@@ -561,10 +561,11 @@ namespace TradeServer
             }
         }
 
-        // Lots that pending close orders on the given side (2 sells a buy holding) still hold.
-        private long Closing(string userId, string commodityId, short buySell)
+        // Lots that pending close orders on the given side (2 sells a buy holding) still hold, of one holding when one is named.
+        private long Closing(string userId, string commodityId, short buySell, long holdingId = 0)
         {
-            return m_lstOrder.Where(o => o.UserId == userId && o.CommodityId == commodityId && o.BuySell == buySell && o.SettleBasis == 2 && o.State <= 2).Sum(o => o.Balance);
+            return m_lstOrder.Where(o => o.UserId == userId && o.CommodityId == commodityId && o.BuySell == buySell && o.SettleBasis == 2 && o.State <= 2
+                && (holdingId == 0 || o.HoldingId == holdingId)).Sum(o => o.Balance);
         }
 
         /// <summary>
