@@ -379,6 +379,8 @@ namespace TradeClientApp
 			billOrder = BillOrder.Instance();
 			billOrder.TopMost = true;
 			billOrder.m_MainForm = this;
+			// Handle first, as Program.Main makes the main window's: Load then runs with its thread known.
+			IntPtr handle = billOrder.Handle;
 			billOrder.Show();
 		}
 
@@ -404,6 +406,7 @@ namespace TradeClientApp
 			y = rectM.Height - conditionOrder.Height - statusInfo.Height;
 			x = (Screen.PrimaryScreen.WorkingArea.Width - conditionOrder.Width) / 2;//水平居中
 			conditionOrder.Location = new Point(x,y);
+			IntPtr handle = conditionOrder.Handle;
 			conditionOrder.Show();
 			// The condition-order query runs only on the first open after QueryConditionInfoFlag
 			// is set.
@@ -421,6 +424,7 @@ namespace TradeClientApp
 			formOrder = FormOrder.Instance();
 			formOrder.TopMost = true;
 			formOrder.m_MainForm = this;
+			IntPtr handle = formOrder.Handle;
 			formOrder.Show();
 		}
 
@@ -430,6 +434,7 @@ namespace TradeClientApp
 			crazyOrder = CrazyOrder.Instance();
 			crazyOrder.TopMost = true;
 			crazyOrder.m_MainForm = this;
+			IntPtr handle = crazyOrder.Handle;
 			crazyOrder.Show();
 		}
 

@@ -77,7 +77,12 @@ namespace TradeClientApp
             TradeClientApp.Library.Global.TradeLibrary.CheckUser(logonVO.UserID);            
 
             // 运行应用程序主窗口
-            Application.Run(new MainForm());
+            // Its handle is made before it shows: Mono runs Load inside the creation of a visible
+            // window's handle, before it records the window's thread, and until then Invoke from
+            // the workers Load starts runs their UI updates on the workers' own threads.
+            MainForm mainForm = new MainForm();
+            IntPtr handle = mainForm.Handle;
+            Application.Run(mainForm);
         }
     }
 }

@@ -67,7 +67,9 @@ namespace TradeClientApp.Tests
         {
             Start();
             Answer("\0");
+            // As Program.Main: the handle first, so that Load runs once the window's thread is known.
             MainForm form = new MainForm();
+            IntPtr handle = form.Handle;
             form.Show();
             Pump(50);
             return form;

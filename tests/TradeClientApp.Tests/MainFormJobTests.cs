@@ -49,11 +49,12 @@ namespace TradeClientApp.Tests
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
             MainForm form = null;
-            Client.Pump(() => (form = Application.OpenForms.OfType<MainForm>().FirstOrDefault()) != null && form.IsHandleCreated, 20000);
+            // The window belongs to the program's thread: this one waits without pumping messages.
+            SpinWait.SpinUntil(() => (form = Application.OpenForms.OfType<MainForm>().FirstOrDefault()) != null && form.IsHandleCreated, 20000);
             Assert.NotNull(form);
             Func<string[]> items = () => (string[])form.Invoke(new Func<string[]>(() =>
                 Client.Get<ComboBox>(form, "comboCommodity").Items.Cast<object>().Select(o => o.ToString()).ToArray()));
-            Client.Pump(() => items().Length > 0);
+            SpinWait.SpinUntil(() => items().Length > 0, 8000);
             string[] commodities = items();
             form.Invoke(new Action(Application.ExitThread));
             if (!ui.Join(5000))

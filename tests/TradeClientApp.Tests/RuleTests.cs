@@ -76,15 +76,18 @@ namespace TradeClientApp.Tests
                 Assert.Equal(orders.Sum(r => Convert.ToInt32(r.Cells["Qty"].Value)), Convert.ToInt32(total.Cells["Qty"].Value));
                 Assert.Equal(orders.Sum(r => Convert.ToDecimal(r.Cells["Balance"].Value)), Convert.ToDecimal(total.Cells["Balance"].Value));
 
-                // The totals row asks nothing; a filled order is refused with its number.
+                // The totals row asks nothing; a filled order is refused with its number. The rows are
+                // read first: a refresh may bind the grid again while the messages are pumped.
+                DataGridViewRow filled = orders.First(r => r.Cells["Status"].Value + "" == "全部成交");
+                int filledRow = filled.Index;
+                string filledNo = filled.Cells["OrderNo"].Value + "";
                 Func<string> none = Client.Answer("确定");
                 Client.Call(form.MFF3, "dgAllOrder_CellDoubleClick", grid, new DataGridViewCellEventArgs(1, total.Index));
                 Client.Pump(300);
                 Assert.Null(none());
-                DataGridViewRow filled = orders.First(r => r.Cells["Status"].Value + "" == "全部成交");
-                Client.Call(form.MFF3, "dgAllOrder_CellDoubleClick", grid, new DataGridViewCellEventArgs(1, filled.Index));
+                Client.Call(form.MFF3, "dgAllOrder_CellDoubleClick", grid, new DataGridViewCellEventArgs(1, filledRow));
                 Client.Pump(() => none() != null);
-                Assert.Contains("委托单 " + filled.Cells["OrderNo"].Value + " 不能撤单", none());
+                Assert.Contains("委托单 " + filledNo + " 不能撤单", none());
             }
         }
     }
