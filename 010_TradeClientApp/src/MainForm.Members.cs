@@ -376,6 +376,19 @@ namespace TradeClientApp
         }
 
         /// <summary>
+        /// Puts a page on its tab. Mono runs a shown control's Load inside the creation of its handle, before it
+        /// records the handle's thread, so the workers that Load starts would Invoke on themselves: the page gets
+        /// its handle while hidden, and its Load runs when its tab is first shown.
+        /// </summary>
+        private static void AddPage(TabPage tab, UserControl page)
+        {
+            page.Visible = false;
+            IntPtr handle = page.Handle;
+            tab.Controls.Add(page);
+            page.Visible = true;
+        }
+
+        /// <summary>
         /// Each F-key tab gets one page control that fills it. F5 also forwards double-clicks on
         /// its holding grids to this form.
         /// </summary>
@@ -383,25 +396,25 @@ namespace TradeClientApp
         {
             #region F2
             this.MFF2 = new MyControl.MainFormPageF2(this);
-            TabPageF2.Controls.Add(MFF2);
+            AddPage(TabPageF2, MFF2);
             MFF2.Location = new Point(0, 0);
             MFF2.Dock = DockStyle.Fill;
             #endregion
             #region F3
             this.MFF3 = new MyControl.MainFormPageF3(this);
-            TabPageF3.Controls.Add(MFF3);
+            AddPage(TabPageF3, MFF3);
             MFF3.Location = new Point(0, 0);
             MFF3.Dock = DockStyle.Fill;
             #endregion
             #region F4
             this.MFF4 = new MyControl.MainFormPageF4(this);
-            TabPageF4.Controls.Add(MFF4);
+            AddPage(TabPageF4, MFF4);
             MFF4.Location = new Point(0, 0);
             MFF4.Dock = DockStyle.Fill;
             #endregion
             #region F5
             this.MFF5 = new MyControl.MainFormPageF5(this);
-            TabPageF5.Controls.Add(MFF5);
+            AddPage(TabPageF5, MFF5);
             MFF5.Location = new Point(0, 0);
             MFF5.dgHoldingCollect.CellDoubleClick += new DataGridViewCellEventHandler(dgHoldingCollect_CellDoubleClick);
             MFF5.dgHoldingDetail.CellDoubleClick += new DataGridViewCellEventHandler(dgHoldingDetail_CellDoubleClick);
@@ -409,19 +422,19 @@ namespace TradeClientApp
             #endregion
             #region F6
             this.MFF6 = new MyControl.MainFormPageF6(this);
-            TabPageF6.Controls.Add(MFF6);
+            AddPage(TabPageF6, MFF6);
             MFF6.Location = new Point(0, 0);
             MFF6.Dock = DockStyle.Fill;
             #endregion
             #region F7
             this.MFF7 = new MyControl.MainFormPageF7(this);
-            TabPageF7.Controls.Add(MFF7);
+            AddPage(TabPageF7, MFF7);
             MFF7.Location = new Point(0, 0);
             MFF7.Dock = DockStyle.Fill;
             #endregion
             #region F8
             this.MFF8 = new MyControl.MainFormPageF8(this);
-            TabPageF8.Controls.Add(MFF8);
+            AddPage(TabPageF8, MFF8);
             MFF8.Location = new Point(0, 0);
             MFF8.Dock = DockStyle.Fill;
             #endregion
