@@ -221,6 +221,9 @@ namespace TradePlugin
             if (myForm != null && !myForm.IsDisposed)
             {
                 myForm.KillThread();
+                // What the ended threads posted to the window runs while it still has its handle: Mono would run
+                // it after the window is gone, where the window's HandleCreated waits for a handle for ever.
+                Application.DoEvents();
                 myForm.Dispose();
             }
             myForm = null;
