@@ -66,6 +66,10 @@ namespace TradeClientApp.Tests
         internal static MainForm Open()
         {
             Start();
+            // The fonts of the windows earlier tests disposed are freed now, while no window paints: libgdiplus
+            // frees them on the finalizer thread, and beside painting that crashed the test host now and then.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             Answer("\0");
             // As Program.Main: the handle first, so that Load runs once the window's thread is known.
             MainForm form = new MainForm();
