@@ -316,9 +316,10 @@ namespace TradeServer
             double initFund = (double)user.Attribute("INIT_FUND");
             double fee = m_lstTrade.Where(t => t.UserId == userId).Sum(t => t.Comm);
             double transferPL = m_lstTrade.Where(t => t.UserId == userId).Sum(t => t.TransferPL);
-            double bail = m_lstLot.Where(l => l.UserId == userId).Sum(l => Margin(l.CommodityId, l.BuySell, l.Price, l.Qty));
-            double floating = m_lstLot.Where(l => l.UserId == userId).Sum(l => Floating(l));
-            long held = m_lstLot.Where(l => l.UserId == userId).Sum(l => l.Qty);
+            List<Lot> lots = m_lstLot.Where(l => l.UserId == userId).ToList();
+            double bail = lots.Sum(l => Margin(l.CommodityId, l.BuySell, l.Price, l.Qty));
+            double floating = lots.Sum(l => Floating(l));
+            long held = lots.Sum(l => l.Qty);
             rep.Add("FIRM_ID", (string)user.Attribute("FIRM_ID"));
             rep.Add("FIRM_NAME", (string)user.Attribute("FIRM_NAME"));
             rep.Add("CURRENT_OPEN", held);
