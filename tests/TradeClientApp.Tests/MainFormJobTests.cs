@@ -319,12 +319,13 @@ namespace TradeClientApp.Tests
                 Key(form, Keys.F5);
                 Client.Pump(() => Rows(grid, "CommodityID", "AG01").Length > 0);
                 DataGridViewRow row = Rows(grid, "CommodityID", "AG01")[0];
+                decimal qty = decimal.Parse(row.Cells["BuyVHolding"].Value.ToString());
                 Client.Call(form, "dgHoldingCollect_CellDoubleClick", grid, new DataGridViewCellEventArgs(grid.Columns["BuyHolding"].Index, row.Index));
                 Client.Pump(100);
                 Assert.True(C<RadioButton>(form, "radioS").Checked);
                 Assert.True(C<RadioButton>(form, "radioL").Checked);
                 Assert.Equal(4999m, C<NumericUpDown>(form, "numericPrice").Value);
-                Assert.Equal(decimal.Parse(row.Cells["BuyVHolding"].Value.ToString()), C<NumericUpDown>(form, "numericQty").Value);
+                Assert.Equal(qty, C<NumericUpDown>(form, "numericQty").Value);
             }
         }
 
