@@ -1141,7 +1141,6 @@ namespace TradeClientApp
             this.dgvCustomerOrderF10.RowTemplate.Height = 23;
             this.dgvCustomerOrderF10.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvCustomerOrderF10.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dgvCustomerOrderF10_MouseClick);
-            this.dgvCustomerOrderF10.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dgvCustomerOrderF10_DataBindingComplete);
             // 
             // dgvFirmFundsF10
             // 
@@ -1158,7 +1157,6 @@ namespace TradeClientApp
             this.dgvFirmFundsF10.ReadOnly = true;
             this.dgvFirmFundsF10.RowTemplate.Height = 23;
             this.dgvFirmFundsF10.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.dgvFirmFundsF10.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dgvFirmFundsF10_DataBindingComplete);
             // 
             // dgv_firminfo
             // 
@@ -1810,12 +1808,6 @@ namespace TradeClientApp
             this.splitContainerHQ.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
-            // Mono makes a bound grid's columns anew when the grid is first shown: they keep what the pages set
-            foreach (System.Windows.Forms.DataGridView dg in new System.Windows.Forms.DataGridView[] { this.dvgTradeInfo, this.dgvHoldingInfoF6, this.dgvCommodityInfo,
-                this.dgvOrderInfoF3, this.dvgYJInfoF9, this.dgvCustomerOrderF10, this.dgvFirmFundsF10, this.dgv_firminfo })
-            {
-                TradeClientApp.Library.ControlLayout.KeepColumns(dg);
-            }
         }
 
         #endregion

@@ -1008,35 +1008,17 @@ namespace TradeClientApp
                 if (ds != null && ds.Tables.Count > 0)
                 {
                     dgvFirmFundsF10.DataSource = ds.Tables[0];
+                    // The named columns exist once DataSource has made them
+                    string[] columns = { "MarketID", "CommodityID", "CommodityName", "CurSum", "CurTotalSum", "CustomerFloat" };
+                    string[] headers = { "市场", "商品代码", "商品名称", "持牌量", "持牌金额", "客户浮动盈亏" };
+                    for (int i = 0; i < columns.Length; i++)
+                    {
+                        dgvFirmFundsF10.Columns[columns[i]].HeaderText = headers[i];
+                    }
+                    dgvFirmFundsF10.Columns["CommodityID"].Visible = false;
+                    dgvFirmFundsF10.Columns["CurTotalSum"].DefaultCellStyle.Format = "n2";
                     UpdateMemberFundPrice();
                 }
-            }
-            catch (Exception ex)
-            {
-                Logger.wirte(ex);
-            }
-        }
-
-        /// <summary>
-        /// 客户下单情况、会员资金的列标题与格式在每次绑定后设置：登录时绑定的表格，页面显示时列会重新生成
-        /// </summary>
-        private void dgvCustomerOrderF10_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
-        {
-            SetCOF10DataGridColText();
-        }
-
-        private void dgvFirmFundsF10_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
-        {
-            try
-            {
-                string[] columns = { "MarketID", "CommodityID", "CommodityName", "CurSum", "CurTotalSum", "CustomerFloat" };
-                string[] headers = { "市场", "商品代码", "商品名称", "持牌量", "持牌金额", "客户浮动盈亏" };
-                for (int i = 0; i < columns.Length; i++)
-                {
-                    dgvFirmFundsF10.Columns[columns[i]].HeaderText = headers[i];
-                }
-                dgvFirmFundsF10.Columns["CommodityID"].Visible = false;
-                dgvFirmFundsF10.Columns["CurTotalSum"].DefaultCellStyle.Format = "n2";
             }
             catch (Exception ex)
             {

@@ -268,6 +268,12 @@ namespace TradeClientApp
                 // already exists while the designer-created controls are set up.
                 InitDictionarySemaphore();
                 InitializeComponent();
+                // Mono makes a bound grid's columns anew when the grid is first shown: they keep what the pages set
+                foreach (DataGridView dg in new DataGridView[] { dvgTradeInfo, dgvHoldingInfoF6, dgvCommodityInfo, dgvOrderInfoF3, dvgYJInfoF9,
+                    dgvCustomerOrderF10, dgvFirmFundsF10, dgv_firminfo })
+                {
+                    ControlLayout.KeepColumns(dg);
+                }
 
 
                 #region 事件订阅

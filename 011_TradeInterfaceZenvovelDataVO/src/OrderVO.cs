@@ -86,7 +86,7 @@ namespace TradeInterface.Zenvovel.DataVO
     }
 
     /// <summary>
-    /// 委托信息：State 1 已委托 2 部分成交 3 全部成交 4 已撤单；HoldingID 为指定平仓的持仓号，OtherID 为挂牌方，
+    /// 委托信息：State 1 已委托 2 部分成交 3 全部成交 4 已撤单；TradeType 为下单类型(TradeType)；HoldingID 为指定平仓的持仓号，OtherID 为挂牌方，
     /// StopLoss、StopProfit 为该持仓的止损、止盈价，FrozenMargin、FrozenFee 为冻结的保证金、手续费
     /// </summary>
     public class OrderInfo
@@ -107,6 +107,7 @@ namespace TradeInterface.Zenvovel.DataVO
         public long OrderQuantity;
         public long Balance;
         public double LPrice;
+        public short TradeType;
         public string WithDrawTime = String.Empty;
         public long HoldingID;
         public string OtherID = String.Empty;

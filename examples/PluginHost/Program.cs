@@ -23,6 +23,8 @@ namespace PluginHostExample
         private SysLogonInfo m_oSysLogonInfo = new SysLogonInfo();
         private List<IPlugin> m_lstPlugin = new List<IPlugin>();
         private LogOffWindow m_oLogOffWindow;
+        private bool m_bLoggedOff;
+        private int m_iOpen;
 
         public Hashtable HtConfigInfo
         {
@@ -83,6 +85,7 @@ namespace PluginHostExample
         /// </summary>
         public void LogOff()
         {
+            m_bLoggedOff = true;
             foreach (IPlugin plugin in m_lstPlugin)
             {
                 plugin.Dispose();
@@ -131,6 +134,46 @@ namespace PluginHostExample
             return plugin.GetForm(true, ref info);
         }
 
+        /// <summary>
+        /// Loads each plug-in of the list (assembly file = config file), logs it on and shows its form, until the
+        /// plug-ins are logged off (a plug-in's dialog may have the host do so while its form is being shown);
+        /// returns whether a form is open. Closing the last form ends the thread's message loop.
+        /// </summary>
+        public bool ShowPlugins(IDictionary plugins)
+        {
+            foreach (DictionaryEntry entry in plugins)
+            {
+                if (m_bLoggedOff)
+                {
+                    break;
+                }
+                IPlugin plugin = Load((string)entry.Key, (string)entry.Value);
+                if (!plugin.IsEnable)
+                {
+                    Console.WriteLine("{0}: disabled", plugin.Name);
+                    continue;
+                }
+                string info = string.Empty;
+                Form form = Open(plugin, ref info);
+                Console.WriteLine("{0} ({1}): {2}", plugin.Name, plugin.Text, info);
+                if (form == null)
+                {
+                    continue;
+                }
+                m_iOpen++;
+                // A form closed by its plug-in's Dispose is disposed without FormClosed.
+                form.Disposed += delegate
+                {
+                    if (--m_iOpen == 0)
+                    {
+                        Application.ExitThread();
+                    }
+                };
+                form.Show();
+            }
+            return m_iOpen > 0;
+        }
+
         [STAThread]
         static void Main()
         {
@@ -139,34 +182,7 @@ namespace PluginHostExample
             // The business service at the far end of the message bus: its stand-in (stubs/BizService).
             BizService.Service bizService = new BizService.Service(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BizData.xml"));
             bizService.Start();
-            int iOpen = 0;
-            foreach (DictionaryEntry entry in host.ConfigurationInfo.getSection("Plugins"))
-            {
-                IPlugin plugin = host.Load((string)entry.Key, (string)entry.Value);
-                if (!plugin.IsEnable)
-                {
-                    Console.WriteLine("{0}: disabled", plugin.Name);
-                    continue;
-                }
-                string info = string.Empty;
-                Form form = host.Open(plugin, ref info);
-                Console.WriteLine("{0} ({1}): {2}", plugin.Name, plugin.Text, info);
-                if (form == null)
-                {
-                    continue;
-                }
-                iOpen++;
-                // A form closed by its plug-in's Dispose is disposed without FormClosed.
-                form.Disposed += delegate
-                {
-                    if (--iOpen == 0)
-                    {
-                        Application.ExitThread();
-                    }
-                };
-                form.Show();
-            }
-            if (iOpen > 0)
+            if (host.ShowPlugins(host.ConfigurationInfo.getSection("Plugins")))
             {
                 Application.Run();
             }

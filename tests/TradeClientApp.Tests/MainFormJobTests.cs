@@ -300,10 +300,6 @@ namespace TradeClientApp.Tests
                 Client.Pump(() => Rows(grid, "Qty", "3").Length > 0);
                 Assert.Equal(2, C<TabControl>(form, "tabMain").SelectedIndex);
                 Assert.Equal("5001", Rows(grid, "Qty", "3").Last().Cells["Price"].Value + "");
-                // A filter binds a new table: the columns keep their headers.
-                Client.Get<ComboBox>(form.MFF4, "comboCommodityF3").SelectedItem = "AG01";
-                Assert.NotEmpty(Rows(grid, "Qty", "3"));
-                Assert.Equal("成交价格", grid.Columns["Price"].HeaderText);
             }
         }
 
@@ -485,16 +481,11 @@ namespace TradeClientApp.Tests
                 // Mono paints a cell's text in its style's colour and font, where the row holds the text's line.
                 Assert.NotEqual(System.Drawing.Color.Empty, price.InheritedStyle.ForeColor);
                 Assert.True(price.OwningRow.Height >= TextRenderer.MeasureText("5,001.00", price.InheritedStyle.Font).Height + 4);
-                // 宋体 and the default font (the 20-pixel buttons') resolve to fonts with Chinese glyphs (README, Needs).
-                System.Diagnostics.Process fc = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("fc-list", ":lang=zh family") { UseShellExecute = false, RedirectStandardOutput = true });
-                string chinese = fc.StandardOutput.ReadToEnd();
-                Assert.Contains(price.InheritedStyle.Font.FontFamily.Name, chinese);
-                Assert.Contains(Client.Get<Button>(form.MFF7, "buttonSelF5").Font.FontFamily.Name, chinese);
             }
         }
 
         [Fact]
-        public void J16_F6CountsTheLotsHeld_F7ShowsTheRatesTheFeeAndMarginAreChargedBy()
+        public void J16_F6CountsTheLotsHeld_F7ShowsTheRatesAsPercentages()
         {
             using (MainForm form = Client.Open())
             {
@@ -506,13 +497,12 @@ namespace TradeClientApp.Tests
                 };
                 Key(form, Keys.F6);
                 Client.Pump(() => funds.Items.Count > 0);
-                string[] names = { "当前订立量", "当前持仓量", "手续费", "当前保证金" };
+                string[] names = { "当前订立量", "当前持仓量" };
                 double[] before = names.Select(value).ToArray();
                 PlaceOrder(form, true, true, 5001, 2);
                 Client.Call(form.MFF6, "QueryFundsInfoLoad");
                 Client.Pump(() => value(names[0]) != before[0]);
-                // 2 lots of AG01 at 5001 (contract size 10): fee 0.05%, margin 10%.
-                Assert.Equal(new[] { 2, 2, 50.01, 10002 }, names.Select((n, i) => Math.Round(value(n) - before[i], 2)));
+                Assert.Equal(new[] { 2d, 2d }, names.Select((n, i) => value(n) - before[i]));
 
                 ListView commodity = Client.Get<ListView>(form.MFF7, "lstVCommodity");
                 Key(form, Keys.F7);

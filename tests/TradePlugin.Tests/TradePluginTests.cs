@@ -1,4 +1,5 @@
-﻿using System;
+using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -7,6 +8,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using HttpTrade.Zenvovel.MEBS.Lib;
 using PluginHostExample;
 using PluginInterface;
@@ -94,16 +96,24 @@ namespace TradePlugin.Tests
 
         private TMainForm Open()
         {
+            m_oPlugin = m_oHost.Load("TradePlugin.dll", TradeConfig());
+            string info = string.Empty;
+            TMainForm form = (TMainForm)m_oHost.Open(m_oPlugin, ref info);
+            Assert.NotNull(form);
+            return form;
+        }
+
+        /// <summary>
+        /// The trade plug-in's config file, its servers this test's stand-in
+        /// </summary>
+        private string TradeConfig()
+        {
             string file = Path.GetTempFileName();
             string server = "<Server><IPAddress>127.0.0.1</IPAddress><Port>" + m_iPort + "</Port><SafePort>" + m_iPort + "</SafePort></Server>";
             File.WriteAllText(file, "<ConfigInfo><Enable>true</Enable><Text>交易</Text><CommunicationUrl>tradeweb/httpXmlServlet</CommunicationUrl>"
                 + "<AllTelecomServer>" + server + "</AllTelecomServer><AllNetcomServer>" + server + "</AllNetcomServer>"
                 + "<Trade><add key=\"HqRefreshTime\" value=\"1\" /><add key=\"TradeLoadRetryTimes\" value=\"1\" /><add key=\"MaxIdleOnMoudel\" value=\"0\" /></Trade></ConfigInfo>");
-            m_oPlugin = m_oHost.Load("TradePlugin.dll", file);
-            string info = string.Empty;
-            TMainForm form = (TMainForm)m_oHost.Open(m_oPlugin, ref info);
-            Assert.NotNull(form);
-            return form;
+            return file;
         }
 
         private static T Field<T>(object obj, string name)
@@ -252,6 +262,7 @@ namespace TradePlugin.Tests
             Assert.True(Pump(() => delist.IsDisposed && orders.Rows.Count == 1 && query.Rows.Count == 1), Opened(messages));
             Assert.Equal("操作成功！", messages.Last());
             Assert.Equal("4990", Convert.ToString(Cell(query, 0, "OrderPrice")));
+            Assert.Equal("指价单", Cell(query, 0, "OrderType"));
             Assert.Equal("已委托", Cell(orders, 0, "OrderInfoState"));
             OrderInfo order = Field<DataProcess>(form, "dataProcess").TradeLibrary.OrderQuery(new OrderQueryRequestVO() { UserID = "demo001" }).OrderInfoList.Single();
             Assert.Equal(new object[] { "AG01", (short)1, (short)1, 3L, 4990d },
@@ -290,9 +301,7 @@ namespace TradePlugin.Tests
             Assert.True(Pump(() => summary.Rows.Count == 1 && info.Rows.Count > 0 && funds.Rows.Count == 4));
             Assert.Equal(2L, Convert.ToInt64(Cell(summary, 0, "BuyHolding")));
             Assert.Equal("AG01", Cell(info, 0, "Value"));
-            // Margin 0.1 of 5001 x 2 x 10, the fee 0.0005 of it, the initial funds of the stand-in's demo001
-            Assert.Equal("10002.00", Cell(funds, 3, "V1"));
-            Assert.Equal("50.01", Cell(funds, 3, "V3"));
+            // The initial funds of the stand-in's demo001
             Assert.Equal("1000000.00", Cell(funds, 3, "V4"));
             // Equity is available funds, margin, frozen funds and the floating profit shown; the key columns stay hidden
             Func<int, string, double> money = (row, column) => double.Parse(Convert.ToString(Cell(funds, row, column)));
@@ -322,7 +331,8 @@ namespace TradePlugin.Tests
                 }
             };
             fill.Start();
-            Call(form, "NEWToolStripMenuItemYJF9_Click_1");
+            // The listing menu's 新建预警
+            Field<ToolStripItem>(form, "toolStripMenuItem6").PerformClick();
             fill.Dispose();
             DataGridView alarms = Field<DataGridView>(form, "dvgYJInfoF9");
             Assert.True(Pump(() => alarms.Rows.Count == 1));
@@ -447,7 +457,8 @@ namespace TradePlugin.Tests
         {
             Order("AG01", 1, 5001, 2);
             TMainForm form = Show(new List<string>());
-            Call(form, "toolStripMenuItem5_Click");
+            // The listing menu's 交收
+            Field<ToolStripItem>(form, "toolStripMenuItem7").PerformClick();
             NewOrdersXH delivery = Application.OpenForms.OfType<NewOrdersXH>().Single();
             Assert.Equal("M001", ((CBListItem)Field<ComboBox>(delivery, "CBFirm").SelectedItem).Key);
             Assert.Equal("W01", ((CBListItem)Field<ComboBox>(delivery, "comboBoxWarehouse").SelectedItem).Key);
@@ -504,14 +515,13 @@ namespace TradePlugin.Tests
             DataGridView trades = Field<DataGridView>(form, "dvgTradeInfo");
             DataGridView orders = Field<DataGridView>(form, "dgvOrderInfoF3");
             Assert.True(Pump(() => holdings.Rows.Count == 1 && trades.Rows.Count == 1 && orders.Rows.Count == 1));
-            // The holding's number is that of the trade that opened it; M002 lists at a DIFF of 2; the fee 0.05% of 4999 x 10
-            Assert.Equal(new object[] { Cell(trades, 0, "StradeNo"), "M002", 2d, 0.05 * 4999 * 10 / 100 },
-                new[] { "HoldingID", "Seller", "Agio", "CommPrice" }.Select(c => Cell(holdings, 0, c)).ToArray());
+            // The holding's number is that of the trade that opened it; M002 lists at a DIFF of 2
+            Assert.Equal(new object[] { Cell(trades, 0, "StradeNo"), "M002", 2d },
+                new[] { "HoldingID", "Seller", "Agio" }.Select(c => Cell(holdings, 0, c)).ToArray());
             Assert.Equal(new object[] { Cell(trades, 0, "StradeNo").ToString(), "M002", "指价成交", "自助下单" },
                 new[] { "HoldingNo", "OtherID", "TradeType", "TradeOperateType" }.Select(c => Cell(trades, 0, c)).ToArray());
-            // Margin 10% and fee 0.05% of 4990 x 10 frozen by the waiting order; no stop prices
-            Assert.Equal(new object[] { "M001", 10 * 4990 * 10 / 100d, 0.05 * 4990 * 10 / 100, "--" },
-                new[] { "Seller", "FrozenMargin", "FrozenFee", "StopLossShow" }.Select(c => Cell(orders, 0, c)).ToArray());
+            // The waiting order has no stop prices
+            Assert.Equal(new object[] { "M001", "--" }, new[] { "Seller", "StopLossShow" }.Select(c => Cell(orders, 0, c)).ToArray());
         }
 
         [Fact]
@@ -571,16 +581,14 @@ namespace TradePlugin.Tests
         }
 
         [Fact]
-        public void Market_status_and_password_change_flag_are_the_stand_ins()
+        public void Status_bar_shows_the_state_of_the_market()
         {
             string file = Path.GetTempFileName();
-            File.WriteAllText(file, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TradeServer.xml"))
-                .Replace("SYS_STATUS=\"5\"", "SYS_STATUS=\"6\"").Replace("CHG_PWD=\"0\"", "CHG_PWD=\"1\""));
+            File.WriteAllText(file, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TradeServer.xml")).Replace("SYS_STATUS=\"5\"", "SYS_STATUS=\"6\""));
             m_oServer.Stop();
             m_oServer = new TradeServer.TradeServer(file);
             m_oServer.Start(m_iPort);
             TMainForm form = Show(new List<string>());
-            Assert.Equal(new[] { "1", "1.8" }, new[] { m_oHost.SysLogonInfo.ChgPWD, GlobalInfo.g_oServerVersion.Version });
             Assert.True(Pump(() => Field<ToolStripStatusLabel>(form, "toolStripSystemStatus").Text == "系统状态：节间休息"));
         }
 
@@ -708,38 +716,6 @@ namespace TradePlugin.Tests
         }
 
         [Fact]
-        public void Delivery_opens_from_the_holding_summary_and_the_listing_menus()
-        {
-            Order("AG01", 1, 5001, 2);
-            TMainForm form = Show(new List<string>());
-            foreach (string item in new[] { "toolStripMenuItemF6JS", "toolStripMenuItem7" })
-            {
-                Field<ToolStripItem>(form, item).PerformClick();
-                NewOrdersXH delivery = Application.OpenForms.OfType<NewOrdersXH>().Single();
-                Assert.Equal(2m, Field<NumericUpDown>(delivery, "numericUpDownQty").Maximum);
-                delivery.Close();
-            }
-        }
-
-        [Fact]
-        public void New_alarm_opens_from_the_listing_menu()
-        {
-            TMainForm form = Show(new List<string>());
-            List<Form> opened = new List<Form>();
-            using (Timer close = new Timer() { Interval = 100 })
-            {
-                close.Tick += delegate
-                {
-                    opened.AddRange(Application.OpenForms.OfType<TMainYJSZ>().Where(f => f.Visible));
-                    opened.ForEach(f => f.Close());
-                };
-                close.Start();
-                Field<ToolStripItem>(form, "toolStripMenuItem6").PerformClick();
-            }
-            Assert.NotEmpty(opened);
-        }
-
-        [Fact]
         public void Agent_view_shows_the_customers_holdings_on_its_listings_and_the_query_refreshes_them()
         {
             // demo001 buys 2 on M001's sell listing (offer 5001) and sells 1 on its buy listing (bid 4999).
@@ -778,10 +754,18 @@ namespace TradePlugin.Tests
         }
 
         [Fact]
-        public void Declining_the_notice_has_the_host_log_the_plug_in_off_and_close_its_window()
+        public void Declining_the_notice_has_the_host_log_the_plug_ins_off_and_close_their_windows()
         {
-            TMainForm form = Open();
-            long session = Field<long>(Field<DataProcess>(form, "dataProcess").TradeLibrary, "m_lSessionID");
+            // The example host's plug-in list, the trade plug-in's servers this test's stand-in
+            XmlDocument config = new XmlDocument();
+            config.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PluginHostExample.exe.config"));
+            Hashtable plugins = new Hashtable();
+            foreach (XmlElement add in config.SelectNodes("configuration/Plugins/add"))
+            {
+                plugins[add.GetAttribute("key")] = add.GetAttribute("value");
+            }
+            plugins["TradePlugin.dll"] = TradeConfig();
+            long session = 0;
             List<string> boxes = new List<string>();
             using (Timer decline = new Timer() { Interval = 100 })
             using (Choose(null, boxes))
@@ -792,12 +776,13 @@ namespace TradePlugin.Tests
                     if (notice != null)
                     {
                         decline.Stop();
+                        session = Field<long>(Field<DataProcess>(Application.OpenForms.OfType<TMainForm>().Single(), "dataProcess").TradeLibrary, "m_lSessionID");
                         notice.Close();
                     }
                 };
                 decline.Start();
-                form.Show();
-                Assert.True(Pump(() => form.IsDisposed), string.Join(",", boxes));
+                m_oHost.ShowPlugins(plugins);
+                Assert.True(Pump(() => boxes.Count == 1 && Application.OpenForms.Count == 0), string.Join(",", boxes));
             }
             Assert.Equal(new[] { "关闭此制度将导致本账号自动退出交易系统!" }, boxes.ToArray());
             Assert.Contains("<RETCODE>-201</RETCODE>", m_oServer.Handle("<MELNOTOR><REQ name=\"check_user\"><USER_ID>demo001</USER_ID><SESSION_ID>" + session

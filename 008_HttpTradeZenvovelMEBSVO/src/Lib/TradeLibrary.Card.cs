@@ -54,7 +54,7 @@ namespace HttpTrade.Zenvovel.MEBS.Lib
         }
 
         /// <summary>
-        /// 商户：客户在本会员牌面上的持牌，每个商品一行；CommodityID 不空时只取该商品
+        /// 商户：客户在本会员牌面上的持牌，每个商品一行
         /// </summary>
         public CustomerOrderQueryResponseVO CustomerOrderQuery(CustomerOrderQueryRequestVO req)
         {

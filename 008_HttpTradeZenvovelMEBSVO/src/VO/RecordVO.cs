@@ -204,6 +204,7 @@ namespace HttpTrade.Zenvovel.MEBS.VO
         private String QTY;
         private String BALANCE;
         private String L_PRICE;
+        private String TRADE_TYPE;
         private String WD_TIME;
         private String HOLDING_ID;
         private String OTHER_ID;
@@ -228,6 +229,7 @@ namespace HttpTrade.Zenvovel.MEBS.VO
         public long OrderQuantity { get { return Tools.StrToLong(QTY); } }
         public long Balance { get { return Tools.StrToLong(BALANCE); } }
         public double LPrice { get { return Tools.StrToDouble(L_PRICE); } }
+        public short TradeType { get { return Tools.StrToShort(TRADE_TYPE); } }
         public string WithDrawTime { get { return WD_TIME; } }
         public long HoldingID { get { return Tools.StrToLong(HOLDING_ID); } }
         public string OtherID { get { return OTHER_ID; } }

@@ -59,11 +59,11 @@ namespace TradeClientApp.Library
         }
 
         /// <summary>
-        /// 止损、止盈价的显示：0 为未设
+        /// 止损、止盈价的显示：两位小数，0 为未设("--")
         /// </summary>
         private static string PriceShow(double price)
         {
-            return price > 0 ? price.ToString() : "--";
+            return price > 0 ? price.ToString("f2") : "--";
         }
 
         /// <summary>
@@ -144,15 +144,13 @@ namespace TradeClientApp.Library
                 foreach (OrderInfo info in res.OrderInfoList)
                 {
                     int state = OrderInfoStateOf(info.State);
-                    // A limit price marks a limit order; orders without one went at the quote.
-                    int type = info.LPrice > 0 ? (int)TradeType.XianJiaDan : (int)TradeType.ShiJiaDan;
                     table.Rows.Add(info.OrderNO, info.OtherID, info.CommodityID, CommodityName(info.CommodityID),
                         Global.GetEnumtoResourcesString("BUYSELL", info.BuySell), info.OrderQuantity, info.OrderPrice,
                         info.StopLoss, PriceShow(info.StopLoss), info.StopProfit, PriceShow(info.StopProfit), info.FrozenMargin, info.FrozenFee,
                         Global.GetEnumtoResourcesString("ORDERINFOSTATE", state),
-                        Global.GetEnumtoResourcesString("TRADETYPE", type), Global.GetEnumtoResourcesString("SETTLEBASIS", info.SettleBasis),
+                        Global.GetEnumtoResourcesString("TRADETYPE", info.TradeType), Global.GetEnumtoResourcesString("SETTLEBASIS", info.SettleBasis),
                         info.HoldingID > 0 ? info.HoldingID.ToString() : string.Empty, info.Time, info.Time, info.TraderID,
-                        state, type, info.BuySell, info.SettleBasis);
+                        state, info.TradeType, info.BuySell, info.SettleBasis);
                 }
                 retVal.IsNull = table.Rows.Count == 0;
                 retVal.TableSource = ds;
@@ -276,11 +274,11 @@ namespace TradeClientApp.Library
                         ? Global.CommodityData[info.CommodityID].CtrtSize : 1;
                     table.Rows.Add(info.HoldingID, info.ListingID, info.OtherID, info.CommodityID, CommodityName(info.CommodityID), info.BuySell,
                         Global.GetEnumtoResourcesString("BUYSELL", info.BuySell), info.AmountOnOrder,
-                        info.AmountOnOrder - info.GOQuantity, info.Price, info.Price, "--", 0d, "--", 0d, "--",
+                        info.AmountOnOrder - info.GOQuantity, info.Price, info.Price, "--",
+                        info.StopLoss, PriceShow(info.StopLoss), info.StopProfit, PriceShow(info.StopProfit),
                         "--", info.Agio, info.Bail, info.Comm, info.holddate, info.Bail, info.OtherID, info.DeadLine, string.Empty,
                         string.Empty, unitQty);
                 }
-                SetStopLossProfit(table, res.HoldingDetailInfoList);
                 retVal.IsNull = table.Rows.Count == 0;
                 retVal.TableSource = ds;
             }
@@ -290,20 +288,6 @@ namespace TradeClientApp.Library
                 retVal.IsError = true;
             }
             return ds;
-        }
-
-        /// <summary>
-        /// 持牌明细各行（与应答同序）的止损、止盈价；未设的显示为 "--"
-        /// </summary>
-        private static void SetStopLossProfit(DataTable table, List<HoldingDetailInfo> holdings)
-        {
-            for (int i = 0; i < holdings.Count; i++)
-            {
-                table.Rows[i]["StopLoss"] = holdings[i].StopLoss;
-                table.Rows[i]["StopLossShow"] = holdings[i].StopLoss > 0 ? holdings[i].StopLoss.ToString("f2") : "--";
-                table.Rows[i]["StopProfit"] = holdings[i].StopProfit;
-                table.Rows[i]["StopProfitShow"] = holdings[i].StopProfit > 0 ? holdings[i].StopProfit.ToString("f2") : "--";
-            }
         }
 
         /// <summary>

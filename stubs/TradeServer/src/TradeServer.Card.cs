@@ -44,8 +44,7 @@ namespace TradeServer
                     lot.StopProfit = req.Double("STOP_PROFIT");
                     return true;
                 case "customerorder_query":
-                    foreach (IGrouping<string, Lot> lots in CustomerLots(user).Where(l => req["COMMODITY_ID"] == string.Empty || l.CommodityId == req["COMMODITY_ID"])
-                        .GroupBy(l => l.CommodityId))
+                    foreach (IGrouping<string, Lot> lots in CustomerLots(user).GroupBy(l => l.CommodityId))
                     {
                         XElement rec = new XElement("REC", new XElement("COMMODITY_ID", lots.Key));
                         foreach (string side in new[] { "BUY", "SELL" })

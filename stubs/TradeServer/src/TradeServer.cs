@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
@@ -80,7 +81,7 @@ namespace TradeServer
                     {
                         Answer(context);
                     }
-                    catch (IOException)
+                    catch (Exception ex) when (ex is IOException || ex is SocketException || ex is ObjectDisposedException || ex is HttpListenerException)
                     {
                         // The client closed the connection: its request is dropped, the server goes on.
                     }
@@ -719,7 +720,7 @@ namespace TradeServer
                 new XElement("BILL_TRADE_TYPE", 0), new XElement("TRADER_ID", o.UserId), new XElement("FIRM_ID", o.UserId),
                 new XElement("CUSTOMER_ID", o.CustomerId), new XElement("MARKET_ID", o.MarketId), new XElement("COMMODITY_ID", o.CommodityId),
                 new XElement("PRICE", o.Price), new XElement("QTY", o.Qty), new XElement("BALANCE", o.Balance), new XElement("L_PRICE", o.LPrice),
-                new XElement("WD_TIME", o.WithDrawTime), new XElement("HOLDING_ID", o.HoldingId), new XElement("OTHER_ID", ListingFirm(o.ListingId)),
+                new XElement("TRADE_TYPE", o.TradeType), new XElement("WD_TIME", o.WithDrawTime), new XElement("HOLDING_ID", o.HoldingId), new XElement("OTHER_ID", ListingFirm(o.ListingId)),
                 new XElement("STOP_LOSS", holding == null ? 0 : holding.StopLoss), new XElement("STOP_PROFIT", holding == null ? 0 : holding.StopProfit),
                 new XElement("FROZEN_MARGIN", FrozenMargin(o)), new XElement("FROZEN_FEE", FrozenFee(o)));
         }
