@@ -24,7 +24,6 @@ namespace PluginHostExample
         private List<IPlugin> m_lstPlugin = new List<IPlugin>();
         private LogOffWindow m_oLogOffWindow;
         private bool m_bLoggedOff;
-        private int m_iOpen;
 
         public Hashtable HtConfigInfo
         {
@@ -141,6 +140,7 @@ namespace PluginHostExample
         /// </summary>
         public bool ShowPlugins(IDictionary plugins)
         {
+            int iOpen = 0;
             foreach (DictionaryEntry entry in plugins)
             {
                 if (m_bLoggedOff)
@@ -160,18 +160,18 @@ namespace PluginHostExample
                 {
                     continue;
                 }
-                m_iOpen++;
+                iOpen++;
                 // A form closed by its plug-in's Dispose is disposed without FormClosed.
                 form.Disposed += delegate
                 {
-                    if (--m_iOpen == 0)
+                    if (--iOpen == 0)
                     {
                         Application.ExitThread();
                     }
                 };
                 form.Show();
             }
-            return m_iOpen > 0;
+            return iOpen > 0;
         }
 
         [STAThread]
