@@ -272,6 +272,8 @@ namespace TradePlugin.Tests
             form.GetType().GetField("_XJGridContextMenuRowIndex", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 0);
             Call(form, "toolStripMenuItemWithdrawOrder_Click");
             Assert.True(Pump(() => messages.Count == 2 && orders.Rows.Count == 0), Opened(messages));
+            // 委托查询 lists the day's orders: the withdrawn one stays there
+            Assert.Equal(new object[] { 1, "已撤单" }, new object[] { query.Rows.Count, Cell(query, 0, "OrderInfoState") });
         }
 
         [Fact]
@@ -514,13 +516,13 @@ namespace TradePlugin.Tests
             DataGridView holdings = Field<DataGridView>(form, "dgvHoldingDetailInfo");
             DataGridView trades = Field<DataGridView>(form, "dvgTradeInfo");
             DataGridView orders = Field<DataGridView>(form, "dgvOrderInfoF3");
-            Assert.True(Pump(() => holdings.Rows.Count == 1 && trades.Rows.Count == 1 && orders.Rows.Count == 1));
+            Assert.True(Pump(() => holdings.Rows.Count == 1 && trades.Rows.Count == 1 && orders.Rows.Count == 2));
             // The holding's number is that of the trade that opened it; M002 lists at a DIFF of 2
             Assert.Equal(new object[] { Cell(trades, 0, "StradeNo"), "M002", 2d },
                 new[] { "HoldingID", "Seller", "Agio" }.Select(c => Cell(holdings, 0, c)).ToArray());
             Assert.Equal(new object[] { Cell(trades, 0, "StradeNo").ToString(), "M002", "指价成交", "自助下单" },
                 new[] { "HoldingNo", "OtherID", "TradeType", "TradeOperateType" }.Select(c => Cell(trades, 0, c)).ToArray());
-            // The waiting order has no stop prices
+            // The waiting order, listed first above the filled one, has no stop prices
             Assert.Equal(new object[] { "M001", "--" }, new[] { "Seller", "StopLossShow" }.Select(c => Cell(orders, 0, c)).ToArray());
         }
 

@@ -118,7 +118,7 @@ namespace TradeClientApp.Library
         }
 
         /// <summary>
-        /// 指价摘牌单（委托）：表 "Order"
+        /// 当日委托（各状态，指价摘牌单只列已委托的）：表 "Order"
         /// </summary>
         public DataSet QueryOrderInfo(OrderQueryRequestVO req, SystemStatus status, ref ResponseReturnValue retVal)
         {
@@ -135,7 +135,7 @@ namespace TradeClientApp.Library
             ds.Tables.Add(table);
             try
             {
-                OrderQueryResponseVO res = TradeLibrary.OrderQuery(req);
+                OrderQueryResponseVO res = TradeLibrary.AllOrderQuery(req);
                 SetReturnValue(retVal, res, "委托");
                 if (retVal.IsError)
                 {
