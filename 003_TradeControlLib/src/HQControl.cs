@@ -55,9 +55,9 @@ namespace TradeControlLib
             int CurrentMaxBuyPrice = (int)price + BasePrice;
             for (int i = 0; i < 3; i++)
             {
-                // Below 6 the lower range would reach zero or negative, so the price itself is
+                // Below 7 the lower range would reach zero or negative, so the price itself is
                 // used for all six levels, duplicates included.
-                if (price < 6)
+                if (price < 7)
                 {
                     PriceInfoList.Add(price);
                     continue;
@@ -89,7 +89,7 @@ namespace TradeControlLib
             int CurrentMinSellPrice = (int)price - BasePrice;
             for (int i = 0; i < 3; i++)
             {
-                if (price < 6)
+                if (price < 7)
                 {
                     PriceInfoList.Add(price);
                     continue;
