@@ -82,7 +82,7 @@ namespace PreventAttack
 
                 try
                 {
-                    filestrm = new FileStream(fileName, FileMode.Open);
+                    filestrm = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
                     reader = new BinaryReader(filestrm);
 
                     // ReadString expects one length-prefixed string, as written by
