@@ -124,10 +124,9 @@ namespace ToolsLibrary
         /// </summary>
         public static string Key_ClientRepoet_CloseOrder_Ttlrec = "TTLREC";
         /// <summary>
-        /// This value starts with a space and differs from "QUANTITY_SUM" in every lookup that
-        /// matches by exact string.
+        /// This value is "QUANTITY_SUM" and must match it by exact string.
         /// </summary>
-        public static string Key_ClientRepoet_CloseOrder_QuantutySum = " QUANTITY_SUM";
+        public static string Key_ClientRepoet_CloseOrder_QuantutySum = "QUANTITY_SUM";
         public static string Key_ClientRepoet_CloseOrder_ClosePLSum = "CLOSE_PL_SUM";
         public static string Key_ClientRepoet_CloseOrder_TradeFeeSum = "TRADE_FEE_SUM";
 
@@ -167,9 +166,9 @@ namespace ToolsLibrary
 
         public static string Key_ClientRepoet_Orders_Ttlrec = "TTLREC";
         /// <summary>
-        /// This carries the same leading-space text as the close-order quantity sum.
+        /// This carries the same text as the close-order quantity sum.
         /// </summary>
-        public static string Key_ClientRepoet_Orders_QuantutySum = " QUANTITY_SUM";
+        public static string Key_ClientRepoet_Orders_QuantutySum = "QUANTITY_SUM";
         public static string Key_ClientRepoet_Orders_TradeFundsSum = "TRADE_FUNDS_SUM";
         public static string Key_ClientRepoet_Orders_TradeFeeSum = "TRADE_FEE_SUM";
 
@@ -332,9 +331,9 @@ namespace ToolsLibrary
 
 	public static string Key_MemberReport_CloseOrder_Ttlrec="TTLREC";
 	/// <summary>
-	/// This has the same leading-space value as the client quantity sums.
+	/// This has the same value as the client quantity sums.
 	/// </summary>
-	public static string Key_MemberReport_CloseOrder_QuantutySum=" QUANTITY_SUM";
+	public static string Key_MemberReport_CloseOrder_QuantutySum="QUANTITY_SUM";
 	public static string Key_MemberReport_CloseOrder_ClosePLSum="CLOSE_PL_SUM";
 	public static string Key_MemberReport_CloseOrder_TradeFeeSum="TRADE_FEE_SUM";
 	
@@ -372,7 +371,7 @@ namespace ToolsLibrary
 	public static string Key_MemberReport_Orders_req_IsDesc="ISDESC";
 
 	public static string Key_MemberReport_Orders_Ttlrec="TTLREC";
-	public static string Key_MemberReport_Orders_QuantutySum=" QUANTITY_SUM";
+	public static string Key_MemberReport_Orders_QuantutySum="QUANTITY_SUM";
 	public static string Key_MemberReport_Orders_TradeFundsSum="TRADE_FUNDS_SUM";
 	public static string Key_MemberReport_Orders_TradeFeeSum="TRADE_FEE_SUM";
 	
@@ -492,10 +491,10 @@ namespace ToolsLibrary
 	public static string Key_MemberReport_FundsStat_Interest="INTEREST";	
 	public static string Key_MemberReport_FundsStat_Member_Retention_Fee="MEMBER_RETENTION_FEE";
 	/// <summary>
-	/// This per-record key holds the text EXCHANGE_RETENTION_FEE_SUM, the same text as the total
-	/// key above. A lookup with either field reads the same response field.
+	/// This per-record key holds the text EXCHANGE_RETENTION_FEE, distinct from the total
+	/// key above.
 	/// </summary>
-	public static string Key_MemberReport_FundsStat_Exchange_Retention_Fee="EXCHANGE_RETENTION_FEE_SUM";
+	public static string Key_MemberReport_FundsStat_Exchange_Retention_Fee="EXCHANGE_RETENTION_FEE";
 	public static string Key_MemberReport_FundsStat_Get_Customer_Fee="GET_CUSTOMER_FEE";
 	public static string Key_MemberReport_FundsStat_Get_Customer_Delay_Fee="GET_CUSTOMER_DELAY_FEE";
 	/// <summary>
