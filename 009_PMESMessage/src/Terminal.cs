@@ -257,15 +257,23 @@ namespace PMESMessage
             if (Events[messageReceived] != null)
             {
                 EventHandler<MessageEventArgs> temp = (EventHandler<MessageEventArgs>)Events[messageReceived];
-                // Handlers go to MainForm's UI thread only when called from another thread. With
-                // no MainForm, or when InvokeRequired is false (already on that thread, or no
-                // handle yet), they run on a thread-pool thread.
-                if (IsConnected && ServiceSite != null && ServiceSite.MainForm != null && !ServiceSite.MainForm.IsDisposed && ServiceSite.MainForm.InvokeRequired)
+                // Handlers are posted to MainForm's UI thread whenever its handle exists. With
+                // no MainForm, or no handle yet, they run on thread-pool threads.
+                if (IsConnected && ServiceSite != null && ServiceSite.MainForm != null && !ServiceSite.MainForm.IsDisposed && ServiceSite.MainForm.IsHandleCreated)
                 {
                     ServiceSite.MainForm.BeginInvoke(temp, this, e);
                 }
                 else
-                    temp.BeginInvoke(this, e, null, null);
+                {
+                    foreach (EventHandler<MessageEventArgs> handler in temp.GetInvocationList())
+                        handler.BeginInvoke(this, e, ar =>
+                        {
+                            // A handler's exception is traced here, as in TransferStation, so that
+                            // it fails only this delivery.
+                            try { ((EventHandler<MessageEventArgs>)ar.AsyncState).EndInvoke(ar); }
+                            catch (Exception ex) { System.Diagnostics.Trace.WriteLine(ex); }
+                        }, handler);
+                }
             }
         }
 
