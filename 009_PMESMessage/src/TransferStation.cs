@@ -161,10 +161,17 @@ namespace PMESMessage
         /// <param name="ar"></param>
         private void CastingCallback(IAsyncResult ar)
         {
-            // EndInvoke pairs each BeginInvoke and rethrows, on the pool thread, any exception
-            // that Casting raised.
+            // EndInvoke pairs each BeginInvoke; any exception that Casting raised is traced here
+            // so that it fails only this delivery.
             EventHandler<MessageEventArgs> stub = (EventHandler<MessageEventArgs>)ar.AsyncState;
-            stub.EndInvoke(ar);
+            try
+            {
+                stub.EndInvoke(ar);
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.WriteLine(ex);
+            }
         }
 
         /// <summary>
