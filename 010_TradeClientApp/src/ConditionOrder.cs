@@ -1853,8 +1853,9 @@ namespace TradeClientApp
         /// <param name="e"></param>
         private void txtOrderNumber_Enter(object sender, EventArgs e)
         {
-            // Nothing is computed until an order price exists.
-            if (txtOrderPrice.Text.Length < 1)
+            // Nothing is computed until a readable order price exists.
+            double numericPrice;
+            if (txtOrderPrice.Text.Length < 1 || !double.TryParse(txtOrderPrice.Text, out numericPrice))
                 return;
             try
             {
@@ -1881,7 +1882,7 @@ namespace TradeClientApp
             ht.Add("Commodity", this.comboCommodityOrder.Text);
             ht.Add("B_SType", b_sType);
             ht.Add("O_LType", o_lType);
-            ht.Add("numericPrice", Convert.ToDouble(this.txtOrderPrice.Text));
+            ht.Add("numericPrice", numericPrice);
             ht.Add("labelPrevClearV", 0);
             ht.Add("tbTranc_comboTranc", Global.FirmID);
             ht.Add("Times", querytimes);
