@@ -73,6 +73,8 @@ namespace TradeClientApp.Forms
         private void holdingServiceBll_CompleteQueryHoldingDetail(object sender, EventArgs e)
         {
             HandleCreated();
+            if (this.IsDisposed || !this.IsHandleCreated)
+                return;
 
             // Invoke is synchronous: the grid is filled on the UI thread before the event handler
             // returns.
@@ -81,9 +83,10 @@ namespace TradeClientApp.Forms
 
         private void HandleCreated()
         {
-            // Invoke needs a window handle, so this waits in 100 ms steps until the handle exists.
-            // The wait blocks whichever thread raised the completion event.
-            while (!this.IsHandleCreated)
+            // Invoke needs a window handle, so this waits in 100 ms steps until the handle exists
+            // or the form is disposed. The wait blocks whichever thread raised the completion
+            // event.
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 //线程休眠100毫秒
                 System.Threading.Thread.Sleep(100);
@@ -392,7 +395,7 @@ namespace TradeClientApp.Forms
             // The refresh runs only when the counter exceeds the MaxIdleRefreshButton setting,
             // with 5 passed as the fallback. At 5 a count of 5 does nothing and 6 reloads; the
             // counter then restarts at 0.
-            if (MB.IdleRefreshButton >
+            if (MB != null && MB.IdleRefreshButton >
                 Tools.StrToInt((string)Global.HTConfig["MaxIdleRefreshButton"], 5))
             {
                 QueryHoldingDetailInfoLoad();
