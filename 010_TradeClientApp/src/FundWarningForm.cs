@@ -250,9 +250,12 @@ namespace TradeClientApp
         private void FundWarningForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             CloseForm();
-            // Cancelling every close keeps the single instance alive, so Instance() keeps
+            // Cancelling a user's close keeps the single instance alive, so Instance() keeps
             // returning the same window; only Dispose clears the cached reference.
-            e.Cancel = true;
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+            }
         }
     }
 }
