@@ -749,14 +749,9 @@ namespace TradeClientApp
         //线程调用自动刷新行情函数
 		public void Thread_RFGetCommoity(object o)
 		{
-			CommodityInfo commodityInfo = dataProcess.QueryCommodityInfo( marketID,(string)o);
-			rfgetcommodity = new RFGetCommoityCallback(th_RFGetCommoity);
-			this.Invoke( rfgetcommodity,new object[] { commodityInfo });
-		}
-
-		private void th_RFGetCommoity(CommodityInfo commodityInfo)
-		{
-			MFF7.htCommodity[MFF7.comboCommodityF5.Text] = commodityInfo;
+			string commodityKey = (string)o;
+			CommodityInfo commodityInfo = dataProcess.QueryCommodityInfo( marketID,commodityKey);
+			this.Invoke( (MethodInvoker)delegate { MFF7.htCommodity[commodityKey] = commodityInfo; });
 		}
         #endregion
 		

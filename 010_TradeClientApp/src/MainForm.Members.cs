@@ -149,7 +149,6 @@ namespace TradeClientApp
 
         #region 代理变量
         private delegate void StringObjCallback(object _commodityItem);
-        private delegate void RFGetCommoityCallback(CommodityInfo commodityInfo);
         private delegate void CommdityInfoCallback(CommodityInfo commodityInfo);
         private delegate void Order_CommdityInfoCallback(CommodityInfo commodityInfo);
         private delegate void NumericQtyInfoCallback(CommodityInfo commodityInfo, long TradeNum, long ltimes);
@@ -160,7 +159,6 @@ namespace TradeClientApp
         Order_CommdityInfoCallback butOrderComm;
         CommdityInfoCallback commdityInfo;
         NumericQtyInfoCallback numericQtyInfo;
-        RFGetCommoityCallback rfgetcommodity;
         //给驻留GN品种Label赋值
         private StringObjCallback fillGNText;
         #endregion
