@@ -1101,7 +1101,15 @@ namespace TradeClientApp
 			// Double-clicking only places an order once a quantity above 0 has been entered.
 			if(numericQty.Value > 0)
 			{
-				numericPrice.Value = ToDecimal(labelBidV.Text);
+				try
+				{
+					numericPrice.Value = ToDecimal(labelBidV.Text);
+				}
+				catch(Exception exp)
+				{
+					FillInfoText(UnlawfulPrice,Global.ErrorColor,displayInfo);
+					return;
+				}
 				buttonOrder_Click(this,null);
 			}
 		}
