@@ -64,7 +64,15 @@ namespace TradeClientApp
             // receives null event args.
             if (numericQty.Value > 0)
             {
-                numericPrice.Value = ToDecimal(labelLastV.Text);
+                try
+                {
+                    numericPrice.Value = ToDecimal(labelLastV.Text);
+                }
+                catch
+                {
+                    FillInfoText(UnlawfulPrice, Global.ErrorColor, displayInfo);
+                    return;
+                }
                 this.buttonOrder_Click(this, null);
             }
         }
@@ -73,7 +81,15 @@ namespace TradeClientApp
         {
             if (numericQty.Value > 0)
             {
-                numericPrice.Value = ToDecimal(labelOfferV.Text);
+                try
+                {
+                    numericPrice.Value = ToDecimal(labelOfferV.Text);
+                }
+                catch
+                {
+                    FillInfoText(UnlawfulPrice, Global.ErrorColor, displayInfo);
+                    return;
+                }
                 this.buttonOrder_Click(this, null);
             }
         }
@@ -359,7 +375,7 @@ namespace TradeClientApp
                 {
                     TimeSpan span = DateTime.Now.Subtract(IdleStartTime);
 
-                    if (span.Minutes >= IniData.GetInstance().LockTime)
+                    if (span.TotalMinutes >= IniData.GetInstance().LockTime)
                     {
                         this.LockSet(false);
                     }
