@@ -934,11 +934,14 @@ namespace TradeClientApp
             }
             finally
             {
-                // This runs as soon as the order has been queued or validation has failed. The
-                // result arrives later through OrderMessage or OrderMessageX, which restore the
-                // controls again.
+                // This runs as soon as the order has been queued or validation has failed. While a
+                // queued order is pending the busy mask shows, and OrderMessage or OrderMessageX
+                // restore the controls later.
                 _waitCommit = false;
-                this.SetSubmitControls(false);
+                if (!this.gbMask.Visible)
+                {
+                    this.SetSubmitControls(false);
+                }
             }
         }
 
@@ -1586,6 +1589,17 @@ namespace TradeClientApp
             catch (Exception e)
             {
                 Logger.wirte(e);
+                try
+                {
+                    if (this.IsHandleCreated)
+                    {
+                        this.BeginInvoke(new ResponseVOSCallback(OrderMessage), new object[] { null, null, false });
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Logger.wirte(ex);
+                }
             }
             finally
             {
@@ -1722,6 +1736,17 @@ namespace TradeClientApp
             catch (Exception e)
             {
                 Logger.wirte(e);
+                try
+                {
+                    if (this.IsHandleCreated)
+                    {
+                        this.BeginInvoke(new ResponseVOCallback(OrderMessageX), new object[] { null });
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Logger.wirte(ex);
+                }
             }
             finally
             {
@@ -1750,16 +1775,17 @@ namespace TradeClientApp
                 }
                 else
                 {
+                    String msg = responseVO != null ? responseVO.RetMessage : "未知异常!";
                     if (IniData.GetInstance().FailShowDialog)
                     {
-                        MessageForm fom2 = new MessageForm("系统提示", responseVO.RetMessage, 1, StatusBarType.HINTERROR);
+                        MessageForm fom2 = new MessageForm("系统提示", msg, 1, StatusBarType.HINTERROR);
                         fom2.Owner = this;
                         fom2.ShowDialog();
                         fom2.Dispose();
                     }
                     else
                     {
-                        FillInfoText(responseVO.RetMessage, StatusBarType.HINTERROR, true);
+                        FillInfoText(msg, StatusBarType.HINTERROR, true);
                     }
                 }
                 this.SetSubmitControls(false);
@@ -1876,6 +1902,7 @@ namespace TradeClientApp
             {
                 waitHandle.WaitOne();
             }
+            _ParentForm.HQRefreashed -= new TMainForm.RefreshHQHanlder(BindTextBoxSHQ);
             Global.IsOpenPWarehouse = false;
         }
 
