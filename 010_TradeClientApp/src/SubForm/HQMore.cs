@@ -419,6 +419,10 @@ namespace TradeClientApp.SubForm
             //点击了卖方摘单
             if (lb.Name.Contains("S"))
             {
+                if (sellHQList == null || sellHQList.Count < index || sellHQList[index - 1].OL == null || sellHQList[index - 1].OL.Count < rank)
+                {
+                    return;
+                }
                 PendingDataVO pdvo = sellHQList[index - 1].OL[rank - 1];
                 // The last argument tells the dialog the side: 1 for a sell order, 2 for a buy
                 // order.
@@ -427,6 +431,10 @@ namespace TradeClientApp.SubForm
             }
             else if (lb.Name.Contains("B"))
             {
+                if (buyHQList == null || buyHQList.Count < index || buyHQList[index - 1].OL == null || buyHQList[index - 1].OL.Count < rank)
+                {
+                    return;
+                }
                 PendingDataVO pdvo = buyHQList[index - 1].OL[rank - 1];
                 PendingSure dialog = new PendingSure(mainForm, pdvo, 2);
                 dialog.ShowDialog();
