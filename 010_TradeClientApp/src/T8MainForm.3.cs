@@ -394,7 +394,7 @@ namespace TradeClientApp
 						{
 							this.comboOperator.SelectedIndex = 3;
 						}
-						if (this.comboBoxTransfer.Focused && this.comboBoxTransfer.Items.Count > 2)
+						if (this.comboBoxTransfer.Focused && this.comboBoxTransfer.Items.Count > 3)
 						{
 							this.comboBoxTransfer.SelectedIndex = 3;
 						}
@@ -611,7 +611,7 @@ namespace TradeClientApp
 				// numbers, so tick sizes with up to five decimal places divide exactly; for
 				// example 12.35 becomes 1235000, and with a tick of 0.05 (5000) the remainder is
 				// 0.
-				if ((System.Convert.ToInt64(this.numericUpDownPrice.Value * 100000) % System.Convert.ToInt64((decimal)(double)(commodityInfo.Spread) * 100000)) != 0 && !this.numericUpDownPrice.Visible)
+				if ((System.Convert.ToInt64(this.numericUpDownPrice.Value * 100000) % System.Convert.ToInt64((decimal)(double)(commodityInfo.Spread) * 100000)) != 0 && this.numericUpDownPrice.Visible)
 				{
 					string errorPrice = Global.M_ResourceManager.GetString("TradeStr_MainForm_ErrorPrice");
 					this.FillInfoText(errorPrice + "【" + commodityInfo.Spread + "】", Global.ErrorColor, true);
