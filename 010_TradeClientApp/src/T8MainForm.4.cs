@@ -74,9 +74,8 @@ namespace TradeClientApp
                     return;
                 }
                 // The quantity must be a whole multiple of MinQty; e.g. 25 with MinQty 10 leaves 5
-                // and is rejected. A MinQty of 0 gives NaN, which is not equal to 0, so every
-                // quantity is rejected.
-                if (Convert.ToDouble(numericUpDownNum.Value) % Convert.ToDouble(commodityInfo.MinQty) != 0)
+                // and is rejected. A MinQty of 0 means no lot size, so the check is skipped.
+                if (commodityInfo.MinQty != 0 && Convert.ToDouble(numericUpDownNum.Value) % Convert.ToDouble(commodityInfo.MinQty) != 0)
                 {
                     string strFormat = Global.M_ResourceManager.GetString("TradeStr_MainForm_MinNumChange");
                     FillInfoText(string.Format(strFormat, commodityInfo.MinQty), Global.ErrorColor, displayInfo);
@@ -483,7 +482,7 @@ namespace TradeClientApp
             }
             //开 
             short o_Ltype = 1;
-            if (this.comboBoxTransfer.SelectedIndex == 1)
+            if (this.comboBoxTransfer.SelectedIndex != 0)
             {
                 o_Ltype = 2;
                 labelLargestTN.Text = MessegeTransfer + "--";
@@ -554,7 +553,7 @@ namespace TradeClientApp
             string str = Global.M_ResourceManager.GetString("TradeStr_MainForm_InputRightPrice");
             if (commodityInfo != null)
             {
-                if (comboBoxTransfer.SelectedIndex == 1)
+                if (comboBoxTransfer.SelectedIndex != 0)
                 {
                     if (numericUpDownPrice.Text.Length > 0)
                     {
