@@ -70,8 +70,8 @@ namespace TradeClientApp
                             if (row["MarKet"].ToString().Equals(marketID))
                             {
                                 comboCommodity.Items.Add(row["commodityCode"].ToString());
-                                num++;
                             }
+                            num++;
                         }
                     }
                 }
@@ -248,6 +248,8 @@ namespace TradeClientApp
             MFF4.comboCommodityF3.Items.Clear();
             MFF5.comboCommodityF4.Items.Clear();
             MFF7.comboCommodityF5.Items.Clear();
+            // Item 0 of the query combo is its "all" entry from the designer, so it stays.
+            while (MFF9.comboCommodityQuery.Items.Count > 1) MFF9.comboCommodityQuery.Items.RemoveAt(1);
 
             // The commodity data is reread from XML before the lists are rebuilt. The lists are
             // cleared first because ComboCommodityLoad only appends.
