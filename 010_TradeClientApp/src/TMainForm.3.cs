@@ -65,13 +65,14 @@ namespace TradeClientApp
                     InitCommodityInfoF8();
                     BindCommodityF4();
                     BindCommodity();
-                    // The guard is cleared only on the normal path.
+                    // The guard is cleared here on the normal path and in the catch block on failure.
                     m_bUPDateCommodityInfo = false;
                 }
             }
             catch (Exception e)
             {
                 Logger.wirte(e);
+                m_bUPDateCommodityInfo = false;
             }
         }
         #endregion
@@ -781,6 +782,7 @@ namespace TradeClientApp
                             }
                         }
                     }
+                    blogout = false;
                 }
                 else
                 {
