@@ -274,10 +274,10 @@ namespace TradeClientApp
 
                 //锁屏判定
                 TimeSpan timeSpan = DateTime.Now.Subtract(IdleStartTime);
-                // TimeSpan.Minutes is only the minutes part (0 to 59), not the total. An idle span
-                // of 1 h 05 min gives 5, so the check depends on that part reaching LockTime.
+                // TimeSpan.TotalMinutes is the whole idle span. An idle span of 1 h 05 min gives
+                // 65, and that total is compared with LockTime.
                 // Agency sessions never lock here.
-                if (IniData.GetInstance().LockEnable && timeSpan.Minutes >= IniData.GetInstance().LockTime && !dataProcess.IsAgency)
+                if (IniData.GetInstance().LockEnable && timeSpan.TotalMinutes >= IniData.GetInstance().LockTime && !dataProcess.IsAgency)
                 {
                     this.HandleCreated();
                     // The lock is marshalled with BeginInvoke because this tick can run off the UI
