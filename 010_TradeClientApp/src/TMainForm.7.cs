@@ -292,6 +292,14 @@ namespace TradeClientApp
             catch (Exception err)
             {
                 Logger.wirte(err);
+                try
+                {
+                    BeginInvoke(new MethodInvoker(delegate { EnableControls(true, string.Empty); btSelectF4.Enabled = true; }));
+                }
+                catch (Exception err2)
+                {
+                    Logger.wirte(err2);
+                }
             }
             finally
             {
@@ -643,11 +651,12 @@ namespace TradeClientApp
             {
                 // Profit shows red, loss green and zero black. A null value converts to 0 and
                 // shows black.
-                if (Convert.ToDecimal(e.Value) > 0)
+                decimal plValue = (e.Value == null || e.Value == DBNull.Value) ? 0 : Convert.ToDecimal(e.Value);
+                if (plValue > 0)
                 {
                     e.CellStyle.ForeColor = System.Drawing.Color.Red;
                 }
-                else if (Convert.ToDecimal(e.Value) < 0)
+                else if (plValue < 0)
                 {
                     e.CellStyle.ForeColor = System.Drawing.Color.Green;
                 }
