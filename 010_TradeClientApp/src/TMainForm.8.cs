@@ -174,6 +174,7 @@ namespace TradeClientApp
                 mydtYj = _CreateXml.GetDataByXml("", "");
                 System.Data.DataRow dr;
                 int intTemp = mydtYj.Rows.Count;
+                int intDel = 0;
 
                 if (dataProcess.IsAgency)
                 {
@@ -188,7 +189,10 @@ namespace TradeClientApp
                         }
                         else if (mydtYj.Rows[i]["YJLX"].ToString() == "0" && !TradeClientApp.Library.Global.AgencyCommodityData.ContainsKey(mydtYj.Rows[i]["YJX"].ToString()))
                         {
-                            _CreateXml.DeleteXmlRowByIndex(i);
+                            if (_CreateXml.DeleteXmlRowByIndex(i - intDel))
+                            {
+                                intDel++;
+                            }
                             continue;
                         }
                         dr = dtyj.NewRow();
@@ -279,10 +283,13 @@ namespace TradeClientApp
                         {
                             // A price alarm whose commodity key is no longer in CommodityData is
                             // removed from the XML file, not only hidden. The removal uses its row
-                            // index in the snapshot read at the start of this load.
+                            // index in the file, allowing for rows already removed in this load.
                             if (mydtYj.Rows[i]["YJLX"].ToString() == "0" && !Library.Global.CommodityData.ContainsKey(mydtYj.Rows[i]["YJX"].ToString()))
                             {
-                                _CreateXml.DeleteXmlRowByIndex(i);
+                                if (_CreateXml.DeleteXmlRowByIndex(i - intDel))
+                                {
+                                    intDel++;
+                                }
                                 continue;
                             }
                         }
@@ -342,7 +349,8 @@ namespace TradeClientApp
                         }
                         else
                         {
-                            dr["GPS"] = ((EspecialMemberQuery)TradeClientApp.Library.Global.AllEspecialMemberList[mydtYj.Rows[i]["GPS"].ToString().Trim()]).EspecialMemberID;
+                            EspecialMemberQuery especialMember = TradeClientApp.Library.Global.AllEspecialMemberList[mydtYj.Rows[i]["GPS"].ToString().Trim()] as EspecialMemberQuery;
+                            dr["GPS"] = especialMember != null ? (object)especialMember.EspecialMemberID : mydtYj.Rows[i]["GPS"].ToString().Trim();
                         }
                         dr["YJFS"] = getcolview("YJFS", mydtYj.Rows[i]["YJFS"].ToString());
                         dr["YJYXSD"] = mydtYj.Rows[i]["YJYXSD"].ToString();
@@ -445,9 +453,9 @@ namespace TradeClientApp
 
                 if (frm.isOK)
                 {
-                    // _YuJingNum, the selected grid row, is passed as the row index in the XML
-                    // file.
-                    if (!_CreateXml.DeleteXmlRowByIndex(_YuJingNum))
+                    // The selected grid row is located in the XML file by its alarm ID, and that
+                    // file row index is passed for deletion.
+                    if (!_CreateXml.DeleteXmlRowByIndex(GetYJFileIndex(_YuJingNum)))
                     {
                         MessageForm frma = new MessageForm("提示信息", "删除数据失败", 1, StatusBarType.Error);
                         frma.ShowDialog();
@@ -464,6 +472,21 @@ namespace TradeClientApp
             }
         }
         
+        private int GetYJFileIndex(int gridRow)
+        {
+            string id = dvgYJInfoF9.Rows[gridRow].Cells["ID"].Value.ToString();
+            System.Data.DataTable dtFile = _CreateXml.GetDataByXml("", "");
+            for (int k = 0; k < dtFile.Rows.Count; k++)
+            {
+                if (dtFile.Rows[k]["ID"].ToString() == id)
+                {
+                    return k;
+                }
+            }
+            // An alarm no longer in the file gives -1, which DeleteXmlRowByIndex refuses.
+            return -1;
+        }
+
         private void UPDateYJ()
         {
 

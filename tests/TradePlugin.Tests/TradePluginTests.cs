@@ -387,12 +387,14 @@ namespace TradePlugin.Tests
         [Fact]
         public void Alarm_is_modified_switched_on_exported_deleted_and_imported()
         {
-            File.WriteAllText(Path.Combine(Global.UserOutPath, "yjdemo001.xml"), "<Context>" + Alarm(1, "AG01", "1") + "</Context>");
+            File.WriteAllText(Path.Combine(Global.UserOutPath, "yjdemo001.xml"), "<Context>" + Alarm(2, "ZZ01", "1") + Alarm(3, "ZZ01", "1") + Alarm(1, "AG01", "1") + "</Context>");
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             List<string> messages = new List<string>();
             TMainForm form = Show(messages);
             DataGridView alarms = Field<DataGridView>(form, "dvgYJInfoF9");
             Assert.True(Pump(() => alarms.Rows.Count == 1));
+            Assert.DoesNotContain("ZZ01", File.ReadAllText(Path.Combine(Global.UserOutPath, "yjdemo001.xml")));
+            Assert.Contains("AG01", File.ReadAllText(Path.Combine(Global.UserOutPath, "yjdemo001.xml")));
             form.GetType().GetField("_YuJingNum", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 0);
 
             Timer fill = new Timer() { Interval = 100 };
