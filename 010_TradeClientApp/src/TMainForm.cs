@@ -1079,6 +1079,14 @@ namespace TradeClientApp
         delegate bool InitFunction();
 
         /// <summary>
+        /// 必须成功的加载重试达到最大次数时抛出
+        /// </summary>
+        private sealed class InitAbortException : Exception
+        {
+            public InitAbortException(string message) : base(message) { }
+        }
+
+        /// <summary>
         /// 加载时检测是否加载成功，是否重试
         /// </summary>
         /// <param name="fun">加载函数</param>
@@ -1122,7 +1130,7 @@ namespace TradeClientApp
                         Logger.wirte(MsgType.Error, string.Format("{0}({2}),重试达到最大次数，共重试{1}次，数据加载失败！", info, RetryIndex - 1, fun.Method.Name));
                         if (mustSuccess)
                         {
-                            throw new Exception(info);
+                            throw new InitAbortException(info);
                         }
                         else
                         {
@@ -1130,6 +1138,10 @@ namespace TradeClientApp
                         }
                     }
                 }
+            }
+            catch (InitAbortException)
+            {
+                throw;
             }
             catch (Exception ex)
             {
