@@ -32,6 +32,7 @@ namespace TradeClientApp.TradeClientAppBLL
         /// </summary>
         private string Total = Global.M_ResourceManager.GetString("TradeStr_MainFormF2_Total");
         public bool order = true;
+        private bool tradeOrder = true;
         /// <summary>
         /// 列的数据的处理
         /// </summary>
@@ -385,9 +386,9 @@ namespace TradeClientApp.TradeClientAppBLL
         /// <param name="dataView"></param>
         public void DataViewAddQueryF2Sum(DataView dataView)
         {
-            // Here the old total is looked for by OrderNo and expected to be the last row, while
-            // the new total writes its label into Time.
-            if (dataView.Count > 1 && dataView[dataView.Count - 1].Row["OrderNo"].ToString() == Total)
+            // Here the old total is looked for by Time, where the new total writes its label, and
+            // expected to be the last row.
+            if (dataView.Count > 1 && dataView[dataView.Count - 1].Row["Time"].ToString() == Total)
             {
                 dataView.AllowDelete = true;
                 dataView.Delete(dataView.Count - 1);
@@ -396,7 +397,7 @@ namespace TradeClientApp.TradeClientAppBLL
             {
                 for (int i = 0; i < dataView.Count; i++)
                 {
-                    if (dataView[i].Row["OrderNo"].ToString() == Total)
+                    if (dataView[i].Row["Time"].ToString() == Total)
                     {
                         dataView.AllowDelete = true;
                         dataView.Delete(i);
@@ -676,12 +677,11 @@ namespace TradeClientApp.TradeClientAppBLL
             if (orderDataSet != null)
             {
                 newDt = GetTradeDt(dg, orderDataSet);
-                // The column setup below runs once: it clears the shared "order" flag, and
-                // SetUnTraderDGStyle checks that same flag, so after this runs the order grid is
-                // no longer styled either.
+                // The column setup below runs once: it clears its own trade flag, so the order
+                // grid styling in SetUnTraderDGStyle is not affected.
                 dg.DataSource = newDt;
                 //判断显示
-                if (order)
+                if (tradeOrder)
                 {
                     for (int i = 0; i < dg.Columns.Count; i++)
                     {
@@ -711,7 +711,7 @@ namespace TradeClientApp.TradeClientAppBLL
 
                         }
                     }
-                    order = false;     //只执行一次排序
+                    tradeOrder = false;     //只执行一次排序
                 }
             }
         }
