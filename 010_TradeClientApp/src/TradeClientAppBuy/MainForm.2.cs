@@ -769,7 +769,7 @@ namespace TradeClientAppBuy
 
             // The market combo is loaded only for more than one market, matching the constructor,
             // which sets marketID only when there is exactly one.
-            if (Global.MarketHT.Count > 1)
+            if (Global.MarketHT != null && Global.MarketHT.Count > 1)
             {
                 this.ComboMarKetLoad();
             }
