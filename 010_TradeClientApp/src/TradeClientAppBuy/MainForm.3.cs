@@ -51,7 +51,7 @@ namespace TradeClientAppBuy
                     displayInfo = false;
                     comboCommodity.Focus();
                 }
-                else if (Convert.ToInt32(numericQty.Value) % Convert.ToInt32(commodityInfo.MinQty) != 0)
+                else if (Convert.ToInt32(commodityInfo.MinQty) != 0 && Convert.ToInt32(numericQty.Value) % Convert.ToInt32(commodityInfo.MinQty) != 0)
                 {
                     MessageBox.Show("数量不符合要求！藏品最小变动数量为【" + commodityInfo.MinQty + "】");
                     FillInfoText("最小数量变动为:" + commodityInfo.MinQty + "的整数倍", TradeClientAppBuy.Library.Global.ErrorColor, displayInfo);
