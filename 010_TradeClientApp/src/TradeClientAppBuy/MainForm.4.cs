@@ -289,7 +289,7 @@ namespace TradeClientAppBuy
                 // affected.
                 if (!ConnectHQ)
                 {
-                    displayMinLine("", GetCommodityID(comboCommodity.Text));
+                    displayMinLine(marketID, GetCommodityID(comboCommodity.Text));
                 }
             }
             ConnectHQ = false;
@@ -339,9 +339,9 @@ namespace TradeClientAppBuy
 
         private void setRadioEnable(string commodityesID)
         {
-            // The mode is set to "0" here, so the radios are all enabled again before the checks
-            // below run.
-            curCommodityMode = "0";
+            // The mode is read for this commodity, and the radios are all enabled again before the
+            // checks below run.
+            curCommodityMode = dataProcess.ht_TradeMode[commodityesID] != null ? dataProcess.ht_TradeMode[commodityesID].ToString() : "0";
             radioO.Enabled = true;
             radioL.Enabled = true;
             radioS.Enabled = true;
@@ -504,14 +504,20 @@ namespace TradeClientAppBuy
         private void labelBidV_Click(object sender, EventArgs e)
         {
             // Setting a NumericUpDown value outside Minimum..Maximum throws
-            // ArgumentOutOfRangeException. The offer handlers catch this and the bid handlers do
-            // not.
-            numericPrice.Value = ToDecimal(labelBP2.Text);
+            // ArgumentOutOfRangeException. The offer handlers and this handler catch it.
+            try
+            {
+                numericPrice.Value = ToDecimal(labelBP2.Text);
 
-            labelBP3.BorderStyle = BorderStyle.None;
-            labelBV2.BorderStyle = BorderStyle.None;
-            labelBV3.BorderStyle = BorderStyle.None;
-            labelBP2.BorderStyle = BorderStyle.FixedSingle;
+                labelBP3.BorderStyle = BorderStyle.None;
+                labelBV2.BorderStyle = BorderStyle.None;
+                labelBV3.BorderStyle = BorderStyle.None;
+                labelBP2.BorderStyle = BorderStyle.FixedSingle;
+            }
+            catch
+            {
+                FillInfoText("价格不合法", Global.ErrorColor, displayInfo);
+            }
         }
         //买入价成交量单击
         private void labelBidVolV_Click(object sender, EventArgs e)
