@@ -81,7 +81,7 @@ namespace TradeClientAppBuy
             // highlighted tail shrinks. For example, with "AL05" showing and "05" highlighted,
             // typing '0' gives "AL0", and only "5" stays highlighted. The key is swallowed because
             // the text already holds it.
-            if (iSelection == cb.SelectedIndex) //无符合搜索条件的对象 保留原值
+            if (iSelection != -1 && iSelection == cb.SelectedIndex) //无符合搜索条件的对象 保留原值
             {
                 cb.SelectionStart = strTyped.Length;
                 cb.SelectionLength = cb.Text.Length - cb.SelectionStart;
