@@ -822,12 +822,15 @@ namespace TradeClientAppBuy
                 return;
             }
             // The old totals row is removed before refiltering, so the new filter cannot hide it,
-            // and DataViewAddHoldingSum adds a fresh one afterwards. This relies on the default
-            // sort, which places the totals row last.
-            if (dataView.Count > 1)
+            // and DataViewAddHoldingSum adds a fresh one afterwards. The totals row is found by
+            // its CommodityID, so any sort order works.
+            for (int i = dataView.Count - 1; i >= 0; i--)
             {
-                dataView.AllowDelete = true;
-                dataView.Delete(dataView.Count - 1);
+                if (dataView[i].Row["CommodityID"].ToString() == "合计")
+                {
+                    dataView.AllowDelete = true;
+                    dataView.Delete(i);
+                }
             }
             dataView.RowFilter = rowFilter;
             DataViewAddHoldingSum(dataView);
@@ -860,6 +863,14 @@ namespace TradeClientAppBuy
             DataView dataView = (DataView)(dgHoldingDetail.DataSource);
             if (dataView != null)
             {
+                for (int i = dataView.Count - 1; i >= 0; i--)
+                {
+                    if (dataView[i].Row["CommodityID"].ToString() == "合计")
+                    {
+                        dataView.AllowDelete = true;
+                        dataView.Delete(i);
+                    }
+                }
                 dataView.RowFilter = rowFilter;
                 DataViewAddDetailHoldingSum(dataView);
             }
@@ -914,6 +925,8 @@ namespace TradeClientAppBuy
                 }
                 dgHoldingCollect.Visible = false;
                 dgHoldingDetail.Visible = true;
+                labelB_SF5.Visible = true;
+                comboB_SF5.Visible = true;
             }
         }
         /// <summary>
