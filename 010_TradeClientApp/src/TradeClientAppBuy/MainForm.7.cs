@@ -461,13 +461,14 @@ namespace TradeClientAppBuy
                 //未成交委托
                 DataView orderDataView = new DataView(orderDataSet.Tables["Order"]);
                 // Only the cancellable statuses are shown in the unfilled-orders grid. The filter
-                // applies to orderDataView, while the grid is bound to the underlying table.
+                // is applied to orderDataView and to the default view of the bound table.
                 orderDataView.RowFilter = "Status='" + Global.OrderStatusStrArr[1] + "' or Status='" + Global.OrderStatusStrArr[2] + "' ";
                 DataViewAddQueryDgUnTradeSum(orderDataView);
                 dgUnTrade.DataSource = orderDataView.Table;
                 // The default sort is set after binding so the grid shows the newest order number
                 // first.
                 orderDataView.Table.DefaultView.Sort = "  OrderNo desc ";
+                orderDataView.Table.DefaultView.RowFilter = orderDataView.RowFilter + " or Time='合计' ";
 
                 //成交
                 DataView tradeDataView = new DataView(tradeOrderDataSet.Tables["Trade"]);
