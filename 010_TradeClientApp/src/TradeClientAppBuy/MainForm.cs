@@ -643,6 +643,12 @@ namespace TradeClientAppBuy
                 HandleCreated();
                 this.Invoke(responseVOArr, new object[] { respArr });
             }
+            else
+            {
+                // Nothing was sent, but the controls still have to be turned back on.
+                HandleCreated();
+                this.Invoke(new ResponseVOArrCallback(OrderMessage6), new object[] { respArr });
+            }
         }
 
         /// <summary>
