@@ -414,7 +414,7 @@ namespace TradeClientAppBuy
         {
             if (tradeDataSet != null)
             {
-                DataView dataView = new DataView(tradeDataSet.Tables["Trade"]);
+                DataView dataView = tradeDataSet.Tables["Trade"].DefaultView;
                 string condition = " 1=1 ";
                 // Index 0 of each filter combo means "all", so it adds no condition. The chosen
                 // text is placed inside single quotes in the RowFilter expression.
@@ -465,7 +465,7 @@ namespace TradeClientAppBuy
         {
             if (tradeSumDataSet != null)
             {
-                DataView dataView = new DataView(tradeSumDataSet.Tables["TradeSum"]);
+                DataView dataView = tradeSumDataSet.Tables["TradeSum"].DefaultView;
                 string condition = " 1=1 ";
                 if (comboCommodityF3.SelectedIndex != 0) { condition = condition + " and CommodityID = '" + comboCommodityF3.Text + "' "; }
                 dataView.RowFilter = condition;
@@ -519,6 +519,7 @@ namespace TradeClientAppBuy
             if (comboTrancF3.SelectedIndex != 0)
             {
                 tranCondition = " and TransactionsCode= '" + comboTrancF3.Text + "' ";
+                condition += tranCondition;
             }
             else
             {
@@ -785,7 +786,7 @@ namespace TradeClientAppBuy
         {
             if (allOrderDataSet != null)
             {
-                DataView dataView = new DataView(allOrderDataSet.Tables["Order"]);
+                DataView dataView = allOrderDataSet.Tables["Order"].DefaultView;
                 string condition = " 1=1 ";
                 if (comboCommodityF2.SelectedIndex != 0) { condition = condition + " and CommodityID = '" + comboCommodityF2.Text + "' "; }
                 if (comboTrancF2.SelectedIndex != 0) { condition = condition + " and TransactionsCode= '" + comboTrancF2.Text + "' "; }
@@ -849,6 +850,7 @@ namespace TradeClientAppBuy
             if (comboTrancF2.SelectedIndex != 0) 
             { 
                 tranCondition = " and TransactionsCode= '" + comboTrancF2.Text + "' ";
+                condition += tranCondition;
             }
             else
             {
