@@ -245,9 +245,9 @@ namespace TradeClientApp
        /// </summary>
         private void HandleCreated()
         {
-            // Blocks the calling thread, polling every 100 ms, and never returns if the handle is
-            // never created.
-            while (!IsHandleCreated)
+            // Blocks the calling thread, polling every 100 ms, until the handle is created or the
+            // form is disposed.
+            while (!IsHandleCreated && !IsDisposed)
             {
                 System.Threading.Thread.Sleep(100);
             }
@@ -342,6 +342,7 @@ namespace TradeClientApp
         {
             // Clearing the flag lets the form be opened again.
             IsShowOnly = false;
+            UpdataTime.Stop();
         }
 
         private delegate void EnableControl();
