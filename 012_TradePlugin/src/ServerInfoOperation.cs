@@ -30,10 +30,11 @@ namespace TradePlugin
                     XmlNode xn = xnConfigInfo.SelectSingleNode("AllTelecomServer");
                     if(xn!=null)
                     {
-                        // Each child node must contain IPAddress, Port and SafePort elements; one
-                        // missing element ends loading of every later server in both lists.
+                        // Each child node must contain IPAddress, Port and SafePort elements; a
+                        // node missing one of them is skipped.
                         for (int i = 0; i<xn.ChildNodes.Count; i ++)
                         {
+                            if (xn.ChildNodes[i].SelectSingleNode("IPAddress") == null || xn.ChildNodes[i].SelectSingleNode("Port") == null || xn.ChildNodes[i].SelectSingleNode("SafePort") == null) continue;
                             ServerInfo si = new ServerInfo();
                             si.ipAdreesss = xn.ChildNodes[i].SelectSingleNode("IPAddress").InnerText.Trim();
                             si.port = Tools.StrToInt(xn.ChildNodes[i].SelectSingleNode("Port").InnerText.Trim());
@@ -47,6 +48,7 @@ namespace TradePlugin
                     {
                         for (int i = 0; i < xx.ChildNodes.Count; i++)
                         {
+                            if (xx.ChildNodes[i].SelectSingleNode("IPAddress") == null || xx.ChildNodes[i].SelectSingleNode("Port") == null || xx.ChildNodes[i].SelectSingleNode("SafePort") == null) continue;
                             ServerInfo si = new ServerInfo();
                             si.ipAdreesss = xx.ChildNodes[i].SelectSingleNode("IPAddress").InnerText.Trim();
                             si.port = Tools.StrToInt(xx.ChildNodes[i].SelectSingleNode("Port").InnerText.Trim());

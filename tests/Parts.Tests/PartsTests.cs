@@ -67,7 +67,7 @@ namespace Parts.Tests
         public void ServerInfoOperation_reads_both_server_lists_and_rejects_other_indexes()
         {
             XmlDocument doc = new XmlDocument();
-            doc.LoadXml("<C><AllTelecomServer><S><IPAddress> 127.0.0.1 </IPAddress><Port>80</Port><SafePort>443</SafePort></S></AllTelecomServer>"
+            doc.LoadXml("<C><AllTelecomServer><S><IPAddress>127.0.0.9</IPAddress></S><S><IPAddress> 127.0.0.1 </IPAddress><Port>80</Port><SafePort>443</SafePort></S></AllTelecomServer>"
                 + "<AllNetcomServer><S><IPAddress>127.0.0.2</IPAddress><Port>x</Port><SafePort>8443</SafePort></S></AllNetcomServer></C>");
             ServerInfoOperation operation = new ServerInfoOperation(doc.DocumentElement);
             ServerInfo telecom = operation.GetServerInfo(0);
