@@ -403,13 +403,9 @@ namespace TradeClientApp
 
         public void Thread_RFGetCommoity(object o)
         {
-            CommodityInfo ci = dataProcess.QueryCommodityInfo(marketID, (string)o);
-            rfgetcommodity = new RFGetCommoityCallback(th_RFGetCommoity);
-            this.Invoke(rfgetcommodity, ci);
-        }
-        private void th_RFGetCommoity(CommodityInfo commodityInfo)
-        {
-            MFF7.htCommodity[MFF7.comboCommodityF5.Text] = commodityInfo;
+            string commodityKey = (string)o;
+            CommodityInfo ci = dataProcess.QueryCommodityInfo(marketID, commodityKey);
+            this.Invoke((MethodInvoker)delegate { MFF7.htCommodity[commodityKey] = ci; });
         }
 
         private void numericUpDownPrice_KeyUp(object sender, KeyEventArgs e)

@@ -15,7 +15,6 @@ namespace TradeClientApp
         /// fixes the argument list of the method it wraps.
         /// </summary>
         private delegate void StringObjCallback(object _commodityItem);
-        private delegate void RFGetCommoityCallback(CommodityInfo commodityInfo);
         private delegate void DateSetArrCallback(DataSet orderDataSet, DataSet tradeOrderDataSet);
         private delegate void CommdityInfoCallback(CommodityInfo commodityInfo);
         private delegate void Order_CommdityInfoCallback(CommodityInfo commodityInfo);

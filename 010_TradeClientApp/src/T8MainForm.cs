@@ -196,7 +196,6 @@ namespace TradeClientApp
         PreOrder_CommdityInfoCallback preorder_commodityInfo;
         Order_CommdityInfoCallback butOrderComm;
         CommdityInfoCallback commdityInfo;
-        RFGetCommoityCallback rfgetcommodity;
         #endregion
 
         #region 内部变量
