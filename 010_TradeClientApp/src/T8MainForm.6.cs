@@ -35,7 +35,15 @@ namespace TradeClientApp
                 // Double-click on the bid price submits an order at that price at once, but only
                 // when numericQty is above zero, so a zero quantity turns the double-click into a
                 // no-op.
-                numericUpDownPrice.Value = ToDecimal(this.labelBidV.Text);
+                try
+                {
+                    numericUpDownPrice.Value = ToDecimal(this.labelBidV.Text);
+                }
+                catch
+                {
+                    FillInfoText(UnlawfulPrice, Global.ErrorColor, displayInfo);
+                    return;
+                }
                 buttonOrder_Click(this, null);
             }
         }
@@ -99,7 +107,15 @@ namespace TradeClientApp
         {
             if (numericQty.Value > 0)
             {
-                numericUpDownPrice.Value = ToDecimal(labelLastV.Text);
+                try
+                {
+                    numericUpDownPrice.Value = ToDecimal(labelLastV.Text);
+                }
+                catch
+                {
+                    FillInfoText(UnlawfulPrice, Global.ErrorColor, displayInfo);
+                    return;
+                }
                 buttonOrder_Click(this, null);
             }
         }
@@ -108,7 +124,15 @@ namespace TradeClientApp
         {
             if (numericQty.Value > 0)
             {
-                numericUpDownPrice.Value = ToDecimal(labelOfferV.Text);
+                try
+                {
+                    numericUpDownPrice.Value = ToDecimal(labelOfferV.Text);
+                }
+                catch
+                {
+                    FillInfoText(UnlawfulPrice, Global.ErrorColor, displayInfo);
+                    return;
+                }
                 buttonOrder_Click(this, null);
             }
         }
