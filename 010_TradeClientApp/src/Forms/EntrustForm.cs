@@ -127,18 +127,21 @@ namespace TradeClientApp.Forms
         private void selectOrderBLL_CompleteQueryData(object sender, EventArgs e)
         {
             HandleCreated();
+            if (this.IsDisposed || !this.IsHandleCreated)
+                return;
 
             this.Invoke(dgAllOrderFill, selectOrderBLL.allOrderDataSet);
         }
 
         /// <summary>
-        /// Blocks the calling thread, polling every 100 ms, until the window handle exists.
+        /// Blocks the calling thread, polling every 100 ms, until the window handle exists or the
+        /// form is disposed; a disposed form is left without Invoke.
         /// Control.Invoke needs a handle, so every background path calls this right before Invoke.
         /// On the UI thread it returns at once only if the handle is already there.
         /// </summary>
         public void HandleCreated()
         {
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 System.Threading.Thread.Sleep(100);
             }
@@ -148,6 +151,8 @@ namespace TradeClientApp.Forms
         private void selectOrderBLL_CompletePageData(object sender, EventArgs e)
         {
             HandleCreated();
+            if (this.IsDisposed || !this.IsHandleCreated)
+                return;
 
             this.Invoke(dgAllOrderFill, selectOrderBLL.allOrderPagingDataSet);
         }
@@ -242,6 +247,8 @@ namespace TradeClientApp.Forms
 
             ShowPageCallback showPageCallback = new ShowPageCallback(QueryF2);
             HandleCreated();
+            if (this.IsDisposed || !this.IsHandleCreated)
+                return;
             this.Invoke(showPageCallback);
         }
 
@@ -469,6 +476,8 @@ namespace TradeClientApp.Forms
             WithDrawOrderRequestVO withDrawOrderRequestVO = (WithDrawOrderRequestVO)_withDrawOrderRequestVO;
             ResponseVO responseVO = dataProcess.WithDrawOrder(withDrawOrderRequestVO);
             HandleCreated();
+            if (this.IsDisposed || !this.IsHandleCreated)
+                return;
 
             ResponseVOCallback callback = new ResponseVOCallback(WithDrawMessage);
             this.Invoke(callback, responseVO);

@@ -266,8 +266,10 @@ namespace TradeClientApp.Forms
         void holdingServiceBll_CompleteQueryHolding(object sender, EventArgs e)
         {
             // Invoke needs a window handle, so this blocks the calling thread, polling every 100
-            // ms, until the handle exists.
+            // ms, until the handle exists or the form is disposed.
             HandleCreated();
+            if (this.IsDisposed || !this.IsHandleCreated)
+                return;
             // The completion event can arrive off the UI thread; Invoke runs the grid fill on the
             // UI thread and waits for it.
             this.Invoke(dgHoldingFill, holdingServiceBll.holdingDataSet);
@@ -282,7 +284,7 @@ namespace TradeClientApp.Forms
 
         private void HandleCreated()
         {
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 Thread.Sleep(100);
             }
