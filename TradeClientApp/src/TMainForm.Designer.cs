@@ -4,7 +4,7 @@ namespace TradeClientApp
 {
     partial class TMainForm
     {
-        // Dispose(bool) is in TMainForm.5.cs.
+        // Dispose(bool) is in TMainForm.Layout.cs.
 
         #region Windows 窗体设计器生成的代码
 

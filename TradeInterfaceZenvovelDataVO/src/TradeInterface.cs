@@ -33,7 +33,7 @@ namespace TradeInterface.Zenvovel.DataVO
         QZDisconnect = 1,//強制斷開
         Disconnect = 2,//連接失敗
         TimeOut = 3,//超時
-        // Aliases: the client code spells the same states these ways (TMainForm.2 SetStatus logs
+        // Aliases: the client code spells the same states these ways (TMainForm.Startup SetStatus logs
         // CS_QZCONNECT as QZDisconnect and CS_OFFLINE as TimeOut; StaticClass treats "not OK" as a
         // network fault).
         OK = Connect,
@@ -373,7 +373,7 @@ namespace TradeInterface.Zenvovel.DataVO
         // Aliases used by PWarehouseForm.
         OPEN = Open,
         CLOSE = Close,
-        // Trade-list modes TMainForm.7 selects by key: None shows the opening trades (no hold
+        // Trade-list modes TMainForm.TradeQuery selects by key: None shows the opening trades (no hold
         // price, no profit), Detail the closing ones (open and close time, hold price, profit).
         None = Open,
         Detail = Close
