@@ -244,7 +244,8 @@ namespace TradeClientApp
                         }
                         else
                         {
-                            dr["GPS"] = ((EspecialMemberQuery)TradeClientApp.Library.Global.AllEspecialMemberList[mydtYj.Rows[i]["GPS"].ToString().Trim()]).EspecialMemberID;
+                            EspecialMemberQuery especialMember = TradeClientApp.Library.Global.AllEspecialMemberList[mydtYj.Rows[i]["GPS"].ToString().Trim()] as EspecialMemberQuery;
+                            dr["GPS"] = especialMember != null ? especialMember.EspecialMemberID : mydtYj.Rows[i]["GPS"].ToString().Trim();
                         }
                         dr["YJFS"] = getcolview("YJFS", mydtYj.Rows[i]["YJFS"].ToString());
                         dr["YJYXSD"] = mydtYj.Rows[i]["YJYXSD"].ToString();
@@ -350,7 +351,7 @@ namespace TradeClientApp
                         else
                         {
                             EspecialMemberQuery especialMember = TradeClientApp.Library.Global.AllEspecialMemberList[mydtYj.Rows[i]["GPS"].ToString().Trim()] as EspecialMemberQuery;
-                            dr["GPS"] = especialMember != null ? (object)especialMember.EspecialMemberID : mydtYj.Rows[i]["GPS"].ToString().Trim();
+                            dr["GPS"] = especialMember != null ? especialMember.EspecialMemberID : mydtYj.Rows[i]["GPS"].ToString().Trim();
                         }
                         dr["YJFS"] = getcolview("YJFS", mydtYj.Rows[i]["YJFS"].ToString());
                         dr["YJYXSD"] = mydtYj.Rows[i]["YJYXSD"].ToString();
