@@ -266,13 +266,7 @@ namespace PMESMessage
                 else
                 {
                     foreach (EventHandler<MessageEventArgs> handler in temp.GetInvocationList())
-                        handler.BeginInvoke(this, e, ar =>
-                        {
-                            // A handler's exception is traced here, as in TransferStation, so that
-                            // it fails only this delivery.
-                            try { ((EventHandler<MessageEventArgs>)ar.AsyncState).EndInvoke(ar); }
-                            catch (Exception ex) { System.Diagnostics.Trace.WriteLine(ex); }
-                        }, handler);
+                        handler.BeginInvoke(this, e, new AsyncCallback(ServiceSite.CastingCallback), handler);
                 }
             }
         }

@@ -159,10 +159,10 @@ namespace PMESMessage
         /// 异步投递的回调方法
         /// </summary>
         /// <param name="ar"></param>
-        private void CastingCallback(IAsyncResult ar)
+        internal void CastingCallback(IAsyncResult ar)
         {
-            // EndInvoke pairs each BeginInvoke; any exception that Casting raised is traced here
-            // so that it fails only this delivery.
+            // EndInvoke pairs each BeginInvoke; any exception that Casting, or a terminal's handler
+            // run on the pool, raised is traced here so that it fails only this delivery.
             EventHandler<MessageEventArgs> stub = (EventHandler<MessageEventArgs>)ar.AsyncState;
             try
             {
