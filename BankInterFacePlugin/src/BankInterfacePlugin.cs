@@ -714,12 +714,12 @@ namespace BankInterFacePlugin
         /// <returns></returns>
         private bool IsConnection()
         {
-            IPAddress[] hostentIp = Dns.GetHostAddresses(myIpAddress);
-            IPAddress host_Ip = hostentIp[0];
-            hostEP = new IPEndPoint(host_Ip, myPort);
-            socket = new Socket(hostEP.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
             try
             {
+                IPAddress[] hostentIp = Dns.GetHostAddresses(myIpAddress);
+                IPAddress host_Ip = hostentIp[0];
+                hostEP = new IPEndPoint(host_Ip, myPort);
+                socket = new Socket(hostEP.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
                 // textConn is reset before every probe; TextConnServer only ever clears it, on a
                 // SocketException.
                 textConn = true;

@@ -353,14 +353,14 @@ namespace TradeClientApp
                                 // If there is no quote or no listing info, this row is skipped for
                                 // this pass and its trigger count is untouched.
                                 cardHQ = GetCardHQInfo(rrr["GPS"].ToString(), rrr["YJX"].ToString(), int.Parse(rrr["YJTJ"].ToString()));
-                                if (cardHQ == null) continue;
+                                if (cardHQ == null) break;
                                 cardinfo = GetCardInfo(cardHQ.Listing_ID);
                                 // A missing listing member is replaced by an empty object so the
                                 // message can still be built.
                                 especialQuery = (EspecialMemberQuery)Global.AllEspecialMemberList[rrr["GPS"].ToString()];
                                 if (especialQuery == null)
                                     especialQuery = new EspecialMemberQuery();
-                                if (cardinfo == null) continue;
+                                if (cardinfo == null) break;
                                 // YJTJ 0–2 test the receiving price (BuyPrice) and 3–5 the
                                 // delivery price (SellPrice), each as greater, equal or less.
                                 // Comparisons are strict and equality is by decimal value, so

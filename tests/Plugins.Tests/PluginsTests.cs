@@ -71,13 +71,13 @@ namespace Plugins.Tests
             return sb.ToString();
         }
 
-        private IPlugin LoadBank(int[] telecom, int[] netcom)
+        private IPlugin LoadBank(int[] telecom, int[] netcom, string otherTelecom = "")
         {
             string file = Path.GetTempFileName();
             File.WriteAllText(file, "<ConfigInfo><Enable>true</Enable><Text>银行接口</Text>"
                 + "<CommunicationUrl>tradeweb/httpXmlServlet</CommunicationUrl>"
                 + "<CurTelecomServer>-1</CurTelecomServer><CurNetcomServer>-1</CurNetcomServer>"
-                + "<AllTelecomServer>" + Servers(telecom) + "</AllTelecomServer>"
+                + "<AllTelecomServer>" + Servers(telecom) + otherTelecom + "</AllTelecomServer>"
                 + "<AllNetcomServer>" + Servers(netcom) + "</AllNetcomServer></ConfigInfo>");
             return m_oHost.Load("BankInterFacePlugin.dll", file);
         }
@@ -125,7 +125,9 @@ namespace Plugins.Tests
             Configuration configuration = new Configuration();
             try
             {
-                IPlugin bank = LoadBank(new[] { FreePort() }, new[] { FreePort(), m_iPort });
+                // A server whose host name does not resolve counts as not answering too.
+                IPlugin bank = LoadBank(new[] { FreePort() }, new[] { FreePort(), m_iPort },
+                    "<Server><IPAddress>no-such-host.invalid</IPAddress><Port>80</Port></Server>");
                 string info = string.Empty;
                 Form form = bank.GetForm(false, ref info);
 

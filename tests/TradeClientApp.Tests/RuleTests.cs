@@ -1,7 +1,10 @@
 using System;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using TradeClientApp;
+using TradeClientApp.Library;
+using TradeClientApp.TradeClientAppBLL;
 using Xunit;
 
 namespace TradeClientApp.Tests
@@ -88,6 +91,37 @@ namespace TradeClientApp.Tests
                 Client.Call(form.MFF3, "dgAllOrder_CellDoubleClick", grid, new DataGridViewCellEventArgs(1, filledRow));
                 Client.Pump(() => none() != null);
                 Assert.Contains("委托单 " + filledNo + " 不能撤单", none());
+            }
+        }
+
+        private static DataSet Orders(int count)
+        {
+            DataTable table = new DataTable("Order");
+            table.Columns.Add("OrderNo", typeof(long));
+            table.Columns.Add("Time");
+            table.Columns.Add("TransactionsCode");
+            table.Columns.Add("Qty", typeof(int));
+            table.Columns.Add("Balance", typeof(double));
+            for (int i = 1; i <= count; i++)
+            {
+                table.Rows.Add(i, "10:00:00", "demo001", 1, 100.0);
+            }
+            DataSet orders = new DataSet();
+            orders.Tables.Add(table);
+            return orders;
+        }
+
+        [Fact]
+        public void AllOrders_PageCountFollowsTheOrders_DownToOnePage()
+        {
+            Client.Start();
+            SelectOrder select = new SelectOrder();
+            using (DataGridView grid = new DataGridView())
+            {
+                select.AllOrderFill(Orders(Global.PagNum * 2 + 1), grid, false);
+                Assert.Equal(3, select.AllOrderAllPag);
+                select.AllOrderFill(Orders(2), grid, false);
+                Assert.Equal(1, select.AllOrderAllPag);
             }
         }
     }

@@ -437,11 +437,12 @@ namespace TradePlugin.Tests
             // M001 lists AG01 at bid 4999 (收货价, buy listing) and offer 5001 (交货价, sell listing)
             string[] alarms = { "0,4998,Y,23:59:59", "0,4999,Y,23:59:59", "1,4999,Y,23:59:59", "2,4999,Y,23:59:59", "4,5001,Y,23:59:59",
                 "5,5002,Y,23:59:59", "3,5000,N,23:59:59", "3,5000,Y,00:00:00" };
-            string xml = string.Empty;
+            // First an alarm on a member with no listing of AG01: it is skipped, and the rows after it keep their places.
+            string xml = Alarm(1, "AG01", "1").Replace(">M001<", ">M009<").Replace(">N<", ">Y<");
             for (int i = 0; i < alarms.Length; i++)
             {
                 string[] a = alarms[i].Split(',');
-                xml += "<yj><ID>" + (i + 1) + "</ID><YJLX>0</YJLX><YJX>AG01</YJX><GPS>M001</GPS><YJTJ>" + a[0] + "</YJTJ><YJFZ>" + a[1] + "</YJFZ><YJFS>11</YJFS>"
+                xml += "<yj><ID>" + (i + 2) + "</ID><YJLX>0</YJLX><YJX>AG01</YJX><GPS>M001</GPS><YJTJ>" + a[0] + "</YJTJ><YJFZ>" + a[1] + "</YJFZ><YJFS>11</YJFS>"
                     + "<SYDZ /><ZJCFSJ /><YJYXSD>00:00:00--" + a[3] + "</YJYXSD><SFYX>" + a[2] + "</SFYX><XDSJD>2</XDSJD><CFCS>1</CFCS></yj>";
             }
             string file = Path.Combine(Global.UserOutPath, "yjdemo001.xml");
@@ -453,7 +454,9 @@ namespace TradePlugin.Tests
                 alarmFile.CreateFile("yjdemo001.xml");
                 return string.Join(",", alarmFile.GetDataByXml("ZJCFSJ <> ''", "").Rows.Cast<DataRow>().Select(row => row["ID"]));
             };
-            Assert.True(Pump(() => fired() == "1,3,5,6"), fired());
+            Assert.True(Pump(() => fired() == "2,4,6,7"), fired());
+            DataGridView grid = Field<DataGridView>(form, "dvgYJInfoF9");
+            Assert.Equal("2,4,6,7", string.Join(",", grid.Rows.Cast<DataGridViewRow>().Where(r => Convert.ToString(r.Cells["ZJCFSJ"].Value) != "").Select(r => r.Cells["ID"].Value)));
         }
 
         [Fact]

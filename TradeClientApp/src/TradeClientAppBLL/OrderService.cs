@@ -438,7 +438,7 @@ namespace TradeClientApp.TradeClientAppBLL
         private void TradeOrderSetPag()
         {
             // Ceiling division: 45 records at 20 per page gives 3 pages. At or below one page,
-            // TradeAllPag keeps its earlier value.
+            // there is one page.
             if (TradeService.TradeAllNum > Global.PagNum)
             {
                 if (TradeService.TradeAllNum % Global.PagNum == 0)
@@ -449,6 +449,10 @@ namespace TradeClientApp.TradeClientAppBLL
                 {
                     TradeAllPag = TradeService.TradeAllNum / Global.PagNum + 1;
                 }
+            }
+            else
+            {
+                TradeAllPag = 1;
             }
         }
 
@@ -565,8 +569,8 @@ namespace TradeClientApp.TradeClientAppBLL
         }
         private void UnOrderSetPag()
         {
-            // Same ceiling division as the trade side, but it also applies when the count equals
-            // exactly one page: 20 records at 20 per page gives 1.
+            // Same ceiling division as the trade side: 20 records at 20 per page gives 1, as
+            // does any count below one page.
             if (OrderAllNum >= Library.Global.PagNum)
             {
                 if (OrderAllNum % Library.Global.PagNum == 0)
@@ -577,6 +581,10 @@ namespace TradeClientApp.TradeClientAppBLL
                 {
                     OrderAllPag = OrderAllNum / Library.Global.PagNum + 1;
                 }
+            }
+            else
+            {
+                OrderAllPag = 1;
             }
         }
         public DataTable OrderF2(DataSet orderDS, string columnName, string sortFld)

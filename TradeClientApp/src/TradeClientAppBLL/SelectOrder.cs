@@ -252,9 +252,8 @@ namespace TradeClientApp.TradeClientAppBLL
         /// </summary>
         private void AllOrderSetPag()
         {
-            // The page count changes only when records exceed one page. For example, 45 records at
-            // 20 per page gives 3 pages, and 40 gives 2. At or below one page the earlier value
-            // stays.
+            // For example, 45 records at 20 per page gives 3 pages, and 40 gives 2. At or below
+            // one page there is one page.
             if (AllOrderAllNum > TradeClientApp.Library.Global.PagNum)
             {
                 //计算页
@@ -266,6 +265,10 @@ namespace TradeClientApp.TradeClientAppBLL
                 {
                     AllOrderAllPag = (int)((int)(AllOrderAllNum / TradeClientApp.Library.Global.PagNum) + 1);
                 }
+            }
+            else
+            {
+                AllOrderAllPag = 1;
             }
         }
         #endregion
